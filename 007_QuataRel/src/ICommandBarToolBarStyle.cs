@@ -1,0 +1,24 @@
+namespace QuataRel {
+    using System;
+    using System.Reflection;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
+    
+    
+    /// <summary>
+    /// Style interface for tool bars; it offers only a font setter on the standard font DispId.
+    /// </summary>
+    [ComImport()]
+    [DefaultMember("_Default")]
+    [TypeLibType(((short)(4304)))]
+    [Guid("5A83378B-6DE5-4549-9990-822252F9052F")]
+    public interface ICommandBarToolBarStyle {
+        /// <summary>
+        /// DispId -512 is the standard font property; the value passes as an IFontDisp interface.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [SpecialName]
+        [DispId(-512)]
+        void let_Font([In] [MarshalAs(UnmanagedType.Interface)] [ComAliasName("stdole.IFontDisp")] stdole.IFontDisp ppVal);
+    }
+}

@@ -1,0 +1,15 @@
+namespace QuataRel
+{
+    using System;
+    using System.Collections;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Its Guid differs from the LayoutExtC2 interface, which names LayoutClass as its coclass.
+    /// </summary>
+    [Guid("D8250239-EED9-4F0C-A166-D38BBA46A4B6"), ComImport, ClassInterface(ClassInterfaceType.None)]
+    public class LayoutExtC2Class : LayoutExtC2, IEnumerable
+    {
+    }
+}

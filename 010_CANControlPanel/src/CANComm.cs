@@ -1,0 +1,16 @@
+using System.Windows.Forms;
+using iDAVE;
+
+namespace CANControlPanel
+{
+	/// <summary>
+	/// Summary description for CANComm.
+	/// </summary>
+	public class CANComm
+	{
+        /// <summary>
+        /// Holds no state; all bus traffic goes through the static CANCommAPI members.
+        /// </summary>
+        public CANComm() { }
+	}
+}

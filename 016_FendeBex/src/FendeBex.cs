@@ -1,0 +1,19 @@
+namespace FendeBex
+{
+    /// <summary>
+    /// Device entry point the common base calls to register modules.
+    /// </summary>
+    public class FendeBex : Common.FendeBexBase
+    {
+        public FendeBex()
+        {
+        }
+
+        /// <summary>
+        /// Parent method.
+        /// </summary>
+        public override void AddModules()
+        {
+        }
+    }
+}

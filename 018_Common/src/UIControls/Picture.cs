@@ -1,0 +1,34 @@
+namespace Common.UIControls
+{
+	/// <summary>
+	/// Picture class is used to track the information about pictures
+	/// </summary>
+	public class Picture: Control
+	{
+		public string Image = "";
+		public string Color = "";
+		public string BackColor = "";
+
+		public Picture()
+		{
+		}
+
+    /// <summary>
+    /// clone contents of one picture into another
+    /// </summary>
+    /// <returns></returns>
+    public override object Clone()
+    {
+      Picture ctrl = new Picture(); // create new Picture object
+      // Image, Color and BackColor are not copied, so a clone has them as empty strings.
+      ctrl = (Picture)Clone(ctrl);
+      return ctrl; // return the object
+    }
+
+	  public override string ToString()
+	  {
+	    return "Picture";
+	  }
+  
+    } // end of class
+} // end of namespace

@@ -1,0 +1,12 @@
+using System;
+using System.Runtime.InteropServices;
+namespace SMTLib
+{
+	/// <summary>
+	/// Raised with the progress value the tool reports. It is hidden from COM and used only by the
+	/// managed event wiring.
+	/// </summary>
+	[TypeLibType(TypeLibTypeFlags.FHidden)]
+	[ComVisible(false)]
+	public delegate void _DSMTFlashModEvents_OnProgressChangedEventHandler([In] int Progress);
+}

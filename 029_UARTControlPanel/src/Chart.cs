@@ -1,0 +1,7 @@
+using System.Windows.Forms;
+
+using System.IO;   // To use StreamReader in handling the file while loading
+
+namespace UARTControlPanel
+{
+}

@@ -1,0 +1,7 @@
+namespace UARTControlPanel
+{
+    /// <summary>
+    /// Handed the raw received bytes of one read.
+    /// </summary>
+    public delegate void DataReceivedDelegate(byte[] data);
+}

@@ -1,0 +1,24 @@
+using System;
+
+namespace UARTControlPanel.Downloader
+{
+	internal class JTAGDownLoader : IDownload
+	{
+		/// <summary>
+		/// Passes the image to CANCommAPI and reports the API's error text through errorMesg.
+		/// </summary>
+		public bool Download(string imagePath ,string targetName , string portName ,out string errorMesg  )
+		{
+			CANCommAPI.DownloadToTgt(imagePath,1);
+
+			errorMesg = CANCommAPI.GetErrorMessage();
+			return true;
+		}
+
+		public bool Reset(string imagePath ,string targetName , string portName,out string errMesg)
+		{
+			throw new Exception("Reset not yet implemented ");
+		}
+
+	}
+}

@@ -1,0 +1,11 @@
+using System.Windows.Forms;
+
+namespace UARTControlPanel
+{
+    /// <summary>
+    /// Declares no members, so it adds no behaviour or state.
+    /// </summary>
+    class IControlBase
+    {
+    }
+}

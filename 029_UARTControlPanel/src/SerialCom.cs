@@ -1,0 +1,85 @@
+using System;
+using System.IO.Ports;
+
+namespace UARTControlPanel
+{
+    public class SerialCom
+    {
+        static SerialPort serialPort = new SerialPort();
+        static int i = 0;
+
+        public static event DataReceivedDelegate DataReceived;
+
+        /// <summary>
+        /// Returns false with the exception message instead of throwing.
+        /// </summary>
+        public static bool Open(String portName, out String errMesg)
+        {
+            errMesg = "";
+            try
+            {
+                serialPort.PortName = portName;
+                // Every port is opened at this fixed speed.
+                serialPort.BaudRate = 256000;
+                serialPort.Open();
+                serialPort.DataReceived += new System.IO.Ports.SerialDataReceivedEventHandler(serialPort_DataReceived);
+                return true;
+            }
+            catch (Exception ex)
+            {
+                errMesg = ex.Message;
+                return false;
+            }
+        }
+
+        public static void Close()
+        {
+            serialPort.Close();
+        }
+
+        public static void SendData(String data)
+        {
+            serialPort.Write(data);
+        }
+
+        public static void SendData(byte[] data)
+        {
+            // When the port is closed, nothing is sent and no exception is raised.
+            if (IsOpen())
+            {
+                serialPort.Write(data, 0, data.Length);
+            }
+        }
+
+        public static bool IsOpen()
+        {
+            return serialPort.IsOpen;
+        }
+
+        /// <summary>
+        /// SerialPort raises this on a worker thread, not the Windows Forms UI thread, so listeners
+        /// must marshal before touching controls.
+        /// </summary>
+        private static void serialPort_DataReceived(object sender, SerialDataReceivedEventArgs e)
+        {
+            //when data is recieved, program will enter this code 
+            byte[] data = new byte[serialPort.BytesToRead];
+            // If more bytes arrived after the array was sized, this read is skipped and all bytes
+            // stay buffered for the next event.
+            if (data.Length == serialPort.BytesToRead) //error checking for when serial receive buffer overflows
+            {
+                serialPort.Read(data, 0, data.Length);
+                // Empty batches are never passed to listeners.
+                if (data.Length > 0)
+                {
+                    DataReceived(data); //called when serial data is recieved
+                }
+            }
+        }
+
+        internal static string[] GetPortsNames()
+        {
+            return SerialPort.GetPortNames();
+        }
+    }
+}

@@ -1,0 +1,33 @@
+using System.Collections;
+using System.IO;
+
+namespace DAvEDriveFxCore
+{
+	public class SectionCmd : ScriptDefCmd
+	{
+		public string sectionName;
+		public bool include;
+		public ArrayList arrayScriptDefCmd;
+
+		public SectionCmd(string paremSectionName, string paramInclude)
+		{
+			sectionName = paremSectionName;
+			// bool.Parse accepts only "True" or "False", ignoring case, and throws on anything
+			// else.
+			include = bool.Parse(paramInclude);
+			this.arrayScriptDefCmd = new ArrayList();
+		}
+
+		public override void proc(StreamWriter paramStreamFile)
+		{
+			// An excluded section writes nothing, including its nested commands.
+			if(include)
+			{
+				foreach(ScriptDefCmd cmd in arrayScriptDefCmd)
+				{
+					cmd.proc(paramStreamFile);
+				}
+			}
+		}
+	}
+}
