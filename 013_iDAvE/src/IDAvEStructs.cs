@@ -12,7 +12,14 @@ namespace iDAvE
 		/// </summary>
 		SUCCESS,
 		ERROR,
-		WARNING
+		WARNING,
+		OK = SUCCESS,
+		Success = SUCCESS,
+		RET_SUCCESS = SUCCESS,
+		FAILED = ERROR,
+		Failure = ERROR,
+		RET_FAIL = ERROR,
+		FATAL_ERROR = ERROR
 	}
 
 	/// <summary>
@@ -55,7 +62,15 @@ namespace iDAvE
 		ERROR,
 		WARNING,
 		OK,
-		INFORMATION
+		INFORMATION,
+		Error = ERROR,
+		Invalid = ERROR,
+		InvalidDbLength = ERROR,
+		NoRow = ERROR,
+		NoTable = ERROR,
+		TABLE_RECORD_NOT_FOUND = ERROR,
+		INVALID_TABLE_NAME = ERROR,
+		ActionNotValid = INFORMATION
 	}
 
 	/// <summary>

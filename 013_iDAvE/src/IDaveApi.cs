@@ -20,6 +20,18 @@ namespace iDAvE
 		/// </summary>
 		IKBSProject CreateProject(string projdir, string projname, string password);
 		IKBSProject OpenProject(string projfile, string password);
+
+		/// <summary>
+		/// The host's error handler, set once the handler is loaded.
+		/// </summary>
+		object ErrLog { get; set; }
+	}
+
+	/// <summary>
+	/// A project-type handler that is loaded as an IKBS.
+	/// </summary>
+	public interface IZennedexService : IKBS
+	{
 	}
 
 	public interface IKBSProject

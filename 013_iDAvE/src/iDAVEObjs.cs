@@ -83,7 +83,14 @@ namespace iDAvE
 			Error, 
 			Warning, 
 			Information,
-			OK
+			OK,
+			Action,
+			NOT_FOUND,
+			Success = OK,
+			Valid = OK,
+			Info = Information,
+			Fatal = Error,
+			Invalid = Error
 		};
 
 		public ValidationCode code;
@@ -243,6 +250,39 @@ namespace iDAvE
 			}
 
 			textWriter.WriteEndElement();
+		}
+
+		/// <summary>
+		/// Reads back a Project element written by Save, with its nested projects; rootDir is
+		/// where the NDIS virtual paths start.
+		/// </summary>
+		public void Retrieve(XmlNode projElem, string rootDir)
+		{
+			ProjectName = ReadElem(projElem, "ProjectName");
+			ProjectType = ReadElem(projElem, "ProjectType");
+			NDISVirtualPath = ReadElem(projElem, "NDISVirtualPath");
+			NDISFilePath = rootDir + NDISVirtualPath;
+			ZENNEDEXProjFile = ReadElem(projElem, "ZENNEDEXProjFile");
+			ZENNEDEXType = ReadElem(projElem, "ZENNEDEXType");
+			ZENNEDEXVersion = ReadElem(projElem, "ZENNEDEXVersion");
+			configured = String.Compare(ReadElem(projElem, "Configured"), "True", true) == 0;
+
+			XmlNodeList children = projElem.SelectNodes("Projects/Project");
+			if (children.Count > 0)
+			{
+				projects = new Project[children.Count];
+				for (int i = 0; i < children.Count; i++)
+				{
+					projects[i] = new Project();
+					projects[i].Retrieve(children[i], rootDir);
+				}
+			}
+		}
+
+		private static string ReadElem(XmlNode projElem, string name)
+		{
+			XmlNode node = projElem.SelectSingleNode(name);
+			return node == null ? "" : node.InnerText;
 		}
 
 		/// <summary>

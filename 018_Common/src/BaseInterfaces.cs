@@ -16,7 +16,9 @@ namespace Common
     DB_RECORDNOTFOUND = 2,
     DB_RECORDEXISTS = 3,
     DB_TABLENOTFOUND = 4,
-    DB_DUPLICATERECORD = 5
+    DB_DUPLICATERECORD = 5,
+    OK = DB_SUCCESS,
+    DuplicateRow = DB_RECORDEXISTS
   };
 
   /// <summary>

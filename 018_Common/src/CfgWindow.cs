@@ -8,11 +8,6 @@ using iDAvE;
 using Common;
 using Common.UIControls;
 
-/// <summary>
-/// Handler signature for VarChangedEvt. val is the value as the caller passed it, before any
-/// parsing or conversion into the stored variable.
-/// </summary>
-public delegate void VarChanged(string moduleName, string variableName, object val);
 namespace Common
 {
 	/// <summary>

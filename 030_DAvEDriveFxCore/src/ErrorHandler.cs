@@ -152,6 +152,11 @@ namespace DAvEDriveFxCore
 			}
 		}
 
+		public void ShowError(string errSrc, string errName, string errDesc)
+		{
+			ShowError(errSrc, errName, errDesc, Severity.Error);
+		}
+
 		public void ClearError()
 		{
 			try

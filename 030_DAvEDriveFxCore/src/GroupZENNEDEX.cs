@@ -70,6 +70,13 @@ namespace DAvEDriveFxCore
 			return true;
 		}
 
+		private object errLog;
+		public object ErrLog
+		{
+			get { return errLog; }
+			set { errLog = value; }
+		}
+
 		public bool CloseZENNEDEX(string ZENNEDEXPath, bool bForceClose)
 		{
 			return true;

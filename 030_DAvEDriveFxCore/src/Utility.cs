@@ -98,14 +98,26 @@ namespace DAvEDriveFxCore
 		}
 
 		/// <summary>
+		/// The separator of this system; paths read from the NDIS files are written with
+		/// backslashes and are turned to it before they are taken apart.
+		/// </summary>
+		private static readonly string sep = Path.DirectorySeparatorChar.ToString();
+
+		private static string ToSystemSeparator(string path)
+		{
+			return path.Replace('\\', Path.DirectorySeparatorChar);
+		}
+
+		/// <summary>
 		/// Strips every "..\\" from path in place and returns how many there were.
 		/// </summary>
 		public int CountDoubleDot(ref string path)
 		{
+			path = ToSystemSeparator(path);
 			int count = 0;
 			while(true)
 			{
-				int index = path.IndexOf("..\\");
+				int index = path.IndexOf(".." + sep);
 				if(index < 0)
 				{
 					break;
@@ -124,7 +136,7 @@ namespace DAvEDriveFxCore
 		
 			while(true)
 			{
-				int index = path.IndexOf(".\\");
+				int index = path.IndexOf("." + sep);
 				if(index < 0)
 				{
 					break;
@@ -140,8 +152,8 @@ namespace DAvEDriveFxCore
 		/// </summary>
 		public bool FormAbsPath(ref string rootPath, ref string relPath, bool filePath)
 		{
-			string tRootPath = rootPath;
-			string tRelPath = relPath;
+			string tRootPath = ToSystemSeparator(rootPath);
+			string tRelPath = ToSystemSeparator(relPath);
 
 			if (filePath)
 			{
@@ -149,19 +161,19 @@ namespace DAvEDriveFxCore
 				int lastIndex;
 				if(backIndex >= 0)
 				{
-					lastIndex = tRootPath.LastIndexOf("\\");
+					lastIndex = tRootPath.LastIndexOf(sep);
 					if(lastIndex < 0)
 					{
 						return false;
 					}
 					tRootPath = tRootPath.Remove(lastIndex,(tRootPath.Length - lastIndex));
-					tRootPath = tRootPath + "\\";
+					tRootPath = tRootPath + sep;
 				}
 			}
 			
 			int count = CountDoubleDot(ref tRelPath);
 			RemoveSingleDot(ref tRelPath);
-			int index = tRootPath.LastIndexOf("\\");
+			int index = tRootPath.LastIndexOf(sep);
 			int index1;
 			if(index == (tRootPath.Length -1))
 			{
@@ -170,10 +182,10 @@ namespace DAvEDriveFxCore
 				count ++;		
 				while(true)
 				{
-					index = tRootPath.LastIndexOf("\\");
+					index = tRootPath.LastIndexOf(sep);
 					if((index < 0) || (count <= 0))
 					{
-						tRootPath = tRootPath + "\\" + tRelPath;
+						tRootPath = tRootPath + sep + tRelPath;
 						break;
 					}
 					tRootPath = tRootPath.Remove(index,(tRootPath.Length - index));
@@ -185,7 +197,7 @@ namespace DAvEDriveFxCore
 			{
 				if(count <= 0)
 				{
-					tRootPath = tRootPath + "\\" + tRelPath;
+					tRootPath = tRootPath + sep + tRelPath;
 					rootPath = tRootPath;
 				}
 				else
@@ -197,19 +209,19 @@ namespace DAvEDriveFxCore
 			{
 				if(count <= 0)
 				{
-					tRootPath = tRootPath + "\\" + tRelPath;
+					tRootPath = tRootPath + sep + tRelPath;
 					rootPath = tRootPath;
 				}
 				else
 				{
-					count ++; // due to adding "\\"
-					tRootPath = tRootPath + "\\";
+					count ++; // due to adding sep
+					tRootPath = tRootPath + sep;
 					while(true)
 					{
-						index1 = tRootPath.LastIndexOf("\\");
+						index1 = tRootPath.LastIndexOf(sep);
 						if((index1 < 0) || (count <= 0))
 						{
-							tRootPath = tRootPath + "\\" + tRelPath;
+							tRootPath = tRootPath + sep + tRelPath;
 							break;
 						}
 						tRootPath = tRootPath.Remove(index1,(tRootPath.Length - index1));
@@ -224,16 +236,16 @@ namespace DAvEDriveFxCore
 		
 		public void RemLstEntryFrmPath (string rootPath, ref string remPath)
 		{
-			remPath = rootPath;
+			remPath = ToSystemSeparator(rootPath);
 
-			int index = remPath.LastIndexOf("\\");
+			int index = remPath.LastIndexOf(sep);
 			
 			if((index >= 0) && (index == (remPath.Length -1)))
 			{
 				remPath = remPath.Remove(index,1);
 			}
 
-			index = remPath.LastIndexOf("\\");
+			index = remPath.LastIndexOf(sep);
 			if(index >= 0)
 			{
 				remPath = remPath.Remove(index,(remPath.Length - index));

@@ -878,9 +878,11 @@ namespace DAvEDriveFxCore
 					CloseIndvlZENNEDEX(prj.ProjectName);
 
 				ResetWSInformation();
-				// Requires that a workspace stream was opened earlier through GetFileStream.
-				WSFileStream.Close();
-				WSFileStream = null;
+				if (WSFileStream != null)
+				{
+					WSFileStream.Close();
+					WSFileStream = null;
+				}
 			}
 			catch(Exception ex)
 			{
