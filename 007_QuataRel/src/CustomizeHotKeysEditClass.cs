@@ -8,7 +8,7 @@ namespace QuataRel {
     [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
     [System.Runtime.InteropServices.ComSourceInterfacesAttribute(typeof(_ICustomizeHotKeysEditEvents))]
     [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate | System.Runtime.InteropServices.TypeLibTypeFlags.FLicensed | System.Runtime.InteropServices.TypeLibTypeFlags.FControl)]
-    public class CustomizeHotKeysEditClass : ICustomizeHotKeysEdit, CustomizeHotKeysEdit, _ICustomizeHotKeysEditEvents_Event {
+    public partial class CustomizeHotKeysEditClass : ICustomizeHotKeysEdit, CustomizeHotKeysEdit, _ICustomizeHotKeysEditEvents_Event {
         
         /// <summary>
         /// DispId -512 is the standard OLE font property; the font passes as an IFontDisp interface

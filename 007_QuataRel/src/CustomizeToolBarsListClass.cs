@@ -8,7 +8,7 @@ namespace QuataRel {
     [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
     [System.Runtime.InteropServices.ComSourceInterfacesAttribute(typeof(_ICustomizeToolBarsListEvents))]
     [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate | System.Runtime.InteropServices.TypeLibTypeFlags.FLicensed | System.Runtime.InteropServices.TypeLibTypeFlags.FControl)]
-    public class CustomizeToolBarsListClass : ICustomizeToolBarsList, CustomizeToolBarsList, _ICustomizeToolBarsListEvents_Event {
+    public partial class CustomizeToolBarsListClass : ICustomizeToolBarsList, CustomizeToolBarsList, _ICustomizeToolBarsListEvents_Event {
         
         /// <summary>
         /// The font is passed as an IFontDisp interface pointer under the standard font DispId

@@ -11,7 +11,7 @@ namespace QuataRel {
     [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
     [System.Runtime.InteropServices.ComSourceInterfacesAttribute(typeof(_IDockStudioEvents))]
     [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate | System.Runtime.InteropServices.TypeLibTypeFlags.FLicensed | System.Runtime.InteropServices.TypeLibTypeFlags.FControl)]
-    public class DockStudioClass : IDockStudio, DockStudio, _IDockStudioEvents_Event {
+    public partial class DockStudioClass : IDockStudio, DockStudio, _IDockStudioEvents_Event {
         
         /// <summary>
         /// Sets the font through an IFontDisp pointer under the standard font DispId -512.

@@ -69,7 +69,7 @@ namespace QuataRel
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("F64499ED-5063-4C86-82E7-7003C2C81362")]
     [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden | System.Runtime.InteropServices.TypeLibTypeFlags.FNonExtensible | System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
-    public interface ICustomizeToolBarsList
+    public partial interface ICustomizeToolBarsList
     {
         
         /// <summary>
@@ -93,7 +93,7 @@ namespace QuataRel
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("4956F844-06CD-46C3-937E-28FA7F9BF72F")]
     [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden | System.Runtime.InteropServices.TypeLibTypeFlags.FNonExtensible | System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
-    public interface IDockStudio
+    public partial interface IDockStudio
     {
         
         [System.Runtime.InteropServices.DispIdAttribute(-512)]

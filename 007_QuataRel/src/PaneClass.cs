@@ -7,7 +7,7 @@ namespace QuataRel
     /// <summary>
     /// Coclass for a pane; its Guid must match the Pane interface declaration.
     /// </summary>
-    [ComImport, ClassInterface(ClassInterfaceType.None), Guid("D45268D9-4147-4A4E-AAE0-NORE97C528D9")]
+    [ComImport, ClassInterface(ClassInterfaceType.None), Guid("D45268D9-4147-4A4E-AAE0-000097C528D9")]
     public class PaneClass : Pane, IPane, IPanel, IScreenTip, IControl
     {
         /// <summary>

@@ -44,5 +44,13 @@ namespace SMTLib
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[DispId(14)]
 		public virtual extern void RemoveAllSections();
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		public virtual extern void add_OnProgressChanged(_DSMTFlashModEvents_OnProgressChangedEventHandler handler);
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		public virtual extern void remove_OnProgressChanged(_DSMTFlashModEvents_OnProgressChangedEventHandler handler);
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		public virtual extern void add_OnNextOperation(_DSMTFlashModEvents_OnNextOperationEventHandler handler);
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		public virtual extern void remove_OnNextOperation(_DSMTFlashModEvents_OnNextOperationEventHandler handler);
 	}
 }

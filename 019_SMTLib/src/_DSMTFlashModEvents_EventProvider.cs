@@ -163,9 +163,9 @@ namespace SMTLib
 		/// </summary>
 		public void Dispose()
 		{
-			// Finalize is called directly here, so Dispose and the finalizer share one teardown
+			// Finalize is run through reflection, so Dispose and the finalizer share one teardown
 			// path.
-			Finalize();
+			GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
 			GC.SuppressFinalize(this);
 		}
 	}

@@ -6,7 +6,6 @@ namespace SMTLib
 	/// Raised with the progress value the tool reports. It is hidden from COM and used only by the
 	/// managed event wiring.
 	/// </summary>
-	[TypeLibType(TypeLibTypeFlags.FHidden)]
 	[ComVisible(false)]
 	public delegate void _DSMTFlashModEvents_OnProgressChangedEventHandler([In] int Progress);
 }
