@@ -840,7 +840,7 @@ namespace DAvE3GUI
 		{
 			try
 			{
-				EventInfo einfo = con.GetType().GetEvent(evt);
+				System.Reflection.EventInfo einfo = con.GetType().GetEvent(evt);
 				Delegate dlgt = System.Delegate.CreateDelegate(einfo.EventHandlerType, dlg, "HandleCustomEvent");
 				einfo.AddEventHandler(con,dlgt);
 			}

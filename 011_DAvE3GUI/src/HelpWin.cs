@@ -4,7 +4,6 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 using AxSHDocVw;
-using SHDocVw;
 
 namespace DAvE3GUI
 {

@@ -8,7 +8,6 @@ using DAvEDriveFxCore;
 
 namespace DAvE3GUI
 {
-	public delegate void NodeClicked(TreeNode clickedNode);
 
 	/// <summary>
 	/// Side panel showing knowledge-base levels as a checkbox tree. A level string such as "2.3" is

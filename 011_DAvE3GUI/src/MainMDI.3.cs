@@ -112,9 +112,9 @@ namespace DAvE3GUI
 
                 // Every top-level tree node gets the display delegate so that selecting it routes
                 // back to this window.
-                foreach (KTreeNode kTreeNode in WorkspaceMgr.Instance.kTreeRoot.kTreeNodes.Values)
+                foreach (KTreeNode kTNode in WorkspaceMgr.Instance.kTreeRoot.kTreeNodes.Values)
                 {
-                    kTreeNode.AddDispDelegate(dispDelegate);
+                    kTNode.AddDispDelegate(dispDelegate);
                 }
 			}
 

@@ -5,11 +5,8 @@ using System.IO;
 using iDAvE;
 using DAvEDriveFxCore;
 using KTreeNode = DAvEDriveFxCore.KTreeNode;
-using DAvEDriveFxCore.Apps;
-using DAvEDriveFxCore.TextHint;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
-using DiagNds = Utilities.Diag.Msg;
 
 namespace DAvE3GUI
 {

@@ -12,8 +12,6 @@ using DAvEDriveFxCore;
 using iDAvE;
 namespace DAvE3GUI
 {
-	public delegate void ZENNEDEXStatusBar(string val);
-	public delegate void ZENNEDEXOtherDialog(string val);
 
 	/// <summary>
 	/// Controller for one configuration project: it owns the project's knowledge-base dialogs
