@@ -695,9 +695,9 @@ namespace DAvE3GUI
                                     if (curKTreeNode.ndInfo.type == "GROUP")
                                     {
                                         // A group node gets its hotspot dialog right away, using a
-                                        // controller looked up by the project directory and the
+                                        // controller looked up by the new project's directory and the
                                         // node's NDIS file path.
-                                        ShowHotSpotDlg(curKTreeNode, parentPrj.ProjectName, prj, GetProjController(prj.ProjectDir, curKTreeNode.NDISFilePath));
+                                        ShowHotSpotDlg(curKTreeNode, parentPrj.ProjectName, prj, GetProjController(newComponentProject.ProjectDir, curKTreeNode.NDISFilePath));
                                     }
                                     break;
                                 }

@@ -292,6 +292,9 @@ namespace DAvEDriveFxCore
 			if(string.IsNullOrEmpty(lastWSPath))
 			{
 				string tStr = System.Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
+				// No Program Files folder (Mono on Linux): "Temp" in the user's home folder.
+				if(tStr == string.Empty)
+					return Path.Combine(System.Environment.GetFolderPath(Environment.SpecialFolder.Personal), "Temp");
 				DirectoryInfo dirInfo = new DirectoryInfo(tStr);
 				// With no stored value, falls back to "Temp" on the drive root that holds Program
 				// Files.
