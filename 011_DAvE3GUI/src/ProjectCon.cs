@@ -1334,7 +1334,9 @@ namespace DAvE3GUI
 							// The group records itself in CreatedProjects only after its
 							// sub-projects exist, so the same group node met inside its own
 							// hotspots is not found as already made.
-							this.prj.configured = this.prj.IsConfigured();
+							// A group without sub-projects (no hotspot names a tree node) has nothing
+							// left to select, so it counts as configured.
+							this.prj.configured = this.prj.projects == null || this.prj.IsConfigured();
 							pInfoGroup.CreatedProjects.Add(kTreeNode.NDISFilePath, this.prj);
 							WorkspaceMgr.Instance.prjControllers.Add(this.prj.GetHashCode(), this);
 						}
