@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.IO;
 
 using Common;
 using iDAvE;
@@ -8,6 +9,16 @@ namespace XMLNETKBSHdlr
 {
 	public class FendeBexZennedexHandler : iDAvE.IZennedexService
 	{
+		private object errLog;
+		/// <summary>
+		/// The host's error handler, set once the handler is loaded.
+		/// </summary>
+		public object ErrLog
+		{
+			get { return errLog; }
+			set { errLog = value; }
+		}
+
 		private string zennedexPath = "";
 		private ArrayList fendeBexPrjColln = new ArrayList();
 		private Hashtable dataTables = new Hashtable();
@@ -18,8 +29,7 @@ namespace XMLNETKBSHdlr
 		public IKBSProject CreateProject(string projdir, string projname, string password)
 		{
 			Common.DataTable ht = _createDataTable();
-			// Creating joins projdir and projname with a backslash.
-			XMLNETKBSProject xmlProj = new XMLNETKBSProject(this.zennedexPath, projdir + "\\" + projname, false, ht);
+			XMLNETKBSProject xmlProj = new XMLNETKBSProject(this.zennedexPath, Path.Combine(projdir, projname), false, ht);
 			this.fendeBexPrjColln.Add(xmlProj);
 			return xmlProj;
 		}

@@ -188,7 +188,7 @@ namespace XMLNETKBSHdlr
             doc.XmlResolver = null;
             // Default variable definitions are read from ProjectData.xml beside the plug-in
             // assembly.
-            doc.Load(Path.GetDirectoryName(zennedexPath) + "\\ProjectData.xml");
+            doc.Load(Path.Combine(Path.GetDirectoryName(zennedexPath), "ProjectData.xml"));
             
             // read module nodes
 			XmlNode modulesNode = doc.SelectSingleNode("/ProjectData/Modules");
@@ -240,7 +240,8 @@ namespace XMLNETKBSHdlr
             VarMap vMapObj = null;
             ModuleVarMap mvarObj = null;
             // Each global entry links one name to a list of module variables. PutVar on that name
-            // is forwarded to every listed Module.Var.
+            // is forwarded to every listed Module.Var. A data file without Global/Vars has no links.
+            if(gVarsNode != null)
             foreach(XmlNode vNode in gVarsNode.ChildNodes)
             {
                 vMapObj       = new VarMap();
@@ -432,7 +433,7 @@ namespace XMLNETKBSHdlr
 			XmlTextReader reader = null;
             // Every .xnui file in the UI folder beside the plug-in becomes one dialog. The file
             // name without extension must match a type FendeBex.<name> deriving from CfgWindow.
-            DirectoryInfo uiDir = new DirectoryInfo(Path.GetDirectoryName(zennedexPath) + "\\" + "UI" + "\\");
+            DirectoryInfo uiDir = new DirectoryInfo(Path.Combine(Path.GetDirectoryName(zennedexPath), "UI"));
 
             int tabCtr = 0;
             string strSeq = "";
@@ -1108,7 +1109,7 @@ namespace XMLNETKBSHdlr
         {
             // The new file is written, but projFile is not changed, so a later Save() still writes
             // the old path.
-            return Save(projpath + "\\" + projname);
+            return Save(Path.Combine(projpath, projname));
         }
         
         public bool Save()
@@ -1224,7 +1225,7 @@ namespace XMLNETKBSHdlr
             {
                 // The master copy of the tables lives in Tables.xml beside the plug-in, separate
                 // from any project file.
-                writer	= new XmlTextWriter(Path.GetDirectoryName(zennedexPath) + "\\Tables.xml", null);
+                writer	= new XmlTextWriter(Path.Combine(Path.GetDirectoryName(zennedexPath), "Tables.xml"), null);
                 writer.Formatting = Formatting.Indented;
 
                 writer.WriteStartElement("ProjectData");
@@ -1378,7 +1379,7 @@ namespace XMLNETKBSHdlr
 				// Sets the window's active page before the raw UI file is returned.
 				SendEvent(dlgname, "", "GetDialogDef", null);
 
-                reader = new StreamReader(Path.GetDirectoryName(zennedexPath) + "\\UI\\" + dlgname + UIFileExtn);
+                reader = new StreamReader(Path.Combine(Path.Combine(Path.GetDirectoryName(zennedexPath), "UI"), dlgname + UIFileExtn));
 
 				String uidef = reader.ReadToEnd();
                 return uidef;
@@ -2075,16 +2076,13 @@ namespace XMLNETKBSHdlr
 
         public String[] GetDefaultRowNames(string tableName)
         {
-            ArrayList rData = null;
-
             if(!dataTable.DefaultRows.Contains(tableName))
             {
                 throw new iDAvE.DbException(iDAvE.DbValidation.NoTable, "Table not found: " + tableName);
             }
                
-			rData = (ArrayList) dataTable.DefaultRows[tableName];
-
-            return (string[])rData.ToArray(typeof(string));
+            // DataTable keeps each table's default row names as a string[].
+            return (string[])dataTable.DefaultRows[tableName];
         }
 
         private int GetColLength(string tableName)

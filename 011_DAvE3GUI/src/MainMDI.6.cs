@@ -142,14 +142,16 @@ namespace DAvE3GUI
                 GC.Collect();
 
                 WorkspaceMgr.Instance.prjOrder.Clear();
-                // ZENNEDEX handlers are disposed one by one. A failure stops the remaining disposals
-                // but is swallowed, and the handler table is still cleared afterwards, so no
-                // handler stays registered.
+                // ZENNEDEX handlers are disposed one by one; one that is not IDisposable is skipped.
+                // A failure stops the remaining disposals but is swallowed, and the handler table is
+                // still cleared afterwards, so no handler stays registered.
                 try
                 {
                     foreach (IKBS zennedex in WorkspaceMgr.Instance.ZENNEDEXHandlers.Values)
                     {
-                        ((IDisposable)zennedex).Dispose();
+                        IDisposable disposable = zennedex as IDisposable;
+                        if (disposable != null)
+                            disposable.Dispose();
                     }
                 }
                 catch { }

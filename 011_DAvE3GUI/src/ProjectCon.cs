@@ -1431,8 +1431,8 @@ namespace DAvE3GUI
                     prj.ZENNEDEXType = kTreeNode.ndInfo.zennedexInfo.type;
                     prj.ZENNEDEXVersion = kTreeNode.ndInfo.zennedexInfo.version;
                     // Handlers are loaded once for each ZENNEDEX type and shared by every project of
-                    // that type. The plug-in is found by naming convention: <type>ZENNEDEXHdlr.dll
-                    // holding class <type>ZENNEDEXHdlr.<type>ZENNEDEXHdlr.
+                    // that type. The plug-in is found by naming convention: <type>KBSHdlr.dll
+                    // holding a class that implements IKBS (WorkspaceMgr.LoadZENNEDEXHandler).
                     iDAvE.IKBS zennedexEx = (iDAvE.IKBS)WorkspaceMgr.Instance.ZENNEDEXHandlers[prj.ZENNEDEXType];
                     if (zennedexEx != null)
                     {
@@ -1440,9 +1440,8 @@ namespace DAvE3GUI
                     }
                     else
                     {
-                        string zennedexFilePath = WorkspaceMgr.Instance.ZENNEDEXRootDir + @"\Handlers\" + prj.ZENNEDEXType + "ZENNEDEXHdlr.dll";
-                        System.Reflection.Assembly a1 = System.Reflection.Assembly.LoadFrom(zennedexFilePath);
-                        prj.zennedex = (IKBS)a1.CreateInstance(prj.ZENNEDEXType + "ZENNEDEXHdlr." + prj.ZENNEDEXType + "ZENNEDEXHdlr");
+                        string zennedexFilePath;
+                        prj.zennedex = WorkspaceMgr.Instance.LoadZENNEDEXHandler(prj.ZENNEDEXType, out zennedexFilePath);
                         if (prj.zennedex == null)
                         {
                             throw new Exception("Unable to load ZENNEDEX Handler from - \"" + zennedexFilePath + "\"");
@@ -1876,9 +1875,8 @@ namespace DAvE3GUI
                     else
                     {
                         
-                        string zennedexFilePath = WorkspaceMgr.Instance.ZENNEDEXRootDir + @"\Handlers\" + prj.ZENNEDEXType + "ZENNEDEXHdlr.dll";
-                        System.Reflection.Assembly a1 = System.Reflection.Assembly.LoadFrom(zennedexFilePath);
-                        prj.zennedex = (IKBS)a1.CreateInstance(prj.ZENNEDEXType + "ZENNEDEXHdlr." + prj.ZENNEDEXType + "ZENNEDEXHdlr");
+                        string zennedexFilePath;
+                        prj.zennedex = WorkspaceMgr.Instance.LoadZENNEDEXHandler(prj.ZENNEDEXType, out zennedexFilePath);
                         if (prj.zennedex == null)
                         {
                             throw new Exception("Unable to load ZENNEDEX Handler from - \"" + zennedexFilePath + "\"");

@@ -759,7 +759,7 @@ namespace Common
 				// Tables.xml sits next to the zennedexPath file and is fully overwritten each time. A
 				// null encoding makes XmlTextWriter write UTF-8 with no encoding attribute in the
 				// declaration.
-				writer = new XmlTextWriter(Path.GetDirectoryName(zennedexPath) + "\\Tables.xml", null);
+				writer = new XmlTextWriter(Path.Combine(Path.GetDirectoryName(zennedexPath), "Tables.xml"), null);
 				writer.Formatting = System.Xml.Formatting.Indented;
 				writer.WriteStartElement("ProjectData");
 				SaveTable(writer);

@@ -34,7 +34,7 @@ namespace Common
                 XmlDocument doc = new XmlDocument();
                 // Tables.xml is read from the folder that holds the ZENNEDEX file, not from the working
                 // directory, so the ZENNEDEX path must include a folder.
-                doc.Load(Path.GetDirectoryName(ZennedexPath) + "\\Tables.xml");
+                doc.Load(Path.Combine(Path.GetDirectoryName(ZennedexPath), "Tables.xml"));
                 XmlNode tables = doc.SelectSingleNode("/ProjectData/Tables");
                 string tableName = "";
                 ArrayList fields = null;

@@ -1465,8 +1465,14 @@ namespace CGenerator
 		}
 
 		/// <summary>
-		/// Removes every ..\ from path in place and returns how many were taken out. Only backslash
-		/// forms are matched, so ../ passes through unchanged.
+		/// The separator of this system; the NDIS arguments and manifests write paths with
+		/// backslashes, and FormAbsPath turns them to it before taking them apart.
+		/// </summary>
+		private static readonly string sep = Path.DirectorySeparatorChar.ToString ();
+
+		/// <summary>
+		/// Removes every ..\ from path in place and returns how many were taken out. Only forms with
+		/// this system's separator are matched (FormAbsPath turns backslashes to it first).
 		/// </summary>
 		private int CountDoubleDot ( ref string path )
 		{
@@ -1474,7 +1480,7 @@ namespace CGenerator
 			while ( true )
 			{
 				int			startPos;
-				if ( ( startPos = path.IndexOf ( @"..\" ) ) < 0 )
+				if ( ( startPos = path.IndexOf ( ".." + sep ) ) < 0 )
 					break;
 				cntDots++;
 				path	=	path.Remove ( startPos, 3 );
@@ -1493,7 +1499,7 @@ namespace CGenerator
 			while ( true )
 			{
 				int			startPos;
-				if ( ( startPos = path.IndexOf ( @".\" ) ) < 0 )
+				if ( ( startPos = path.IndexOf ( "." + sep ) ) < 0 )
 					break;
 				path = path.Remove ( startPos, 2 );
 			}
@@ -1509,8 +1515,8 @@ namespace CGenerator
 		/// </summary>
 		private bool FormAbsPath ( ref string rootPath, ref string relPath, bool filePath )
 		{
-			string			root	=	rootPath;
-			string			rel		=	relPath;
+			string			root	=	rootPath.Replace ( '\\', Path.DirectorySeparatorChar );
+			string			rel		=	relPath.Replace ( '\\', Path.DirectorySeparatorChar );
 			int				slash;
 			int				dotPos;
 
@@ -1518,10 +1524,10 @@ namespace CGenerator
 			{
 				if ((dotPos = root.LastIndexOf(".")) >= 0)
 				{
-					if ((slash = root.LastIndexOf("\\")) < 0)
+					if ((slash = root.LastIndexOf(sep)) < 0)
 						return false;
 					root = root.Remove(slash, root.Length - slash);
-					root = root + @"\";
+					root = root + sep;
 				}
 			}
 
@@ -1529,7 +1535,7 @@ namespace CGenerator
 			// once against root rather than at the position it appeared.
 			int				cnt		=	CountDoubleDot ( ref rel );
 			RemoveSingleDot ( ref rel );
-			slash				=	root.LastIndexOf ( @"\" );
+			slash				=	root.LastIndexOf ( sep );
 			
 			// A trailing backslash adds one to the count because the first Remove only strips that
 			// separator. C:\a\b\ with one ..\ removes \ and then \b, leaving C:\a before rel is
@@ -1539,12 +1545,12 @@ namespace CGenerator
 				cnt++;
 				while ( true )
 				{
-					slash	=	root.LastIndexOf ( @"\" );
+					slash	=	root.LastIndexOf ( sep );
 					if ( slash < 0 || cnt <= 0 )
 					{
 						// The join adds its own backslash, so the result holds no trailing
 						// separator from root.
-						root			=	root + @"\" + rel;
+						root			=	root + sep + rel;
 						break;
 					}
 					root	=	root.Remove ( slash, root.Length - slash );
@@ -1556,7 +1562,7 @@ namespace CGenerator
 			{
 				if ( cnt <= 0 )
 				{
-					root			=	root + @"\" + rel;
+					root			=	root + sep + rel;
 					rootPath		=	root;
 				}
 				else
@@ -1566,7 +1572,7 @@ namespace CGenerator
 			{
 				if ( cnt <= 0 )
 				{
-					root			=	root + @"\" + rel;
+					root			=	root + sep + rel;
 					rootPath		=	root;
 				}
 				else
@@ -1574,13 +1580,13 @@ namespace CGenerator
 					// The count goes up by one to cover the backslash appended on the next line,
 					// so the climb matches the trailing-slash branch above.
 					cnt ++;
-					root			=	root + @"\";
+					root			=	root + sep;
 					while ( true )
 					{
-						slash	=	root.LastIndexOf ( @"\" );
+						slash	=	root.LastIndexOf ( sep );
 						if ( slash < 0 || cnt <= 0 )
 						{
-							root			=	root + @"\" + rel;
+							root			=	root + sep + rel;
 							break;
 						}				
 						root	=	root.Remove ( slash, root.Length - slash );

@@ -200,6 +200,23 @@ namespace DAvEDriveFxCore
 			}
 		}
 
+		/// <summary>
+		/// Loads the handler of a ZENNEDEX type: the assembly Handlers\<type>KBSHdlr.dll under the
+		/// root folder, and the public class in it that implements IKBS. Returns null when it has
+		/// no such class; handlerPath is the file it was loaded from.
+		/// </summary>
+		public iDAvE.IKBS LoadZENNEDEXHandler(string zennedexType, out string handlerPath)
+		{
+			handlerPath = Path.Combine(Path.Combine(ZENNEDEXRootDir, "Handlers"), zennedexType + "KBSHdlr.dll");
+			Assembly handlerAsm = Assembly.LoadFrom(handlerPath);
+			foreach(Type type in handlerAsm.GetExportedTypes())
+			{
+				if(type.IsClass && !type.IsAbstract && typeof(iDAvE.IKBS).IsAssignableFrom(type))
+					return (iDAvE.IKBS)Activator.CreateInstance(type);
+			}
+			return null;
+		}
+
 		public Hashtable SeltdPrjToSeltcnPrjMap
 		{
 			get
@@ -1897,7 +1914,7 @@ namespace DAvEDriveFxCore
 					GenOutputInfo	genOutputInfo;
 					foreach(iDAvE.IGenerator genCtrl in prjToGen.Generators)
 					{
-						retObj = genCtrl.Generate(iafPrjName, srcDir, prjToGen, kTN.ndInfo.zennedexInfo.genInfos[i].GetArgsList());
+						retObj = genCtrl.Generate(iafPrjName, srcDir, prjToGen, kTN.ndInfo.zennedexInfo.genInfos[i++].GetArgsList());
 						if(retObj.retVal != iDAvE.RetStatus.SUCCESS)
 						{
 							errStr = retObj.errMessage;
