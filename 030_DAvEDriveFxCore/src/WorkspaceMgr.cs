@@ -192,6 +192,11 @@ namespace DAvEDriveFxCore
 			}
 		}
 
+		/// <summary>
+		/// The generated-code folder inside a project directory, with this system's separator.
+		/// </summary>
+		private static readonly string SourceFolder = "Source" + Path.DirectorySeparatorChar;
+
 		public Hashtable ZENNEDEXHandlers
 		{
 			get
@@ -1126,7 +1131,7 @@ namespace DAvEDriveFxCore
 				}
 
 				prjName		= modPrj.ProjectName;
-				srcDir		= modPrj.ProjectDir + @"Source\";
+				srcDir		= modPrj.ProjectDir + SourceFolder;
 
 				//Check for the Dir Existance , if not exists create one.
 				DirectoryInfo	srcDirInfo = Directory.CreateDirectory(srcDir);
@@ -1138,7 +1143,7 @@ namespace DAvEDriveFxCore
 				}
 
 				bool prjExists = false;
-				string prjFldrPath = modPrj.ProjectDir + @"Source\" + modPrj.ProjectName + ".dpr";
+				string prjFldrPath = modPrj.ProjectDir + SourceFolder + modPrj.ProjectName + ".dpr";
 				XmlDocument xmlDocOrig = null;
 				if(File.Exists(prjFldrPath))
 				{
@@ -1229,8 +1234,8 @@ namespace DAvEDriveFxCore
 							}
 
 							//2. Generate the Project File
-							string	prjFile = modPrj.ProjectDir + @"Source\" + modPrj.ProjectName + "_NewFile" + strVal;
-							string	prjTmpFile = modPrj.ProjectDir + @"Source\" + modPrj.ProjectName + "_Temp" + strVal;
+							string	prjFile = modPrj.ProjectDir + SourceFolder + modPrj.ProjectName + "_NewFile" + strVal;
+							string	prjTmpFile = modPrj.ProjectDir + SourceFolder + modPrj.ProjectName + "_Temp" + strVal;
 							if(!prjExists)
 							{
 								scriptDef.GeneratePrjFile(prjFldrPath);
@@ -1324,13 +1329,13 @@ namespace DAvEDriveFxCore
 				// on the active project's setting.
 				if(FileGenrationReq(keilScriptDef))
 				{
-					UpdateKeilPrjFile(modPrj.ProjectDir + @"Source\" + modPrj.ProjectName + ".dpt", sourceFiles, hdrFiles);
+					UpdateKeilPrjFile(modPrj.ProjectDir + SourceFolder + modPrj.ProjectName + ".dpt", sourceFiles, hdrFiles);
 				}
 				else
 				{
 					try
 					{
-						File.Delete(modPrj.ProjectDir + @"Source\" + modPrj.ProjectName + ".dpt");
+						File.Delete(modPrj.ProjectDir + SourceFolder + modPrj.ProjectName + ".dpt");
 					}
 					catch{}
 				}
@@ -1366,7 +1371,7 @@ namespace DAvEDriveFxCore
 								throw new Exception("Project - " + prjNm + " not found.");
 							
 							//Add the Project File Info to the ArrayList.
-							string fileName = prj.ProjectDir + @"Source\" + prj.ProjectName + strVal;
+							string fileName = prj.ProjectDir + SourceFolder + prj.ProjectName + strVal;
 							prjName = prj.ProjectName;
 							ProjectFileInfo prjFileInfo = new ProjectFileInfo(prjName, fileName);
 							prjFileInfos.Add(prjFileInfo);
@@ -1484,7 +1489,7 @@ namespace DAvEDriveFxCore
 			}
 
 			prjName	= prj.ProjectName;
-			srcDir	= prj.ProjectDir + @"Source\";
+			srcDir	= prj.ProjectDir + SourceFolder;
 
 			//Check for the Dir Existance , if not exists create one.
 			DirectoryInfo	srcDirInfo = Directory.CreateDirectory(srcDir);
@@ -1496,7 +1501,7 @@ namespace DAvEDriveFxCore
 			}
 
 			bool prjExists = false;
-			string prjFldrPath = prj.ProjectDir + @"Source\" + prj.ProjectName + ".dpr";
+			string prjFldrPath = prj.ProjectDir + SourceFolder + prj.ProjectName + ".dpr";
 			XmlDocument xmlDocOrig = null;
 			if(File.Exists(prjFldrPath))
 			{
@@ -1573,8 +1578,8 @@ namespace DAvEDriveFxCore
 						}
 
 						// 2. Generate the Project File
-						string	prjFile = prj.ProjectDir + @"Source\" + prj.ProjectName + "_NewFile" + strVal;
-						string	prjTmpFile = prj.ProjectDir + @"Source\" + prj.ProjectName + "_Temp" + strVal;
+						string	prjFile = prj.ProjectDir + SourceFolder + prj.ProjectName + "_NewFile" + strVal;
+						string	prjTmpFile = prj.ProjectDir + SourceFolder + prj.ProjectName + "_Temp" + strVal;
 						
 						if(!prjExists)
 						{
@@ -1686,7 +1691,7 @@ namespace DAvEDriveFxCore
 						}
 						
 						//Add the Project File Info to the ArrayList.
-						string fileName = prj.ProjectDir + @"Source\" + prj.ProjectName + strVal;
+						string fileName = prj.ProjectDir + SourceFolder + prj.ProjectName + strVal;
 						prjName = prj.ProjectName;
 						ProjectFileInfo prjFileInfo = new ProjectFileInfo(prjName, fileName);
 						prjFileInfos.Add(prjFileInfo);
@@ -1733,13 +1738,13 @@ namespace DAvEDriveFxCore
             scriptDef = new ScriptDef(ndisRootFldr + "Keil_Project_Template.xml");
 			if(FileGenrationReq(scriptDef))
 			{
-				UpdateKeilPrjFile(prj.ProjectDir + @"Source\" + prj.ProjectName + ".dpt", sourceFiles, hdrFiles);
+				UpdateKeilPrjFile(prj.ProjectDir + SourceFolder + prj.ProjectName + ".dpt", sourceFiles, hdrFiles);
 			}
 			else
 			{
 				try
 				{
-                    File.Delete(prj.ProjectDir + @"Source\" + prj.ProjectName + ".dpt");
+                    File.Delete(prj.ProjectDir + SourceFolder + prj.ProjectName + ".dpt");
 				}
 				catch{}
 			}
@@ -2493,7 +2498,7 @@ namespace DAvEDriveFxCore
 							if(prj == null)
 								throw new Exception("Project - " + prjNm + " not found.");
 
-							string fileName = prj.ProjectDir + @"Source\" + prj.ProjectName + strVal;
+							string fileName = prj.ProjectDir + SourceFolder + prj.ProjectName + strVal;
 							// Only projects whose project file already exists are listed in the
 							// workspace.
 							if(File.Exists(fileName))

@@ -1,0 +1,120 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Reflection;
+using DAvEDriveFxCore;
+using iDAvE;
+using Xunit;
+
+namespace DAvE.Tests
+{
+	/// <summary>
+	/// C generation of a Block device project through WorkspaceMgr.Generate, as the GUI's Generate
+	/// and Generate All call it; the generator is loaded from Generators\CGenerator.dll as 011 does.
+	/// </summary>
+	[Collection("XmlNet")]
+	public class CGeneratorTests
+	{
+		private readonly string kbRoot = XmlNetKb.MakeRoot();
+		private readonly ArrayList errors = new ArrayList();
+		private readonly Project prj;
+
+		public CGeneratorTests()
+		{
+			WorkspaceMgr.Instance.ErrHandler.errDispDelegate = delegate(ErrorInfo e) { errors.Add(e.ErrorDesc); };
+			prj = NewProject("P1");
+		}
+
+		private Project NewProject(string name)
+		{
+			string handlerPath;
+			IKBS handler = WorkspaceMgr.Instance.LoadZENNEDEXHandler("XMLNET", out handlerPath);
+			handler.OpenZENNEDEX(XmlNetKb.DevicePath(kbRoot));
+			Project p = new Project();
+			p.ProjectName = name;
+			p.ProjectType = "ZENNEDEX";
+			p.ProjectDir = Path.Combine(kbRoot, name) + Path.DirectorySeparatorChar;
+			p.NDISFilePath = XmlNetKb.NdisPath(kbRoot);
+			Directory.CreateDirectory(p.ProjectDir);
+			p.prj = handler.CreateProject(p.ProjectDir, "Block", "");
+			KTreeNode node = WorkspaceMgr.Instance.SearchKNode(p.NDISFilePath);
+			p.Generators = new IGenerator[node.ndInfo.zennedexInfo.genInfos.Length];
+			for (int i = 0; i < p.Generators.Length; i++)
+			{
+				Assembly gen = Assembly.LoadFrom(Path.Combine(XmlNetKb.AppDir, "KB", "Generators", "CGenerator.dll"));
+				p.Generators[i] = (IGenerator)gen.CreateInstance("CGenerator.CGenerator");
+			}
+			WorkspaceMgr.Instance.CurActiveProject = p;
+			return p;
+		}
+
+		private string Output(Project p, string file)
+		{
+			return File.ReadAllText(Path.Combine(p.ProjectDir, "Source", file));
+		}
+
+		[Fact]
+		public void GenerateWritesDefinesConditionalsAndValues()
+		{
+			Assert.Equal("", WorkspaceMgr.Instance.Generate(prj));
+			string config = Output(prj, "BlockConfig.h");
+			Assert.Contains("#define T13_TIME ", config);
+			Assert.DoesNotContain("#define PWMFrequency ", config);
+			string main = Output(prj, "main.c");
+			Assert.Contains("#define COMMUTATION_MODE \"Hall sensor\"", main);
+			Assert.DoesNotContain("DAVECG_", main);
+			Assert.Contains("#define PWM_FREQUENCY_KHZ 20", main);
+			Assert.False(File.Exists(Path.Combine(prj.ProjectDir, "Source", "Bemf.c")));
+		}
+
+		[Fact]
+		public void RegenerationFollowsChangesAndKeepsUserCode()
+		{
+			WorkspaceMgr.Instance.Generate(prj);
+			string mainPath = Path.Combine(prj.ProjectDir, "Source", "main.c");
+			File.WriteAllText(mainPath, File.ReadAllText(mainPath).Replace(
+				"/* USER CODE BEGIN (Main,2) */", "/* USER CODE BEGIN (Main,2) */\n\tLED_On();"));
+
+			prj.prj.GetDialogDef("ControlAlgoZENNEDEX");
+			prj.prj.SendEvent("ControlAlgoZENNEDEX", "txtPWMGenPWMFreq", "TextChanged", "25");
+			Assert.Equal("", WorkspaceMgr.Instance.Generate(prj));
+
+			string main = File.ReadAllText(mainPath);
+			Assert.Contains("#define PWM_FREQUENCY_KHZ 25", main);
+			Assert.Contains("LED_On();", main);
+		}
+
+		[Fact]
+		public void GenerateAllWritesTheIdeProjectAndWorkspaceFiles()
+		{
+			WorkspaceMgr.Instance.prjOrder.Clear();
+			WorkspaceMgr.Instance.prjTrees.Clear();
+			WorkspaceMgr.Instance.prjOrder.Add("P1");
+			WorkspaceMgr.Instance.prjTrees["P1"] = prj;
+			WorkspaceMgr.Instance.CurSlnName = "WS";
+			WorkspaceMgr.Instance.CurSlnPath = kbRoot + Path.DirectorySeparatorChar;
+
+			WorkspaceMgr.Instance.Generate();
+
+			Assert.Contains("<File Name=\"MAIN.C\"", File.ReadAllText(Path.Combine(prj.ProjectDir, "Source", "P1.dpr")));
+			Assert.Contains("<Project Name=\"P1\"", File.ReadAllText(Path.Combine(kbRoot, "WS.dws")));
+		}
+
+		[Fact]
+		public void EachGeneratorGetsItsOwnArgumentsAndAMissingManifestIsReported()
+		{
+			string ndis = File.ReadAllText(XmlNetKb.NdisPath(kbRoot)).Replace("</Generators>",
+				"<Generator Name=\"C\" Version=\"1.0\" Args=\"Block\\CGen\\Missing.xml,Block\\CGen\\Template.xml,true\"/></Generators>");
+			File.WriteAllText(XmlNetKb.NdisPath(kbRoot), ndis);
+			WorkspaceMgr.Instance.kTreeRoot = new KTree();
+			WorkspaceMgr.Instance.kTreeRoot.FormKTree(WorkspaceMgr.Instance.RootNDISPath);
+			Project p = NewProject("P2");
+
+			string err = WorkspaceMgr.Instance.Generate(p);
+
+			Assert.Contains("Manifest file doesn't exist", err);
+			Assert.Contains(errors.ToArray(), e => ((string)e).Contains("Manifest file doesn't exist"));
+			Assert.True(File.Exists(Path.Combine(p.ProjectDir, "Source", "main.c")));
+		}
+	}
+}

@@ -1,0 +1,183 @@
+using System;
+using System.IO;
+using System.Xml;
+using DAvEDriveFxCore;
+using iDAvE;
+using Xunit;
+
+namespace DAvE.Tests
+{
+	/// <summary>
+	/// The XMLNET project type on the Block device, driven as 011 ProjectCon drives it: the handler
+	/// loaded by WorkspaceMgr.LoadZENNEDEXHandler, the device opened from the NDIS TargetPath, then
+	/// the project's dialogs, variables, motor table and project file.
+	/// </summary>
+	[Collection("XmlNet")]
+	public class XmlNetTests
+	{
+		private readonly string kbRoot = XmlNetKb.MakeRoot();
+		private readonly IKBS handler;
+		private readonly IKBSProject prj;
+
+		public XmlNetTests()
+		{
+			string handlerPath;
+			handler = WorkspaceMgr.Instance.LoadZENNEDEXHandler("XMLNET", out handlerPath);
+			Assert.True(handler.OpenZENNEDEX(XmlNetKb.DevicePath(kbRoot)));
+			string projDir = Path.Combine(kbRoot, "Prj") + Path.DirectorySeparatorChar;
+			// 011 creates the project directory before it creates the project.
+			Directory.CreateDirectory(projDir);
+			prj = handler.CreateProject(projDir, "Block", "");
+		}
+
+		[Fact]
+		public void NewProjectOpensTheModuleDialogs()
+		{
+			Assert.Equal("FendeBex.Block", prj.ZENNEDEXName);
+			foreach (string dlg in new[] { "ControlAlgoZENNEDEX", "ControlPanelZENNEDEX", "DriveZENNEDEX", "SensorZENNEDEX", "MotorZENNEDEX" })
+			{
+				XmlDocument def = new XmlDocument();
+				def.LoadXml(prj.GetDialogDef(dlg));
+				Assert.Equal(dlg, def.DocumentElement.GetAttribute("Name"));
+			}
+			XmlDocument ca = new XmlDocument();
+			ca.LoadXml(prj.GetDialogDef("ControlAlgoZENNEDEX"));
+			// The module filled its controls from the variables when the dialog was opened.
+			Assert.Equal("20", ((XmlElement)ca.SelectSingleNode("//TextBox[@Name='txtPWMGenPWMFreq']")).GetAttribute("Text"));
+		}
+
+		[Fact]
+		public void ControlEventChangesDerivedVariablesAndDialog()
+		{
+			prj.GetDialogDef("ControlAlgoZENNEDEX");
+			Assert.Equal("UpdateDialogs", prj.SendEvent("ControlAlgoZENNEDEX", "CbControlTechnique", "SelectedIndexChanged", "Speed Control (Trapezoidal)"));
+			Assert.Equal(1, prj.GetVar("ControlAlgoZENNEDEX.SPEED_CTRL"));
+			Assert.Equal(0, prj.GetVar("ControlAlgoZENNEDEX.VOLTAGE_CTRL"));
+			Assert.Contains("Image=\"8BitSCH\"", prj.GetDialogState("ControlAlgoZENNEDEX"));
+
+			prj.SendEvent("ControlAlgoZENNEDEX", "txtPWMGenPWMFreq", "TextChanged", "25");
+			Assert.Equal(960, prj.GetVar("ControlAlgoZENNEDEX.PULSE_PERIOD"));
+			Assert.Equal("0x03C0", prj.GetVar("ControlAlgoZENNEDEX.T13Period"));
+		}
+
+		[Fact]
+		public void GlobalVariableForwardsToTheLinkedModule()
+		{
+			Validation v = prj.PutVar("MotorZENNEDEX.NomVoltage", 36);
+			Assert.Equal(Validation.ValidationCode.OK, v.code);
+			Assert.Equal(36, prj.GetVar("ControlAlgoZENNEDEX.NomVoltage"));
+			// The linked module recomputed its working copy on the forwarded PutVar.
+			Assert.Equal(36, prj.GetVar("ControlAlgoZENNEDEX.NomVoltageVal"));
+		}
+
+		[Fact]
+		public void MotorTableRowsAreInsertedUpdatedAndDeleted()
+		{
+			IDatabase db = (IDatabase)prj;
+
+			string[] row = new string[55];
+			for (int i = 0; i < row.Length; i++)
+				row[i] = "1";
+			row[0] = "TestMotor";
+			Assert.True(db.InsertDBRow("BLDCMotor", "TestMotor", row, false));
+			row[1] = "T2";
+			Assert.True(db.UpdateDBRow("BLDCMotor", "TestMotor", row));
+			Assert.Equal("T2", ReadTable()[2, 1]);
+
+			Assert.True(db.DeleteDBRow("BLDCMotor", "TestMotor"));
+			Assert.Equal(2, ReadTable().GetLength(0));
+		}
+
+		/// <summary>Tables.xml as a newly opened device reads it.</summary>
+		private string[,] ReadTable()
+		{
+			IKBS other = (IKBS)Activator.CreateInstance(handler.GetType());
+			other.OpenZENNEDEX(XmlNetKb.DevicePath(kbRoot));
+			return ((IDatabase)other.CreateProject(Path.Combine(kbRoot, "Prj2"), "Block", "")).GetDBRows("BLDCMotor");
+		}
+
+		[Fact]
+		public void SavedProjectReopensWithItsValues()
+		{
+			prj.PutVar("MotorZENNEDEX.PolePairs", 7);
+			Assert.True(prj.Save());
+			Assert.True(File.Exists(prj.ZENNEDEXProjectPath));
+
+			IKBSProject reopened = handler.OpenProject(prj.ZENNEDEXProjectPath, "");
+			Assert.Equal(7, reopened.GetVar("MotorZENNEDEX.PolePairs"));
+			Assert.Equal(7, reopened.GetVar("ControlAlgoZENNEDEX.PolePairs"));
+		}
+
+		[Fact]
+		public void DeviceDataWithoutGlobalLinksStillBuildsTheDialogs()
+		{
+			string dataFile = Path.Combine(Path.GetDirectoryName(XmlNetKb.DevicePath(kbRoot)), "ProjectData.xml");
+			XmlDocument data = new XmlDocument();
+			data.Load(dataFile);
+			data.DocumentElement.RemoveChild(data.SelectSingleNode("/ProjectData/Global"));
+			data.Save(dataFile);
+
+			IKBSProject p = handler.CreateProject(Path.Combine(kbRoot, "Prj3"), "Block", "");
+			Assert.Contains("CbMotorManufacturer", p.GetDialogDef("MotorZENNEDEX"));
+		}
+	}
+
+	/// <summary>
+	/// A KB root for one test: root.ndis with a SELECTION over a copy of the installed Devices
+	/// folder (the Block device and its data), and the IDE templates; the registry gives the
+	/// handler folder, as in the program.
+	/// </summary>
+	internal static class XmlNetKb
+	{
+		// CodeBase, not Location: the test runner runs a shadow copy of the test assembly.
+		internal static readonly string AppDir = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(new Uri(typeof(XmlNetKb).Assembly.CodeBase).LocalPath), ".."));
+
+		internal static string MakeRoot()
+		{
+			if (Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH") == null)
+				Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(AppDir, "registry"));
+			try
+			{
+				WorkspaceMgr.Instance.RetrieveRootNDISPath();
+			}
+			catch (Exception)
+			{
+				// The installed root.ndis is not needed: the tests use their own root below.
+			}
+
+			string root = Path.Combine(Path.GetTempPath(), "xmlnet-" + Guid.NewGuid().ToString("N"));
+			CopyDir(Path.Combine(AppDir, "KB", "Devices"), Path.Combine(root, "Devices"));
+			CopyDir(Path.Combine(AppDir, "KB", "Generators"), Path.Combine(root, "Generators"));
+			File.WriteAllText(Path.Combine(root, "root.ndis"),
+				"<NDIS Name=\"Root\" Type=\"SELECTION\"><TargetPath>Devices\\</TargetPath></NDIS>");
+			WorkspaceMgr.Instance.RootNDISPath = Path.Combine(root, "root.ndis");
+			WorkspaceMgr.Instance.kTreeRoot = new KTree();
+			WorkspaceMgr.Instance.kTreeRoot.FormKTree(WorkspaceMgr.Instance.RootNDISPath);
+			return root;
+		}
+
+		internal static string NdisPath(string root)
+		{
+			return Path.Combine(root, "Devices", "Block.ndis");
+		}
+
+		/// <summary>The device DLL as 011 resolves the NDIS TargetPath.</summary>
+		internal static string DevicePath(string root)
+		{
+			KTreeNode node = WorkspaceMgr.Instance.SearchKNode(NdisPath(root));
+			string full = node.NDISFilePath;
+			string target = node.ndInfo.tgtPath;
+			Utility.Instance.FormAbsPath(ref full, ref target, true);
+			return full;
+		}
+
+		private static void CopyDir(string from, string to)
+		{
+			foreach (string dir in Directory.GetDirectories(from, "*", SearchOption.AllDirectories))
+				Directory.CreateDirectory(dir.Replace(from, to));
+			Directory.CreateDirectory(to);
+			foreach (string file in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
+				File.Copy(file, file.Replace(from, to), true);
+		}
+	}
+}
