@@ -1,5 +1,7 @@
 using System;
+using System.Collections;
 using System.IO;
+using System.Reflection;
 using System.Xml;
 using DAvEDriveFxCore;
 using iDAvE;
@@ -86,6 +88,22 @@ namespace DAvE.Tests
 
 			Assert.True(db.DeleteDBRow("BLDCMotor", "TestMotor"));
 			Assert.Equal(2, ReadTable().GetLength(0));
+		}
+
+		[Fact]
+		public void MotorRowOverwriteReplacesTheStoredRow()
+		{
+			string device = XmlNetKb.DevicePath(kbRoot);
+			Common.CfgWindow motor = (Common.CfgWindow)Activator.CreateInstance(
+				Assembly.LoadFrom(device).GetType("FendeBex.MotorZENNEDEX"));
+			motor.ObjectList(device, new Hashtable(), new Common.DataTable(device), "");
+			string[] row = (string[])motor.GetRow("BLDCMotor", "MAXON").Clone();
+			row[1] = "EC45-NEW";
+
+			// The Motor page passes overWrite once the user agreed to replace a motor of that name.
+			Assert.Equal(Common.DBReturnCodes.DB_RECORDEXISTS, motor.InsertRow("BLDCMotor", "MAXON", row, false));
+			Assert.Equal(Common.DBReturnCodes.DB_SUCCESS, motor.InsertRow("BLDCMotor", "MAXON", row, true));
+			Assert.Equal("EC45-NEW", ReadTable()[0, 1]);
 		}
 
 		/// <summary>Tables.xml as a newly opened device reads it.</summary>

@@ -691,14 +691,16 @@ namespace Common
 
 		/// <summary>
 		/// keyName is only used for the duplicate check and is not compared with val's column 0, so
-		/// a row can be added whose real key differs from keyName. overWrite is not used, and an
-		/// existing key always returns DB_RECORDEXISTS. A val that is not a string[] is still added
-		/// and later breaks the casts that read rows.
+		/// a row can be added whose real key differs from keyName. An existing key returns
+		/// DB_RECORDEXISTS, unless overWrite is set: the row is then updated with val. A val that is
+		/// not a string[] is still added and later breaks the casts that read rows.
 		/// </summary>
 		public DBReturnCodes InsertRow(string tableName, string keyName, object val, bool overWrite)
 		{
 			if (FindRecord(keyName, tableName) != -1)
 			{
+				if (overWrite)
+					return UpdateRow(tableName, keyName, val);
 				return DBReturnCodes.DB_RECORDEXISTS;
 			}
 			ArrayList arr = (ArrayList)tables[tableName];
