@@ -44,6 +44,7 @@ namespace FendeBex
             if (varName == "PICall")
             {
                 Motor_varUpdate();
+                Common.Instance.BindTo(this);
                 Common.Instance.PI_Update();
             }
         }
@@ -474,6 +475,7 @@ namespace FendeBex
             // The motor copies and PI update run after the timer values are set. The GUI refresh
             // and tooltips come last so they reflect the final AppUserPI and AppUserPWM state.
             Motor_varUpdate();
+            Common.Instance.BindTo(this);
             Common.Instance.PI_Update();
             ControlAlgoGUIgen();
             ControlAlgoGUI_ToolTip();

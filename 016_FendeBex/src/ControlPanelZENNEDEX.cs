@@ -1,8 +1,8 @@
 namespace FendeBex
 {
 	using System;
-	using Common;
-	using Common.UIControls;
+	using global::Common;
+	using global::Common.UIControls;
 	using System.Windows.Forms;
 
 	public class ControlPanelZENNEDEX : CfgWindow
@@ -73,12 +73,14 @@ namespace FendeBex
 						// MOTOR_DIRECTION is 0 for reverse and 1 for forward; PI_Update is called
 						// right after so dependent values follow the new direction.
 						SetV("ControlAlgoZENNEDEX", "MOTOR_DIRECTION", 0);
+                        Common.Instance.BindTo(this);
                         Common.Instance.PI_Update();
 						break;
 					case "optForward":
 						SetInt("FwdDir", 1);
 						SetInt("RevDir", 0);
 						SetV("ControlAlgoZENNEDEX", "MOTOR_DIRECTION", 1);
+                        Common.Instance.BindTo(this);
                         Common.Instance.PI_Update();
 						break;
 					case "ChkboxEnPot":
@@ -574,6 +576,7 @@ namespace FendeBex
             // The flag changes above are pushed into GRAPH_LIST and the UI before the graph update
             // runs.
             ControlPanel_UpdateFn();
+            Common.Instance.BindTo(this);
             Common.Instance.Graph_Update();
 			}
 			catch (Exception exp)
@@ -843,6 +846,7 @@ namespace FendeBex
             else
                 SetV("ControlAlgoZENNEDEX", "GRAPH_LIST", 0);
 
+            Common.Instance.BindTo(this);
             Common.Instance.PI_Update();
 
             SetV("CPSet_Motor_Start", GetInt("SetMotorStart"));

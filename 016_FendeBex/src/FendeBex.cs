@@ -3,7 +3,7 @@ namespace FendeBex
     /// <summary>
     /// Device entry point the common base calls to register modules.
     /// </summary>
-    public class FendeBex : Common.FendeBexBase
+    public class FendeBex : global::Common.FendeBexBase
     {
         public FendeBex()
         {

@@ -102,6 +102,15 @@ namespace Common
 			this.prjFile = prjFile;
 		}
 		/// <summary>
+		/// Lets a shared helper window (a device's singleton Common) work on the data of the module
+		/// window that calls it: same variables, tables and files, and the same change handlers.
+		/// </summary>
+		public void BindTo(CfgWindow owner)
+		{
+			ObjectList(owner.zennedexPath, owner.cfgData, owner.dataTable, owner.prjFile);
+			VarChangedEvt = owner.VarChangedEvt;
+		}
+		/// <summary>
 		/// Returns a ProjModule (Configuration details of
 		/// each Module) for the passed Module name
 		/// </summary>

@@ -440,7 +440,7 @@ namespace FendeBex
                             // refresh nor the SetV runs. The text box keeps whatever CP_GUI_Update
                             // last wrote until the next event. The gain limits are fixed here and
                             // must match the tooltip text in CP_GUI_ToolTip.
-                            bool indVal = ValidateMinMax(0, 64, data, "txtSpeedPGain", "SpeedKpVal", "");
+                            bool indVal = ValidateMinMax(0f, 64f, data, "txtSpeedPGain", "SpeedKpVal", "");
                             if(!indVal)
                             {
                                 MessageBox.Show("Enter Value with in Range [0 - 64]", "Enter Value within Range", MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -454,7 +454,7 @@ namespace FendeBex
                         case "txtSpeedIGain":
                             // Integral gains are limited to the range 0 to 1, while the
                             // proportional gains allow 0 to 64.
-                            indVal = ValidateMinMax(0, 1, data, "txtSpeedIGain", "SpeedKiVal", "");
+                            indVal = ValidateMinMax(0f, 1f, data, "txtSpeedIGain", "SpeedKiVal", "");
                             if (!indVal)
                             {
                                 MessageBox.Show("Enter Value with in Range [0 - 1]", "Enter Value within Range", MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -466,7 +466,7 @@ namespace FendeBex
                         break;
 
                         case "txtCurrentPGain":
-                            indVal = ValidateMinMax(0, 64, data, "txtCurrentPGain", "CurrentKpVal", "");
+                            indVal = ValidateMinMax(0f, 64f, data, "txtCurrentPGain", "CurrentKpVal", "");
                             if (!indVal)
                             {
                                 MessageBox.Show("Enter Value with in Range [0 - 64]", "Enter Value within Range", MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -478,7 +478,7 @@ namespace FendeBex
                         break;
 
                         case "txtCurrentIGain":
-                            indVal = ValidateMinMax(0, 1, data, "txtCurrentIGain", "CurrentKiVal", "");
+                            indVal = ValidateMinMax(0f, 1f, data, "txtCurrentIGain", "CurrentKiVal", "");
                             if (!indVal)
                             {
                                 MessageBox.Show("Enter Value with in Range [0 - 1]", "Enter Value within Range", MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -1320,6 +1320,7 @@ namespace FendeBex
 
             // The shared PI_Update is called last, after this module's variables are written, so
             // it sees the current values.
+            Common.Instance.BindTo(this);
             Common.Instance.PI_Update();
         }
     }
