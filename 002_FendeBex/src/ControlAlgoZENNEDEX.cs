@@ -67,7 +67,7 @@ namespace FendeBex
                         { SetV("VFStartup", 0); }
                         break;
                     case "btnHelp":
-                        System.Diagnostics.Process.Start("C:\\IAF2\\Build_Output\\DAvE3GUI\\DAvE_Drive_UserManual\\DAvE_Drive_User_Manual_FOC.pdf");
+                        System.Diagnostics.Process.Start(System.IO.Path.Combine(System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "DAvE_Drive_UserManual"), "DAvE_Drive_User_Manual_FOC.pdf"));
                         break;
                 }
                 // The check box is re-synced from the stored value after every event on this page,
