@@ -1,7 +1,4 @@
 using System;
-using DAvEDriveFx;
-using DAvE.Data;
-using DAvE.Observer;
 using SpreadsheetGear;
 using Microsoft.Win32;
 using System.Globalization;

@@ -27,6 +27,16 @@ namespace SPGKBSHdlr
 		static IWorkbookSet spgExcel = null;
 		private bool isDisposed;
 
+		private object errLog;
+		/// <summary>
+		/// The host's error handler, set by the program once the handler is loaded.
+		/// </summary>
+		public object ErrLog
+		{
+			get { return errLog; }
+			set { errLog = value; }
+		}
+
 
 		public iDAvE.IKBSProject CreateProject(String projdir, String projname, String password)
 		{
