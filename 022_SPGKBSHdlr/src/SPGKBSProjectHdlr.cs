@@ -112,12 +112,12 @@ namespace SPGKBSHdlr
 		}
 
 		/// <summary>
-		/// Returns the last '\' segment without its final extension. "C:\kb\Motor.v1.xls" gives
-		/// "Motor.v1".
+		/// Returns the last '\' (or system separator) segment without its final extension.
+		/// "C:\kb\Motor.v1.xls" gives "Motor.v1".
 		/// </summary>
 		private string GetZENNEDEXName(string kbspath)
 		{
-			char[] filesep = {'\\'};
+			char[] filesep = {'\\', Path.DirectorySeparatorChar};
 			string[] strs = kbspath.Split(filesep);
 			string tempname = "";
 			foreach (string str in strs)

@@ -255,9 +255,11 @@ namespace SpreadsheetGear
 			}
 			if (found != null)
 				return RangeOf(found);
+			if (!System.Text.RegularExpressions.Regex.IsMatch(address, @"^\$?[A-Za-z]{1,3}\$?[0-9]+(:\$?[A-Za-z]{1,3}\$?[0-9]+)?$"))
+				return null;
 			try
 			{
-				NPOI.SS.Util.CellRangeAddress a = NPOI.SS.Util.CellRangeAddress.ValueOf(address);
+				NPOI.SS.Util.CellRangeAddress a = NPOI.SS.Util.CellRangeAddress.ValueOf(address.Replace("$", ""));
 				return new Range(this, sheet, a.FirstRow, a.FirstColumn, a.LastRow, a.LastColumn);
 			}
 			catch
