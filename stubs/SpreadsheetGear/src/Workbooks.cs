@@ -95,14 +95,31 @@ namespace SpreadsheetGear
 
 		/// <summary>
 		/// Recomputes every formula of every open workbook; the results are kept in the cells, so a
-		/// saved file holds them too.
+		/// saved file holds them too. A formula that cannot be computed keeps its last result.
 		/// </summary>
 		public void Calculate()
 		{
 			foreach (Workbook book in books)
 			{
 				book.Evaluator.ClearAllCachedResultValues();
-				book.Evaluator.EvaluateAll();
+				for (int i = 0; i < book.book.NumberOfSheets; i++)
+				{
+					foreach (NPOI.SS.UserModel.IRow row in book.book.GetSheetAt(i))
+					{
+						foreach (NPOI.SS.UserModel.ICell cell in row.Cells)
+						{
+							if (cell.CellType != NPOI.SS.UserModel.CellType.Formula)
+								continue;
+							try
+							{
+								book.Evaluator.EvaluateFormulaCell(cell);
+							}
+							catch (Exception)
+							{
+							}
+						}
+					}
+				}
 			}
 		}
 
