@@ -69,7 +69,15 @@ namespace SpreadsheetGear.CustomFunctions
 		{
 			// One Call for each evaluation: an argument may itself be computed by this function.
 			Call call = new Call(args, ec);
-			function.Evaluate(call, call);
+			try
+			{
+				function.Evaluate(call, call);
+			}
+			catch (EvaluationException e)
+			{
+				// An argument that is not a number (or an error) makes the formula's value an error.
+				return e.GetErrorEval();
+			}
 			return call.result;
 		}
 
