@@ -155,6 +155,11 @@ namespace DAvE2DLL
 				Monitor.Exit(this);
 			}
 		}
+		event __DAvEInterOp_VarChangedEventHandler __DAvEInterOp_Event.VarChanged
+		{
+			add { this.add_VarChanged(value); }
+			remove { this.remove_VarChanged(value); }
+		}
 		public __DAvEInterOp_EventProvider(object eventSource)
 		{
 			this.m_ConnectionPointContainer = (IConnectionPointContainer)eventSource;
@@ -370,6 +375,16 @@ namespace DAvE2DLL
 				Monitor.Exit(this);
 			}
 		}
+		event __ProjectData_ChangedEventHandler __ProjectData_Event.Changed
+		{
+			add { this.add_Changed(value); }
+			remove { this.remove_Changed(value); }
+		}
+		event __ProjectData_AccessedEventHandler __ProjectData_Event.Accessed
+		{
+			add { this.add_Accessed(value); }
+			remove { this.remove_Accessed(value); }
+		}
 		public __ProjectData_EventProvider(object eventSource)
 		{
 			this.m_ConnectionPointContainer = (IConnectionPointContainer)eventSource;
@@ -456,6 +471,7 @@ namespace DAvE2DLL
 		public virtual extern string GetZENNEDEXVersion();
 		[DispId(1610809400), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
 		public virtual extern void SampleDav();
+		public virtual extern event __DAvEInterOp_VarChangedEventHandler VarChanged;
 	}
 	[Guid("6E635BB2-0ADA-4EE6-A11B-59ACB74E06EB"), TypeLibType((short)2), ClassInterface((short)0), ComImport]
 	public class DVControlClass : _DVControl, DVControl

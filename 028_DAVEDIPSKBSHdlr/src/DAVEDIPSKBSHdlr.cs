@@ -10,7 +10,7 @@ namespace DAVEDIPSKBSHdlr
         public string localName = string.Empty;
     }
 
-    public class DAVEDIPSKBSHdlr : iDAvE.IKBS
+    public class DAVEDIPSKBSHdlr : iDAvE.IKBS, IDisposable
     {
         private const string ProjectExtn = ".dav";
 
@@ -37,6 +37,11 @@ namespace DAVEDIPSKBSHdlr
         {
         }
 
+        /// <summary>
+        /// The host's error handler; the handler itself reports through the workspace's.
+        /// </summary>
+        public object ErrLog { get; set; }
+
         public bool OpenZENNEDEX(string kbspath)
         {
             try
@@ -44,7 +49,8 @@ namespace DAVEDIPSKBSHdlr
                 // Save the zennedex path
                 daveZennedexPath = kbspath;
                 //Add reference to Interop.DAvE2DLL.dll
-                daveIop = new DAvE2DLL.DAvEInterOpClass();
+                // The COM server is not registered here: its stand-in (stubs/DAvE2DLL) serves.
+                daveIop = new DAvE2DLLServer.DAvEEngine();
 
                 if (!System.IO.Path.IsPathRooted(kbspath.Trim()))
                 {
@@ -90,7 +96,9 @@ namespace DAVEDIPSKBSHdlr
             {
                 // Passing 2 to SetErrorMode suppresses the system's critical-error dialog box for
                 // this process; the COM object is not released here, only in Dispose.
-                SetErrorMode(2);
+                // kernel32 exists on Windows only.
+                if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                    SetErrorMode(2);
 
                 return true;
             }

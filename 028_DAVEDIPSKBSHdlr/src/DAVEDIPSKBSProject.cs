@@ -143,6 +143,24 @@ namespace DAVEDIPSKBSHdlr
         private const string STARTUP_MCU_BITMAP = "STARTUP_MCU_BITMAP";
         #endregion
 
+        /// <summary>
+        /// A project of the engine: projPath is its .dav file, kbPath the knowledge base the
+        /// handler opened, whose base name is the product and whose folder holds the config file.
+        /// </summary>
+        public DAVEDIPSKBSProject(DAvEInterOp paraDaveIop, string paraProjectPath, string paraZennedexPath)
+        {
+            daveIop = paraDaveIop;
+            projectPath = paraProjectPath;
+            daveZennedexPath = paraZennedexPath;
+            product = Path.GetFileNameWithoutExtension(paraZennedexPath);
+            prevColData = new Hashtable();
+            glbOutVar = new Hashtable();
+            vMap = new Hashtable();
+            GetVarMap();
+            GetCtrlInfo();
+            daveIop.VarChanged += new __DAvEInterOp_VarChangedEventHandler(daveIop_VarChanged);
+        }
+
         public string ZENNEDEXProjectName
         {
             get
@@ -245,7 +263,7 @@ namespace DAVEDIPSKBSHdlr
                 }
                 daveIop.CloseProject();
 
-                if (daveIop != null)
+                if (daveIop != null && Marshal.IsComObject(daveIop))
                     Marshal.ReleaseComObject(daveIop);
 
                 daveIop = null;
@@ -332,11 +350,13 @@ namespace DAVEDIPSKBSHdlr
                     m = null;
                     // Each per-module collection is released as soon as it has been read, so COM
                     // references do not build up across the loop.
-                    Marshal.ReleaseComObject(modinfo);
+                    if (Marshal.IsComObject(modinfo))
+                        Marshal.ReleaseComObject(modinfo);
                     modinfo = null;
                 }
 
-                Marshal.ReleaseComObject(colModules);
+                if (Marshal.IsComObject(colModules))
+                    Marshal.ReleaseComObject(colModules);
                 colModules = null;
                 return modules;
             }
@@ -1464,7 +1484,8 @@ namespace DAVEDIPSKBSHdlr
         {
             if (daveIop != null)
             {
-                Marshal.ReleaseComObject(daveIop);
+                if (Marshal.IsComObject(daveIop))
+                    Marshal.ReleaseComObject(daveIop);
                 daveIop = null;
             }
 
