@@ -433,7 +433,8 @@ namespace DAvE2DLLServer
 		public string SendEvent(string paraSource, string paraCtrl, string paraEventType, string paraValue)
 		{
 			RequireProject();
-			if (paraCtrl == string.Empty)
+			// An event of the dialog itself (e.g. Close) changes no variable.
+			if (paraCtrl == string.Empty || paraCtrl == paraSource)
 				return string.Empty;
 			XmlElement dlg = Dialog(paraSource);
 			if (paraEventType == "MenuClick")
