@@ -111,7 +111,7 @@ namespace ControlPanel
 				// Update the Hex File Path
 				if( prj != null)
 					ctrlPanel.UpdateHexFilePath(prj.ProjectDir + srcDir + "\\",
-						prj.ProjectName, compiler);
+						prj.ProjectName, GetConfVar(prj, compiler) as string);
 			}
 
 			// Show the parent form

@@ -193,6 +193,8 @@ namespace ControlPanel
 			// graphs, minus one pixel per graph. With height 613, scale height 13 and 3 graphs:
 			// (613 - 52) / 3 - 3 = 184, and graph i starts at y = 13 + 184 * i.
 			int numOfCtrl = Controller.Instance.GraphTableData.Count;
+			if(numOfCtrl == 0)
+				return;
 
 			// Height of each graph
 			int graphHeight = (formHeight - 

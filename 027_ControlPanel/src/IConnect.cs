@@ -1,6 +1,5 @@
 namespace ControlPanel
 {
-    using IControlBase;
 
     public interface IConnect
     {

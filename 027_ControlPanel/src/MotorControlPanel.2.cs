@@ -9,12 +9,9 @@ using System.ComponentModel;
 using System.Runtime.InteropServices;
 using System.Text.RegularExpressions;
 
-using iDAvE.Framework.Resources.FileReaders;
-using RuntimeControlLib;
 
 using MotorControlPanel.IControlBase;
 using MotorControlPanel.IControlBase.Programmer;
-using iDAvE.Framework;
 
 namespace ControlPanel
 {

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using IControlBase;
 using AxNTGRAPHLib;
 using NTGRAPHLib;
 using System.Diagnostics;
