@@ -300,11 +300,12 @@ namespace MemProgram4
 				// and the result event is not raised on this path, only the reset event.
 				throw new Exception("Error occoured");
 			}
-			UDEMemtoolClass memTool = null;
+			UDEMemtool memTool = null;
 			try
 			{
 				// The Target File
-				memTool = new UDEMemtoolClass();
+				// The server is the managed stand-in (stubs/MemToolServer): no COM on Mono.
+				memTool = new MemToolServer.Memtool();
 				try 
 				{
 					// Init With The Target Configuration File

@@ -188,7 +188,7 @@ namespace MEMTOOLSERVERLib
     [Guid("ADA40108-C530-4D62-A60D-C8324355DB55")]
     [ComSourceInterfaces("MEMTOOLSERVERLib._DUDEFlashModEvents\0\0")]
     [ComImport()]
-    public class UDEFlashModClass : DIUDEFlashMod, UDEFlashMod, _DUDEFlashModEvents_Event
+    public partial class UDEFlashModClass : DIUDEFlashMod, UDEFlashMod, _DUDEFlashModEvents_Event
     {
         
         /// <summary>

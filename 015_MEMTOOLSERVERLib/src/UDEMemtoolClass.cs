@@ -11,7 +11,7 @@ namespace MEMTOOLSERVERLib {
     [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(2)))]
     [System.Runtime.InteropServices.GuidAttribute("053B173F-CA49-4F31-9F90-DC9163CAD63D")]
     [System.Runtime.InteropServices.ClassInterfaceAttribute(((short)(0)))]
-    public class UDEMemtoolClass : DIUDEMemtool, UDEMemtool, _DUDEMemtoolEvents_Event {
+    public partial class UDEMemtoolClass : DIUDEMemtool, UDEMemtool, _DUDEMemtoolEvents_Event {
         
         /// <summary>
         /// Dispatch IDs are the contract with the COM server; renumbering or reordering any DispId
@@ -249,22 +249,17 @@ namespace MEMTOOLSERVERLib {
     /// out of COM registration.
     /// </summary>
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)16))]
     public delegate void _DUDEMemtoolEvents_OnTargetConnectedEventHandler();
     
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)16))]
     public delegate void _DUDEMemtoolEvents_OnDisconnectTargetEventHandler();
     
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)16))]
     public delegate void _DUDEMemtoolEvents_OnNextOperationEventHandler([System.Runtime.InteropServices.In] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string Operation);
     
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)16))]
     public delegate void _DUDEMemtoolEvents_OnProgressChangedEventHandler([System.Runtime.InteropServices.In] int Progress);
     
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)16))]
     public delegate void _DUDEMemtoolEvents_OnNextFlashModEventHandler([System.Runtime.InteropServices.In] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string FlashMod);
 }

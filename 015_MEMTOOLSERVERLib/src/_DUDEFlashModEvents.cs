@@ -21,10 +21,8 @@ namespace MEMTOOLSERVERLib {
     }
     
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)16))]
     public delegate void _DUDEFlashModEvents_OnNextOperationEventHandler([System.Runtime.InteropServices.In] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string Operation);
     
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)16))]
     public delegate void _DUDEFlashModEvents_OnProgressChangedEventHandler([System.Runtime.InteropServices.In] int Progress);
 }
