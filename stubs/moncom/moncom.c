@@ -4,7 +4,8 @@
  * this library simulates one. The board's RAM holds the firmware's parameters at the addresses
  * of its address table; a speed-control motor model (speed reference with ramp, speed, current,
  * duty cycle, over-current trap) runs in PWM periods as time passes; on/off, trap reset and the
- * status word (bit 1 stopped, bit 5 trap) work as the panel reads them; trigger + graphik_start
+ * status word (bit 0 on, bit 1 off, bit 5 CTrap, bit 6 over-current, as the panel labels them)
+ * work as the panel reads them; trigger + graphik_start
  * record three variables, 200 samples each, every "dehnung" PWM periods.
  * Built by 027_ControlPanel.csproj (gcc) as libmoncom.so and mapped by ControlPanel.dll.config.
  * MONCOM_STECKERCODE (hex) chooses another firmware code word (default 0x0003: speed control,
@@ -47,8 +48,10 @@ enum { STOP = 0, START = 1 };
 #define A_T12 ADDR(0x1d)
 
 #define SAMPLES 200
+#define SW_ON 0x0001
 #define SW_STOPPED 0x0002
 #define SW_TRAP 0x0020
+#define SW_OVERCURRENT 0x0040
 
 static uint8_t ram[0x10000];
 static int powered, initialised, handle;
@@ -128,7 +131,7 @@ static void step(double dt)
 	current = running ? 0.3 + 0.0004 * speed_rpm + 0.0015 * fabs(accel) + 0.1 * fabs(sin(3 * angle)) : 0;
 	if (current > kc) {
 		/* over-current: the trap stops the motor */
-		wr16(A_STATUS, rd16(A_STATUS) | SW_TRAP);
+		wr16(A_STATUS, rd16(A_STATUS) | SW_TRAP | SW_OVERCURRENT);
 		running = 0;
 		current = kc;
 	}
@@ -140,7 +143,7 @@ static void step(double dt)
 	wr16(A_CURRENT, (uint16_t)(int16_t)lrint(current * 32768 / kc));
 	wr16(A_DUTY, (uint16_t)lrint(duty / (100 * pwm / cpu)));
 	wr16(A_PI_OUT, (uint16_t)lrint(duty * 327.67));
-	wr16(A_STATUS, running ? rd16(A_STATUS) & ~SW_STOPPED : rd16(A_STATUS) | SW_STOPPED);
+	wr16(A_STATUS, running ? (rd16(A_STATUS) & ~SW_STOPPED) | SW_ON : (rd16(A_STATUS) & ~SW_ON) | SW_STOPPED);
 
 	if (capture == 1) {
 		int16_t v = (int16_t)rd16(trig_addr);
@@ -267,7 +270,7 @@ int moncom_int_write(int h, uint16_t address, int32_t value)
 	wr16(address, (uint16_t)value);
 	if (address == A_TRAP_RESET && (int16_t)value == 1) {
 		/* the firmware clears the trap and acknowledges the reset */
-		wr16(A_STATUS, rd16(A_STATUS) & ~SW_TRAP);
+		wr16(A_STATUS, rd16(A_STATUS) & ~(SW_TRAP | SW_OVERCURRENT));
 		wr16(A_TRAP_RESET, 0);
 	}
 	return NO_ERROR;
