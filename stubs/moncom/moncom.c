@@ -125,10 +125,10 @@ static void step(double dt)
 		speed_cmd = fmin(ref, speed_cmd + nom / ramp_s * dt);
 	else
 		speed_cmd = fmax(ref, speed_cmd - nom / ramp_s * dt);
-	accel = (speed_cmd - speed_rpm) / 0.15;
+	accel = (speed_cmd - speed_rpm) / 0.1;
 	speed_rpm += accel * dt;
 	angle = fmod(angle + speed_rpm / 60.0 * 2 * 2 * M_PI * dt, 2 * M_PI);
-	current = running ? 0.3 + 0.0004 * speed_rpm + 0.0015 * fabs(accel) + 0.1 * fabs(sin(3 * angle)) : 0;
+	current = running ? 0.3 + 0.0004 * speed_rpm + 0.00032 * fabs(accel) + 0.1 * fabs(sin(3 * angle)) : 0;
 	if (current > kc) {
 		/* over-current: the trap stops the motor */
 		wr16(A_STATUS, rd16(A_STATUS) | SW_TRAP | SW_OVERCURRENT);
