@@ -14,6 +14,21 @@ namespace CANControlPanel
 		private  const string canDllPath = "CANComm.dll";
 
 		/// <summary>
+		/// CAN identifiers of the board's frames: status word, parameter reply, trace data.
+		/// </summary>
+		public const uint ECU_SENS_ADD1_RESP = 0x07;
+		public const uint ECU_PARAMETER_RESPONSE = 0x57;
+		public const uint ECU_DEBUG_RESPONSE = 0x77;
+
+		/// <summary>
+		/// Command echoed in DATA7 of a command answer.
+		/// </summary>
+		public enum RxFrame2 : byte
+		{
+			COMMAND_MESSAGE_ANSWER = 0x0C
+		}
+
+		/// <summary>
 		/// Every field goes by reference, so the native side may overwrite the caller's copies; the
 		/// public overload passes copies and discards any returned values.
 		/// </summary>

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using NativeComm;
 using System.Drawing;
 using System.Diagnostics;
 using System.IO;
@@ -173,8 +172,7 @@ namespace CANControlPanel
 
         /// <summary>
         /// Disables the cross-thread check so handlers that touch controls from threads other than
-        /// the UI thread do not throw; CallBackFunction and Controller_OnStateChange update
-        /// controls directly.
+        /// the UI thread do not throw; CallBackFunction passes the DLL's frames to the UI thread.
         /// </summary>
         public MotorControlPanel()
         {
@@ -852,8 +850,8 @@ namespace CANControlPanel
         /// <summary>
         /// Polls every 50 ms until strategy is set. With counter = 100, the loop gives up once
         /// initCounter passes 100, that is after 101 sleeps, about 5 s. It returns false only if
-        /// strategy is still null. Calling Thread.Sleep blocks the calling thread for the whole
-        /// wait.
+        /// strategy is still null. Pending messages (the DLL's frames) are handled between the
+        /// sleeps.
         /// </summary>
         bool WaitOnInit(int counter)
         {
@@ -865,6 +863,8 @@ namespace CANControlPanel
 
                 initCounter++;
                 System.Threading.Thread.Sleep(50);
+                // The INIT reply reaches CallBackFunction through the UI thread's queue.
+                Application.DoEvents();
             }
             if ((this.strategy == null) && (initCounter >= counter))
             {
@@ -1459,6 +1459,14 @@ namespace CANControlPanel
         /// </summary>
         public void CallBackFunction(ref CAN_DATA_FRAME can_data)
         {
+            // The DLL calls from its own thread; the frame is handled on the UI thread, which
+            // owns the controls it updates.
+            if (InvokeRequired)
+            {
+                CAN_DATA_FRAME frame = can_data;
+                BeginInvoke((MethodInvoker)delegate { CallBackFunction(ref frame); });
+                return;
+            }
             if (can_data.CAN_ID == StATUSWORD)
             {
                 // CtrlInfoFlag makes sure INIT is sent only once per connection; the DISCONNECT
@@ -1776,6 +1784,9 @@ namespace CANControlPanel
             // Resets the buttons to the disconnected layout and the direction to Forward for the
             // newly loaded strategy.
             Controller_OnStateChange(new TargetEventArgs(TargetState.DISCONNECT, CTrapHandled.UNKNOWN));
+            // INIT has been answered: keep the flag so the next status word goes on with NORM1
+            // instead of sending INIT again.
+            CtrlInfoFlag = true;
             Controller_OnDirChange(new DirEventArgs(Direction.FORWARD));
         }
 

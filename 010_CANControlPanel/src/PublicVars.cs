@@ -44,6 +44,16 @@ namespace CANControlPanel
 		DOWNLOAD = 0x10
 	}
 
+	/// CAN identifiers of the frames the board sends (the sibling strategies test the same literals)
+
+	public enum FrameCANId : uint
+	{
+		TARGET_RESP_COMMAND = 0x07,	//status word
+		SETPARAM_RESPONSE = 0x57,	//one parameter after a get
+		GRAPH_SCALES_COMMAND = 0x75,	//answers to the commands, echo in DATA7
+		TRACE_DATA = 0x77			//three trace values
+	}
+
     /// <summary>
     /// A bit mask: each trace signal takes one bit, and the trailing comments give the bit index.
     /// </summary>

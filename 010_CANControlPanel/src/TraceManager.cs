@@ -329,7 +329,7 @@ namespace CANControlPanel
 
 
         /// <summary>
-        /// START only starts threads when none are running, and EXITPWM only stops them when they
+        /// START only starts threads when none are running, and STOP only stops them when they
         /// are, so repeated states are ignored.
         /// </summary>
         public void InitThreads(TargetState currentState)
@@ -341,7 +341,7 @@ namespace CANControlPanel
                         break;
                     StartTraceThreads();
                     break;
-                case TargetState.EXITPWM:
+                case TargetState.STOP:
                     if (threadExit)
                         break;
                     StopTraceThreads();

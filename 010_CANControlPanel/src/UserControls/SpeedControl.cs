@@ -4,7 +4,6 @@ using System.Collections;
 using System.Diagnostics;
 using System.Windows.Forms;
 
-using iDAvE.Controls;
 
 //=====================================================================
 // $Workfile: UISpeedControl.cs$

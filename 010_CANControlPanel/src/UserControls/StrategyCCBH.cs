@@ -2,7 +2,6 @@ namespace CANControlPanel.UserControls{
 	using System;
 	using System.Windows.Forms;
 	using System.Drawing;
-	using CommLayer;
 	using System.Collections; 
 
 	public class StrategyCCBH : UserControl , IStrategy

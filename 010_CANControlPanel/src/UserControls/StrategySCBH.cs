@@ -2,8 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Collections;
 using System.Threading;
-using CANControlPanel.Wizard;
-using CANControlPanel.Common;
 
 namespace CANControlPanel.UserControls
 {

@@ -1372,7 +1372,7 @@ namespace CANControlPanel.UserControls
                 else if (direction == Direction.BACKWARD)
                     directionSign = 0x08;
 
-                CANCommAPI.ChangeDirectionCommand(directionSign, (ushort)VCBHParamAddress.DIRECTION);
+                CANCommAPI.ChangeDirectionCommand(directionSign, (byte)VCBHParamAddress.DIRECTION);
             }
         }
 

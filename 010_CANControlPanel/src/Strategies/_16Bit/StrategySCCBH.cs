@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using iDAvESys.TraceControl.NTGraph;
 using CANControlPanel;
 using CANControlPanel.UserControls;
 using CANControlPanel.UserControls._16Bit;
@@ -35,7 +34,7 @@ namespace CANControlPanel.Strategies._16Bit
         }
         private SCCBHParamAddress[] scaleAddr = new SCCBHParamAddress[3];
 
-        public StrategySCCBH(SensorType sensorType, CANControlPanel.Strategies.BCStrategy.Ramp rampParam)
+        public StrategySCCBH(SensorType sensorType, CANControlPanel.BCStrategy.Ramp rampParam)
             : base(sensorType, rampParam)
         {
             ctrlSCCBH = new SCCBH(); // empty ctr;

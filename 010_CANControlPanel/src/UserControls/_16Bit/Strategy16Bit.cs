@@ -76,42 +76,42 @@ namespace CANControlPanel.UserControls._16Bit
                 float value = 0;
 
                 temp = SensorLessFrame.TxtStartFreq.Text.Trim();
-                Strategy16Bit.ParseString(temp, out retVal, out value);
+                ParseString(temp, out retVal, out value);
                 data[++indx] = GetTargetValue(value, SensorLessParamAddress.START_FREQ);
                 isValidData = (!isValidData) ? false : retVal;
                 uiControl = SensorLessFrame.TxtStartFreq.Tag as UIControl;
                 uiControl.Value = value;
 
                 temp = SensorLessFrame.TxtBemfCheckFreq.Text.Trim();
-                Strategy16Bit.ParseString(temp, out retVal, out value);
+                ParseString(temp, out retVal, out value);
                 data[++indx] = GetTargetValue(value, SensorLessParamAddress.BEMF_CHECK_FREQ);
                 isValidData = (!isValidData) ? false : retVal;
                 uiControl = SensorLessFrame.TxtBemfCheckFreq.Tag as UIControl;
                 uiControl.Value = value;
 
                 temp = SensorLessFrame.TxtBemfEndFreq.Text.Trim();
-                Strategy16Bit.ParseString(temp, out retVal, out value);
+                ParseString(temp, out retVal, out value);
                 data[++indx] = GetTargetValue(value, SensorLessParamAddress.BEMF_END_FREQ);
                 isValidData = (!isValidData) ? false : retVal;
                 uiControl = SensorLessFrame.TxtBemfEndFreq.Tag as UIControl;
                 uiControl.Value = value;
 
                 temp = SensorLessFrame.TxtVoltageIncr.Text.Trim();
-                Strategy16Bit.ParseString(temp, out retVal, out value);
+                ParseString(temp, out retVal, out value);
                 data[++indx] = GetTargetValue(value, SensorLessParamAddress.VOLTAGE_INCR);
                 isValidData = (!isValidData) ? false : retVal;
                 uiControl = SensorLessFrame.TxtVoltageIncr.Tag as UIControl;
                 uiControl.Value = value;
 
                 temp = SensorLessFrame.TxtFreqIncr.Text.Trim();
-                Strategy16Bit.ParseString(temp, out retVal, out value);
+                ParseString(temp, out retVal, out value);
                 data[++indx] = GetTargetValue(value, SensorLessParamAddress.FREQ_INCR);
                 isValidData = (!isValidData) ? false : retVal;
                 uiControl = SensorLessFrame.TxtFreqIncr.Tag as UIControl;
                 uiControl.Value = value;
 
                 temp = SensorLessFrame.TxtStartDC.Text.Trim();
-                Strategy16Bit.ParseString(temp, out retVal, out value);
+                ParseString(temp, out retVal, out value);
                 data[++indx] = GetTargetValue(value, SensorLessParamAddress.START_DUTY_CYCLE);
                 isValidData = (!isValidData) ? false : retVal;
                 uiControl = SensorLessFrame.TxtStartDC.Tag as UIControl;

@@ -35,7 +35,7 @@ namespace CANControlPanel.UserControls._16Bit
 
         #region protected properties
 
-        protected override UCtrl.SensorLessParams SensorLessFrame
+        protected override UserControls.SensorLessParams SensorLessFrame
         {
             get
             {

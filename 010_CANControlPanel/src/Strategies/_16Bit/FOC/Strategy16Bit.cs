@@ -1,6 +1,4 @@
 using System;
-using iDAvE.ControlCommunication;
-using iDAvE.ApplicationControl;
 using CANControlPanel.Strategies.UCtrl;
 using System.Windows.Forms;
 using System.Diagnostics;
@@ -53,7 +51,7 @@ namespace CANControlPanel.Strategies._16Bit.FOC
             ctrlFOC = new UCtrl.FOC();
             SetToolTipInfo(ctrlFOC.grpStatusWordInfo, ctrlFOC.lblStatusWord);
             numOfParameters = 10;
-            if (this.vfOption == V_F_Option.Without_V_F)
+            if (this.vfOption == V_F_Option.WithOut_V_F)
             {
                 ctrlFOC.txtIQVFConstant.Visible = false;
                 numOfParameters = 9;
@@ -433,7 +431,7 @@ namespace CANControlPanel.Strategies._16Bit.FOC
             TraceManager.Instance.InitThreads(reqState);
 
             // Repeated on each status frame so the V/F field stays hidden without V/F.
-            if (this.vfOption == V_F_Option.Without_V_F)
+            if (this.vfOption == V_F_Option.WithOut_V_F)
             {
                 ctrlFOC.txtIQVFConstant.Visible = false;
                 ctrlFOC.lblSCCIQVFConstant.Visible = false;
