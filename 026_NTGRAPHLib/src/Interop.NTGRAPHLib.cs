@@ -291,6 +291,8 @@ namespace NTGRAPHLib {
         YXStep = 7,
         Bars = 8,
         Stick = 9,
+        // The name 029's graph uses for the plain line.
+        LINETYPE_LINE = Solid,
     }
     /// <summary>
     /// ComImport class: creating it makes the runtime instantiate the COM control. The extern
@@ -302,7 +304,7 @@ namespace NTGRAPHLib {
     [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate | System.Runtime.InteropServices.TypeLibTypeFlags.FControl)]
     [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
     [System.Runtime.InteropServices.ComSourceInterfacesAttribute("NTGRAPHLib._DNTGraphEvents\0\0")]
-    public class NTGraphClass : _DNTGraph, NTGraph, _DNTGraphEvents_Event {
+    public partial class NTGraphClass : _DNTGraph, NTGraph, _DNTGraphEvents_Event {
         
         /// <summary>
         /// Each DispId here must equal the one on _DNTGraph for the same member, since calls are
@@ -522,12 +524,9 @@ namespace NTGRAPHLib {
     /// control only ever sees the sink interface.
     /// </summary>
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
     public delegate void _DNTGraphEvents_ClickEventHandler();
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
     public delegate void _DNTGraphEvents_CursorPositionEventHandler(double X, double Y);
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     public delegate void _DNTGraphEvents_TrackModeChangedEventHandler(TrackModeState lNewState);
 }
