@@ -56,7 +56,7 @@ namespace CANControlPanel
         //Disable / Enable all controls.
         protected void DisableControls(bool flag)
         {
-            foreach (string controlName in hsControlMap.Keys)
+            foreach (object controlName in hsControlMap.Keys)
             {
                 UIControl curUIControl = (UIControl)hsControlMap[controlName];
                 if (curUIControl.SelfControl != null)
@@ -84,7 +84,7 @@ namespace CANControlPanel
         //disconnected to connected
         protected void ResetDataIntact(bool resetRange)
         {
-            foreach (string controlName in hsControlMap.Keys)
+            foreach (object controlName in hsControlMap.Keys)
             {
                 UIControl curUIControl = (UIControl)hsControlMap[controlName];
                 // Clearing GotIntact makes each value be checked again after the next connect.
