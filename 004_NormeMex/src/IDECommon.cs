@@ -29,7 +29,22 @@ namespace NormeMex
 			WorkSpaceNode,				// 0
 			ProjectNode,				// 1
 			DirectoryNode,				// 2
-			FileNode					// 3
+			FileNode,					// 3
+			/// <summary>
+			/// The tree's root node is the workspace node.
+			/// </summary>
+			RootNode = WorkSpaceNode
+		}
+		#endregion
+
+		#region TreeNodeImage
+		/// <summary>
+		/// Project node marks passed to frmTreeView.AddProjectNode: 0 shows it as the active one.
+		/// </summary>
+		public enum TreeNodeImage
+		{
+			ACTIVE_PRJ		= 0,
+			IN_ACTIVE_PRJ	= 1
 		}
 		#endregion
 	

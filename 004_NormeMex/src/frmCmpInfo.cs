@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using IDECommon;
+using static NormeMex.IDECommon;
 
 namespace NormeMex
 {

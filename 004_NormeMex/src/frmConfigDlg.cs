@@ -6,7 +6,7 @@ using System.Collections.Specialized;
 using System.Windows.Forms;
 using System.Xml;
 using System.Resources;
-using IDECommon;
+using static NormeMex.IDECommon;
 
 namespace NormeMex
 {

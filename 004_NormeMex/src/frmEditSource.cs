@@ -430,12 +430,42 @@ namespace NormeMex
 
         public int Find(String paraText, RichTextBoxFinds paraOptions, int paraStart)
         {
-            return -1;
+            // A negative start searches on from the caret, past the current selection (back from
+            // it with Reverse). The match found is selected; -1 when there is none.
+            string text = this.editor.Document.TextContent;
+            SelectionManager selection = this.editor.ActiveTextAreaControl.SelectionManager;
+            bool reverse = (paraOptions & RichTextBoxFinds.Reverse) != 0;
+            StringComparison comparison = (paraOptions & RichTextBoxFinds.MatchCase) != 0 ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase;
+            int start = paraStart >= 0 ? paraStart : this.editor.ActiveTextAreaControl.Caret.Offset + (reverse || !selection.HasSomethingSelected ? 0 : selection.SelectedText.Length);
+            int found = -1;
+            while (start >= 0 && start <= text.Length)
+            {
+                found = reverse ? (start == 0 ? -1 : text.LastIndexOf(paraText, start - 1, start, comparison)) : text.IndexOf(paraText, start, comparison);
+                if (found < 0 || (paraOptions & RichTextBoxFinds.WholeWord) == 0 || IsWholeWord(text, found, paraText.Length))
+                    break;
+                start = reverse ? found : found + 1;
+                found = -1;
+            }
+            if (found >= 0)
+            {
+                selection.SetSelection(this.editor.Document.OffsetToPosition(found), this.editor.Document.OffsetToPosition(found + paraText.Length));
+                this.editor.ActiveTextAreaControl.TextArea.ScrollTo(this.editor.ActiveTextAreaControl.Caret.Line);
+            }
+            return found;
         } // Find() end
+
+        private static bool IsWholeWord(string paraText, int paraStart, int paraLength)
+        {
+            return (paraStart == 0 || !Char.IsLetterOrDigit(paraText[paraStart - 1]) && paraText[paraStart - 1] != '_')
+                && (paraStart + paraLength == paraText.Length || !Char.IsLetterOrDigit(paraText[paraStart + paraLength]) && paraText[paraStart + paraLength] != '_');
+        }
 
         public void Replace(string paraText)
         {
-
+            // Replaces the selected text.
+            SelectionManager selection = this.editor.ActiveTextAreaControl.SelectionManager;
+            if (selection.HasSomethingSelected)
+                this.editor.Document.Replace(this.editor.ActiveTextAreaControl.Caret.Offset, selection.SelectedText.Length, paraText);
         } //Replace() end
 
         private void fileWatcher_Changed(object sender, System.IO.FileSystemEventArgs e)

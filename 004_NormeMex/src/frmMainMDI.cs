@@ -6,7 +6,7 @@ namespace NormeMex
 	using System.ComponentModel;
 	using System.Windows.Forms;
 	using System.IO;
-	using IDECommon;
+	using static NormeMex.IDECommon;
     using System.Xml;
 
 	// Windows Form Class
@@ -167,13 +167,13 @@ namespace NormeMex
 				
 				if(project.bActiveProj == true)
 				{
-					tree.AddProjectNode(project.ProjectName,(int)Common.TreeNodeImage.ACTIVE_PRJ,(int)Common.TreeNodeImage.ACTIVE_PRJ);
+					tree.AddProjectNode(project.ProjectName,(int)IDECommon.TreeNodeImage.ACTIVE_PRJ,(int)IDECommon.TreeNodeImage.ACTIVE_PRJ);
 					tree.SetActiveProject(
 						workSpInst.CurrentProjectIndex);
 				}
 				else
-					tree.AddProjectNode(project.ProjectName,(int)Common.TreeNodeImage.ACTIVE_PRJ,
-						(int)Common.TreeNodeImage.IN_ACTIVE_PRJ);
+					tree.AddProjectNode(project.ProjectName,(int)IDECommon.TreeNodeImage.ACTIVE_PRJ,
+						(int)IDECommon.TreeNodeImage.IN_ACTIVE_PRJ);
 
 				for(short cnt1 = 0;cnt1 < fileMgr.DirectoryCount;cnt1++)
 				{
@@ -955,13 +955,13 @@ namespace NormeMex
 				
 				if(project.bActiveProj == true)
 				{
-					tree.AddProjectNode(project.ProjectName,(int)Common.TreeNodeImage.ACTIVE_PRJ,(int)Common.TreeNodeImage.ACTIVE_PRJ);
+					tree.AddProjectNode(project.ProjectName,(int)IDECommon.TreeNodeImage.ACTIVE_PRJ,(int)IDECommon.TreeNodeImage.ACTIVE_PRJ);
 					tree.SetActiveProject(
 						workSpInst.CurrentProjectIndex);
 				}
 				else
-					tree.AddProjectNode(project.ProjectName,(int)Common.TreeNodeImage.ACTIVE_PRJ,
-						(int)Common.TreeNodeImage.IN_ACTIVE_PRJ);
+					tree.AddProjectNode(project.ProjectName,(int)IDECommon.TreeNodeImage.ACTIVE_PRJ,
+						(int)IDECommon.TreeNodeImage.IN_ACTIVE_PRJ);
 
 				for(short cnt1 = 0;cnt1 < fileMgr.DirectoryCount;cnt1++)
 				{
@@ -1011,13 +1011,13 @@ namespace NormeMex
 					// start as inactive.
 					if(workSpInst.ProjectCount == 1)
 					{
-						tree.AddProjectNode(project.ProjectName,(int)Common.TreeNodeImage.ACTIVE_PRJ,
-							(int)Common.TreeNodeImage.ACTIVE_PRJ);
+						tree.AddProjectNode(project.ProjectName,(int)IDECommon.TreeNodeImage.ACTIVE_PRJ,
+							(int)IDECommon.TreeNodeImage.ACTIVE_PRJ);
 					}
 					else
 					{
-						tree.AddProjectNode(project.ProjectName,(int)Common.TreeNodeImage.ACTIVE_PRJ,
-							(int)Common.TreeNodeImage.IN_ACTIVE_PRJ);
+						tree.AddProjectNode(project.ProjectName,(int)IDECommon.TreeNodeImage.ACTIVE_PRJ,
+							(int)IDECommon.TreeNodeImage.IN_ACTIVE_PRJ);
 					}
 					// A new project always gets these three folders in this order; the directory
 					// indexes used by AddFileNode rely on it.
@@ -1082,14 +1082,14 @@ namespace NormeMex
 						if(workSpInst.ProjectCount == 1)
 						{
 							tree.AddProjectNode(
-								project.ProjectName,(int)Common.TreeNodeImage.ACTIVE_PRJ,
-								(int)Common.TreeNodeImage.ACTIVE_PRJ);
+								project.ProjectName,(int)IDECommon.TreeNodeImage.ACTIVE_PRJ,
+								(int)IDECommon.TreeNodeImage.ACTIVE_PRJ);
 						}
 						else
 						{ 
 							tree.AddProjectNode(
-								project.ProjectName,(int)Common.TreeNodeImage.ACTIVE_PRJ,
-								(int)Common.TreeNodeImage.IN_ACTIVE_PRJ);
+								project.ProjectName,(int)IDECommon.TreeNodeImage.ACTIVE_PRJ,
+								(int)IDECommon.TreeNodeImage.IN_ACTIVE_PRJ);
 						}
 
 						for(short cnt = 0;cnt < fileMgr.DirectoryCount;cnt++)
