@@ -330,10 +330,9 @@ namespace NormeMex
 		/// <param name="ParamFileName">File name as output parameter</param>
 		public void GetFileNameAndPath(String ParamFileNameAndPath, out String ParamFileName, bool paramWithExt)
 		{
-			// Keeps only the last backslash-separated piece. Example: "C:\proj\main.c" gives
-			// "main.c", or "main" when paramWithExt is false. Forward slashes are not split, and a
-			// trailing backslash yields "".
-			char[] charArray = new char[1] {'\\'};
+			// Keeps only the last piece after a '\' or '/'. Example: "C:\proj\main.c" gives
+			// "main.c", or "main" when paramWithExt is false. A trailing separator yields "".
+			char[] charArray = new char[2] {'\\', '/'};
 			int cnt = 0;
 
 			ParamFileName = "";
@@ -358,23 +357,10 @@ namespace NormeMex
 		/// <returns>Path as return parameter</returns>
 		public string getFilePath(string ParamFileNameAndPath)
 		{
-			// Keeps every piece but the last, each followed by a backslash. Example:
-			// "C:\proj\main.c" gives "C:\proj\". Input with no backslash gives "".
-			int total = 0,cnt =0;
-			string filePath="";
-			char[] charArray = new char[1] {'\\'};
-
-			foreach (String name in ParamFileNameAndPath.Split ( charArray ))
-			{
-				total++;
-			}
-			foreach (String name in ParamFileNameAndPath.Split ( charArray ))
-			{
-				cnt++;
-				if(cnt < total)
-					filePath= filePath + name + "\\";
-			}
-			return filePath;
+			// Keeps all up to the last separator, '\' or '/'. Example: "C:\proj\main.c" gives
+			// "C:\proj\". Input with no separator gives "".
+			int last = ParamFileNameAndPath.LastIndexOfAny(new char[] {'\\', '/'});
+			return ParamFileNameAndPath.Substring(0, last + 1);
 		}
 		
 		#endregion getFilePath
@@ -400,9 +386,7 @@ namespace NormeMex
 		{
 			get
 			{
-				// Uses CurrentProjectIndex, while ActPrCompilerName and ActiveProject use
-				// ActiveProjectIndex; the two can name different projects.
-				return  IDEWorkSpace.SingleInstance.ProjectInstance(IDEWorkSpace.SingleInstance.CurrentProjectIndex).TargetName;
+				return  IDEWorkSpace.SingleInstance.ProjectInstance(IDEWorkSpace.SingleInstance.ActiveProjectIndex).TargetName;
 			}
 		}
 		#endregion TargetName
@@ -453,6 +437,9 @@ namespace NormeMex
 
 			// GetShortPathName needs an existing path. If the call fails or the result does not
 			// fit in 256 characters, nothing is written and an empty string is returned.
+			// Other systems have no 8.3 names (nor kernel32): the path stays as it is.
+			if (!IsWindows)
+				return longName;
 			StringBuilder sb = new StringBuilder (256);
 			uint bufferSize = (uint)(sb.Capacity);
 			IDECommon.GetShortPathName(longName,sb,bufferSize);
@@ -478,7 +465,7 @@ namespace NormeMex
 		public string GetValFromRegistry(string paraKey)
 		{
 			RegistryKey RegHKLM = Registry.LocalMachine;
-			RegistryKey MyReg = RegHKLM.OpenSubKey(paraKey.ToUpper().Replace("\\","\\\\"));
+			RegistryKey MyReg = RegHKLM.OpenSubKey(paraKey.ToUpper());
 			// Registry value names are case-insensitive, so upper-casing the name still reads the
 			// value.
 			string val = "InstallDir";
@@ -503,9 +490,45 @@ namespace NormeMex
 		#region Misc
 		public string AppPath()
 		{
-			// CodeBase is a file URI. After GetDirectoryName a leading "file:\" remains, and
-			// removing it leaves a plain directory path.
-			return Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase).Replace("file:\\","");
+			// The folder of the program's file (its Location, a plain path on every system).
+			return Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+		}
+
+		public bool IsWindows
+		{
+			get { return Path.DirectorySeparatorChar == '\\'; }
+		}
+
+		/// <summary>
+		/// The build and debug commands are written for cmd (COMSPEC "/c command", .bat files).
+		/// Elsewhere this runs the same command through /bin/sh: backslash paths become slash
+		/// paths, and a .bat file is turned into a shell script first (Path = a;b sets PATH=a:b).
+		/// </summary>
+		public void ToShell(ProcessStartInfo paraStartInfo)
+		{
+			if (IsWindows)
+				return;
+			string command = paraStartInfo.Arguments.Substring(3).Trim().Replace('\\', '/');
+			paraStartInfo.FileName = "/bin/sh";
+			if (command.EndsWith(".bat", StringComparison.OrdinalIgnoreCase))
+			{
+				string[] lines = File.ReadAllLines(command);
+				for (int i = 0; i < lines.Length; i++)
+				{
+					string line = lines[i].Replace('\\', '/');
+					if (line.StartsWith("Path =", StringComparison.OrdinalIgnoreCase))
+						line = "PATH=\"" + line.Substring(6).Trim().Replace(';', ':') + "\"";
+					else if (line.StartsWith("Echo ", StringComparison.OrdinalIgnoreCase))
+						line = "echo " + line.Substring(5);
+					lines[i] = line;
+				}
+				File.WriteAllLines(command, lines);
+				paraStartInfo.Arguments = "\"" + command + "\"";
+			}
+			else
+			{
+				paraStartInfo.Arguments = "-c \"" + command.Replace("\"", "\\\"") + "\"";
+			}
 		}
 		#endregion Misc
 	} // class

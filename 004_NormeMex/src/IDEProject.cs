@@ -1052,7 +1052,7 @@ namespace NormeMex
         private string GetInstCmdPath()
         {
             String Tempstring;
-            Tempstring = Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase);
+            Tempstring = IDECommon.Common.AppPath();
             Tempstring = Tempstring.Replace("file:\\", "");
             Tempstring = IDECommon.Common.ToShortPathName(Tempstring) + "\\make\\";
             return Tempstring;
@@ -1094,13 +1094,14 @@ namespace NormeMex
                 string cmdFile, ErrorFile;
                 cmdFile = ErrorFile = GetInstCmdPath();
                 cmdFile = cmdFile + "cmd.txt";
-                ErrorFile = ErrorFile + "errorLog.txt";
+                ErrorFile = ErrorFile + "errorlog.txt";
                 #region exec
                 makeProcess = new Process();
                 makeProcess.StartInfo.FileName = System.Environment.GetEnvironmentVariable("COMSPEC");
                 // The command file is fed to MiniMonCL through stdin and its output goes to
                 // errorLog.txt, which the timer then streams into the log.
                 makeProcess.StartInfo.Arguments = "/c " + IDECommon.Common.ToShortPathName(GetDbgInstallDir()) + "MiniMonCL.exe < " + cmdFile + " > " + ErrorFile;
+                IDECommon.Common.ToShell(makeProcess.StartInfo);
                 makeProcess.StartInfo.UseShellExecute = false;
                 makeProcess.StartInfo.CreateNoWindow = true;
                 makeProcess.StartInfo.RedirectStandardError = false;
@@ -1244,7 +1245,7 @@ namespace NormeMex
                     if (cmpDlg.DialogResult == System.Windows.Forms.DialogResult.OK)
                     {
                         RegistryKey SubKeyGWB1 = ParentKeyGWB.CreateSubKey(RootSubKeyGWB);
-                        SubKeyGWB1.SetValue(Value, cmpDlg.SelectedCmpPath);
+                        SubKeyGWB1.SetValue(Value.ToUpper(), cmpDlg.SelectedCmpPath);
                         if (varMap.ContainsKey("CompInstalPath"))
                         {
                             varMap.Remove ("CompInstalPath");
@@ -1329,12 +1330,12 @@ namespace NormeMex
                         settingChnged = false;
                     }
 
-                    string MakePath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase);
+                    string MakePath = IDECommon.Common.AppPath();
 
                     MakePath = MakePath.Replace("file:\\", "");                    
                     #region timerPart
                     string makeexepath = "\"" + MakePath + "\\make\\make.exe" + "\"";
-                    fileInfo = new FileInfo(System.Environment.CurrentDirectory + "\\make\\errorlog.txt");
+                    fileInfo = new FileInfo(IDECommon.Common.AppPath() + "\\make\\errorlog.txt");
                     if (fileInfo.Exists)
                         fileInfo.Delete();
                     #endregion
@@ -1350,7 +1351,7 @@ namespace NormeMex
                     makeProcess.StartInfo.EnvironmentVariables.Remove(PathAttribute);
                     makeProcess.StartInfo.EnvironmentVariables.Add(PathAttribute,
                     tempPath.varValue + ";" + tempPath.varValue + "\\bin");
-                    string errorLog = Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase) + "\\make";
+                    string errorLog = IDECommon.Common.AppPath() + "\\make";
                     errorLog = errorLog.Replace("file:\\", "");
                     string ShortpathErrorLog = IDECommon.Common.ToShortPathName(errorLog);
                     errorLog = errorLog + "\\errorlog.txt";
@@ -1358,6 +1359,7 @@ namespace NormeMex
                     // Short path names keep spaces out of the cmd /c command line. Both stdout and
                     // stderr of make are redirected into errorlog.txt, which the timer then tails.
                     makeProcess.StartInfo.Arguments = "/c " + IDECommon.Common.ToShortPathName (MakePath + "\\make\\make.exe") + " -f " + IDECommon.Common.ToShortPathName(MakefilePathName) + " > " + ShortpathErrorLog + " 2>&1";
+                    IDECommon.Common.ToShell(makeProcess.StartInfo);
 
                     makeProcess.StartInfo.WorkingDirectory = ((IDEVar)varMap["ProjDir"]).varValue;
                     makeProcess.StartInfo.UseShellExecute = false;
@@ -1481,11 +1483,11 @@ namespace NormeMex
                         flChanged = false;
                         settingChnged = false;
                     }                    
-                    string MakePath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase);
+                    string MakePath = IDECommon.Common.AppPath();
                     MakePath = MakePath.Replace("file:\\", "");
                     #region timerPart
                     string makeexepath = "\"" + MakePath + "\\make\\make.exe" + "\"";
-                    fileInfo = new FileInfo(System.Environment.CurrentDirectory + "\\make\\errorlog.txt");
+                    fileInfo = new FileInfo(IDECommon.Common.AppPath() + "\\make\\errorlog.txt");
                     if (fileInfo.Exists)
                         fileInfo.Delete();
                     #endregion
@@ -1499,7 +1501,7 @@ namespace NormeMex
                     makeProcess.StartInfo.EnvironmentVariables.Add(PathAttribute,
                     tempPath.varValue + ";" + tempPath.varValue + "\\bin");
 
-                    string errorLog = Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase) + "\\make";
+                    string errorLog = IDECommon.Common.AppPath() + "\\make";
                     errorLog = errorLog.Replace("file:\\", "");
                     string ShortpathErrorLog = IDECommon.Common.ToShortPathName(errorLog);
                     errorLog = errorLog + "\\errorlog.txt";
@@ -1509,6 +1511,7 @@ namespace NormeMex
                     // to finish. The same Process object is then restarted with the build
                     // arguments.
                     makeProcess.StartInfo.Arguments = "/c " + IDECommon.Common.ToShortPathName (MakePath + "\\make\\make.exe") + " -f " + IDECommon.Common.ToShortPathName(MakefilePathName) + " clean";
+                    IDECommon.Common.ToShell(makeProcess.StartInfo);
 
                     makeProcess.StartInfo.WorkingDirectory = ((IDEVar)varMap["ProjDir"]).varValue;
                     makeProcess.StartInfo.UseShellExecute = false;
@@ -1527,6 +1530,7 @@ namespace NormeMex
                     makeProcess.WaitForExit();
 
                     makeProcess.StartInfo.Arguments = "/c " + IDECommon.Common.ToShortPathName (MakePath + "\\make\\make.exe") + " -f " + IDECommon.Common.ToShortPathName(MakefilePathName) + " > " + ShortpathErrorLog + " 2>&1";
+                    IDECommon.Common.ToShell(makeProcess.StartInfo);
                     if (!makeProcess.Start())
                     {
                         MessageBox.Show("Error in make.exe");

@@ -436,7 +436,7 @@ namespace NormeMex
 				// per-project work can depend on the active project. It is restored after the
 				// loop.
 				short tempIndex = ActiveProjectIndex;
-				string strExecutablePath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase);
+				string strExecutablePath = IDECommon.Common.AppPath();
 				strExecutablePath = strExecutablePath.Replace(@"file:\","");
 				string strMakePath = strExecutablePath +@"\make\make.exe";
 
@@ -445,7 +445,7 @@ namespace NormeMex
 				// file.
 				strMakePath = IDECommon.Common.ToShortPathName(strMakePath);
                 
-				string strErrorPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase) +@"\make";
+				string strErrorPath = IDECommon.Common.AppPath() +@"\make";
 				strErrorPath = strErrorPath.Replace(@"file:\","");
 				
 				string strErrorShortPath = IDECommon.Common.ToShortPathName(strErrorPath);
@@ -547,6 +547,7 @@ namespace NormeMex
 				makeProcess.StartInfo.FileName = Environment.GetEnvironmentVariable("COMSPEC");
 				
 				makeProcess.StartInfo.Arguments = "/c "+ IDECommon.Common.ToShortPathName(strBatchPath);
+				IDECommon.Common.ToShell(makeProcess.StartInfo);
 				makeProcess.StartInfo.UseShellExecute = false; 
 				makeProcess.StartInfo.CreateNoWindow = true;
 

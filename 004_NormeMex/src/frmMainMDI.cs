@@ -1794,7 +1794,7 @@ namespace NormeMex
 				{
 					Microsoft.Win32.RegistryKey compilerKey =
 					machineKey.CreateSubKey(subKey);
-					compilerKey.SetValue(INSTALLDIR,compilerinfoDlg.SelectedCmpPath);
+					compilerKey.SetValue(INSTALLDIR.ToUpper(),compilerinfoDlg.SelectedCmpPath);
 					((Compiler)compilers[((MenuItem)sender).Text]).installedPath =
 						compilerinfoDlg.SelectedCmpPath;
 					machineKey.Close();
@@ -2022,7 +2022,7 @@ namespace NormeMex
 		{
 			try
 			{
-                String user_manual = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().CodeBase) + "\\UserManual\\MiniIDE_User_Manual.pdf";
+                String user_manual = IDECommon.Common.AppPath() + "\\UserManual\\MiniIDE_User_Manual.pdf";
                 user_manual = user_manual.Replace(@"file:\", "");
                 HelpWin.ShowURL(user_manual, false);
 			}
