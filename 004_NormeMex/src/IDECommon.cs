@@ -359,8 +359,11 @@ namespace NormeMex
 		{
 			// Keeps all up to the last separator, '\' or '/'. Example: "C:\proj\main.c" gives
 			// "C:\proj\". Input with no separator gives "".
+			// Off Windows the result uses the system's separator, as the shell commands and the
+			// makefile need.
 			int last = ParamFileNameAndPath.LastIndexOfAny(new char[] {'\\', '/'});
-			return ParamFileNameAndPath.Substring(0, last + 1);
+			string filePath = ParamFileNameAndPath.Substring(0, last + 1);
+			return IsWindows ? filePath : filePath.Replace('\\', Path.DirectorySeparatorChar);
 		}
 		
 		#endregion getFilePath

@@ -189,7 +189,7 @@ namespace NormeMex
 						{
 							//to check whether .wsm file has directory path and projpath does not have it.
 							//Then add the .wsm path to projpath
-							if ((projpath.IndexOf(IDECommon.Common.getFilePath(workSpacePath)) == -1) && (projpath.IndexOf(":")== -1))
+							if ((projpath.IndexOf(IDECommon.Common.getFilePath(workSpacePath)) == -1) && !Path.IsPathRooted(projpath))
 							{
 								projpath = IDECommon.Common.getFilePath(workSpacePath) + projpath;
 							}

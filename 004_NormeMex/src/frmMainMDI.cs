@@ -103,6 +103,8 @@ namespace NormeMex
 		/// </summary>
 		public frmMainMDI()
 		{
+			// As in the hosted constructor: error logging goes through the static instance.
+			instance = this;
 			InitializeComponent();
 			// First set the common class member calledFromOtherAppliation to false.
 			// We are calling default constructor means, we are the main form from where
@@ -192,6 +194,17 @@ namespace NormeMex
 
             OpenIdeOpts();
 			#endregion
+		}
+
+		/// <summary>
+		/// The tree and message pane are shown again once this window exists: Mono does not show
+		/// a form hosted in a panel when Show is called before its container has a handle.
+		/// </summary>
+		protected override void OnLoad(EventArgs e)
+		{
+			base.OnLoad(e);
+			tree.Show();
+			compilerLog.Show();
 		}
 
 		/// <summary>
