@@ -493,8 +493,9 @@ namespace NormeMex
 		#region Misc
 		public string AppPath()
 		{
-			// The folder of the program's file (its Location, a plain path on every system).
-			return Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+			// CodeBase is a file URI ("file:///C:/x/MiniIDE.exe", "file:///opt/x/MiniIDE.exe"):
+			// its local path's folder.
+			return Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().CodeBase).LocalPath);
 		}
 
 		public bool IsWindows

@@ -282,15 +282,22 @@ namespace NormeMex
 			// windows by caption.
 			formEditSource.Text			= ParamFilePath;
 
-			DirectoryFileInformation directoryFileInformation = (DirectoryFileInformation)directoryFileInfo[currentDirectoryIndex];
-			ArrayList				 files					  = directoryFileInformation.files;
-			
 			FileInformation			 fileInformation		  = new FileInformation(ParamFileName, ParamFilePath);
 			fileInformation.editWindow					  = formEditSource;
 
-			// The entry at the current indices is replaced with the new name and path but keeps
-			// the same editor window.
-			files[currentFileIndex] = fileInformation;
+			// The entry of the saved editor window is replaced with the new name and path but
+			// keeps the same window.
+			foreach (DirectoryFileInformation directoryFileInformation in directoryFileInfo)
+			{
+				ArrayList files = directoryFileInformation.files;
+				for (int cnt = 0; cnt < files.Count; cnt++)
+				{
+					if (((FileInformation)files[cnt]).editWindow == formEditSource)
+					{
+						files[cnt] = fileInformation;
+					}
+				}
+			}
 		}
 
 		public void CloseFile()

@@ -235,6 +235,9 @@ namespace NormeMex
                 this.fileWatcher.Changed -= new System.IO.FileSystemEventHandler(this.fileWatcher_Changed);
                 this.fileWatcher.EnableRaisingEvents = false;
                 this.editor.SaveFile(ParamFilePath);
+                // From now on the window edits the new file.
+                this.filePath = ParamFilePath;
+                ContentChanged = false;
                 this.Text = filePath;
                 this.fileWatcher.Changed += new System.IO.FileSystemEventHandler(this.fileWatcher_Changed);
                 this.fileWatcher.EnableRaisingEvents = true;

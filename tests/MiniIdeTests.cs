@@ -1,0 +1,203 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using NormeMex;
+using Xunit;
+
+namespace DAvE.Tests
+{
+	/// <summary>
+	/// The IDE program (004, MiniIDE.exe) as the main program hosts it: a workspace opened in
+	/// frmMainMDI, its projects built with the machine's make and gcc, files edited, settings.
+	/// </summary>
+	public class MiniIdeTests : IDisposable
+	{
+		private readonly string dir;
+		private readonly frmMainMDI ide;
+
+		public MiniIdeTests()
+		{
+			// Without the compiler's install folder in the registry the build asks for it in a dialog.
+			RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\PELREBEX TECHNOLOGIES\MINIIDE\GCC");
+			Assert.True(key != null && key.GetValue("INSTALLDIR") != null, "MONO_REGISTRY_PATH must name app/registry");
+
+			dir = Path.Combine(Path.GetTempPath(), "ide" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+			string data = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "tests", "data", "miniide"));
+			Directory.CreateDirectory(dir + "demo");
+			foreach (string file in new string[] {"demo.dws", "demo/demo.dpr", "demo/demo.h", "demo/main.c"})
+				File.Copy(Path.Combine(data, file), dir + file);
+
+			ide = new frmMainMDI(dir + "demo.dws", new Size(800, 600), new Point(0, 0));
+			ide.Show();
+			Application.DoEvents();
+		}
+
+		public void Dispose()
+		{
+			foreach (Form child in ide.MdiChildren)
+				((frmEditSource)child).ContentChanged = false;
+			ide.Close();
+			ide.Dispose();
+			try { Directory.Delete(dir, true); } catch { }
+		}
+
+		private static IDEProject Active
+		{
+			get { return IDEWorkSpace.SingleInstance.ActiveProject; }
+		}
+
+		/// <summary>Pumps the window messages (the build's log timer) until make has finished.</summary>
+		private static void WaitForBuild()
+		{
+			for (int i = 0; i < 600 && IDEWorkSpace.SingleInstance.makeProcessing; i++)
+			{
+				Application.DoEvents();
+				Thread.Sleep(50);
+			}
+			Assert.False(IDEWorkSpace.SingleInstance.makeProcessing, "make did not finish");
+		}
+
+		private string LastMessage
+		{
+			get { return ide.compilerLog.MessageAt(ide.compilerLog.MessageCount - 1); }
+		}
+
+		[Fact]
+		public void OpeningAWorkspaceLoadsItsProjectIntoTheTree()
+		{
+			Assert.Equal(1, IDEWorkSpace.SingleInstance.ProjectCount);
+			Assert.Equal("gcc", Active.CompilerName);
+			Assert.Equal("Host", Active.TargetName);
+			Assert.Equal(dir + "demo" + Path.DirectorySeparatorChar, ((IDEVar)Active.VarMap["ProjDir"]).varValue);
+			Assert.Equal("-Wall", ((IDEVar)Active.VarMap["CFlags"]).varValue);
+			Assert.Equal(dir + "demo/main.c", Active.fileManager.GetFilePath(0, 0));
+			TreeNode project = ((TreeView)ide.tree.Controls[0]).Nodes[0].Nodes[0];
+			Assert.Equal("demo", project.Text.Trim());
+			Assert.Equal("main.c", project.Nodes[0].Nodes[0].Text);
+		}
+
+		[Fact]
+		public void BuildWritesTheMakefileAndCompilesWithGcc()
+		{
+			ide.Build();
+			WaitForBuild();
+
+			Assert.Contains("Build succeeded", LastMessage);
+			Assert.True(File.Exists(dir + "demo/demo.out"));
+			Assert.Contains("gcc -O1 -Wall -o demo.out  \"" + dir + "demo/main.c\"", File.ReadAllText(dir + "demo/demo_makefile"));
+		}
+
+		[Fact]
+		public void BuildAllReportsTheErrorAndItsMessageOpensTheFileAtTheLine()
+		{
+			File.WriteAllText(dir + "demo/main.c", "int main(void)\n{\n\treturn undefined_x;\n}\n");
+			ide.BuildAll();
+			WaitForBuild();
+
+			Assert.Contains("Build FAILED", LastMessage);
+			string error = null;
+			for (int i = 0; i < ide.compilerLog.MessageCount; i++)
+				if (ide.compilerLog.MessageAt(i).Contains("error:"))
+					error = ide.compilerLog.MessageAt(i);
+			Assert.StartsWith(dir + "demo/main.c:3:", error);
+
+			frmEditSource editor = ide.compilerLog.OpenMessageSource(error);
+			Assert.NotNull(editor);
+			Assert.Equal(2, editor.editor.ActiveTextAreaControl.Caret.Line);
+		}
+
+		[Fact]
+		public void NewWorkspaceAndProjectAreSavedAndOpenAgain()
+		{
+			Directory.CreateDirectory(dir + "two");
+			IDEWorkSpace ws = IDEWorkSpace.SingleInstance;
+			ws.NewWorkSpace("two", dir + "two/two.dws");
+			ws.AddNewProject("blink", dir + "two/blink.dpr", "gcc", "Host");
+			ws.ActiveProjectIndex = 0;
+			ws.ActiveProject.SaveProject();
+			ws.SaveWorkSpace();
+
+			ws.OpenExistingWorkSpace("two", dir + "two/two.dws");
+			Assert.Equal(1, ws.ProjectCount);
+			Assert.Equal("blink", ws.ActiveProject.ProjectName);
+			Assert.Equal("gcc", ws.ActiveProject.CompilerName);
+			Assert.Equal(3, ws.ActiveProject.fileManager.DirectoryCount);
+		}
+
+		[Fact]
+		public void AddedFileIsCreatedAndKeptInTheProjectFile()
+		{
+			IDEFileManager files = Active.fileManager;
+			files.currentDirectoryIndex = 0;	// Source Files, as the .dpr lists it
+			files.AddNewFile("util.c", dir + "demo/util.c");
+			Active.SaveProject();
+
+			Assert.True(File.Exists(dir + "demo/util.c"));
+			Assert.True(Active.flChanged);
+			Assert.Contains("<File Name=\"util.c\" Path=\"util.c\" />", File.ReadAllText(dir + "demo/demo.dpr"));
+		}
+
+		[Fact]
+		public void EditorUndoesRedoesFindsReplacesAndSaves()
+		{
+			frmEditSource editor = Active.fileManager.OpenFileForEditing(dir + "demo/main.c", 1);
+			string original = editor.editor.Text;
+
+			editor.editor.Document.Replace(0, 0, "/* demo */\n");
+			Assert.True(editor.ContentChanged);
+			Assert.True(editor.CanUndo);
+			editor.EditOperations(1);
+			Assert.Equal(original, editor.editor.Text);
+			editor.EditOperations(2);
+			Assert.StartsWith("/* demo */", editor.editor.Text);
+
+			int found = editor.Find("GREETING", RichTextBoxFinds.MatchCase, 0);
+			Assert.Equal(editor.editor.Text.IndexOf("GREETING"), found);
+			Assert.Equal(-1, editor.Find("greeting", RichTextBoxFinds.MatchCase, 0));
+			editor.Replace("\"bye\"");
+			editor.SaveFile();
+
+			Assert.False(editor.ContentChanged);
+			string saved = File.ReadAllText(dir + "demo/main.c");
+			Assert.Contains("printf(\"%s\\n\", \"bye\");", saved);
+			Assert.StartsWith("/* demo */", saved);
+		}
+
+		[Fact]
+		public void SaveAsMovesTheEditorsProjectEntryToTheNewFile()
+		{
+			frmEditSource editor = Active.fileManager.OpenFileForEditing(dir + "demo/main.c", 1);
+			Active.fileManager.currentDirectoryIndex = 1;	// the tree points elsewhere
+			Active.fileManager.currentFileIndex = 0;
+			Application.DoEvents();
+			Active.fileManager.SaveAsFile("copy.c", dir + "demo/copy.c");
+
+			Assert.Equal(dir + "demo/copy.c", Active.fileManager.GetFilePath(0, 0));
+			Assert.Equal(dir + "demo/demo.h", Active.fileManager.GetFilePath(1, 0));
+			editor.editor.Document.Replace(0, 0, "// copy\n");
+			editor.SaveFile();
+			Assert.StartsWith("// copy", File.ReadAllText(dir + "demo/copy.c"));
+			Assert.DoesNotContain("// copy", File.ReadAllText(dir + "demo/main.c"));
+		}
+
+		[Fact]
+		public void SettingsApplyStoresTheOptionAndTheMakefileUsesIt()
+		{
+			frmConfigDlg settings = new frmConfigDlg("gcc", "Host");
+			Control[] flags = settings.Controls.Find("IncDirs", true);
+			flags[0].Text = "inc;lib";
+			typeof(frmConfigDlg).GetMethod("btnApply_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(settings, new object[] {null, EventArgs.Empty});
+
+			Assert.False(settings.isCancelled);
+			Assert.True(Active.settingChnged);
+			Active.ForBldSoln();
+			string makefile = File.ReadAllText(dir + "demo/demo_makefile");
+			Assert.Contains("vpath %.h inc\nvpath %.h lib\n", makefile);
+			Assert.Contains("-Wall -Iinc -Ilib -o demo.out", makefile);
+		}
+	}
+}
