@@ -61,6 +61,17 @@ namespace DAvE.Tests
 			Assert.False(IDEWorkSpace.SingleInstance.makeProcessing, "make did not finish");
 		}
 
+		/// <summary>Pumps the window messages until the message pane shows the text.</summary>
+		private void WaitForMessage(string text)
+		{
+			for (int i = 0; i < 600 && !LastMessage.Contains(text); i++)
+			{
+				Application.DoEvents();
+				Thread.Sleep(50);
+			}
+			Assert.Contains(text, LastMessage);
+		}
+
 		private string LastMessage
 		{
 			get { return ide.compilerLog.MessageAt(ide.compilerLog.MessageCount - 1); }
@@ -198,6 +209,39 @@ namespace DAvE.Tests
 			string makefile = File.ReadAllText(dir + "demo/demo_makefile");
 			Assert.Contains("vpath %.h inc\nvpath %.h lib\n", makefile);
 			Assert.Contains("-Wall -Iinc -Ilib -o demo.out", makefile);
+		}
+
+		[Fact]
+		public void RunDownloadAndDebugGoThroughTheMiniMonDebugger()
+		{
+			ide.Build();
+			WaitForBuild();
+
+			Active.ExcecuteDbgCmds("Run");
+			WaitForMessage("Build succeeded");
+			Assert.Contains("hello", ide.compilerLog.MessageAt(ide.compilerLog.MessageCount - 3));
+			Active.ExcecuteDbgCmds("DownLoad");
+			WaitForMessage("Build succeeded");
+			Assert.True(File.Exists(dir + "demo/download/demo.out"));
+
+			Active.Debug();
+			Form debugger = (Form)typeof(IDEProject).GetField("MiniMonInstance", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Active);
+			Assert.True(debugger.Visible);
+			Assert.False(ide.Visible);
+			Assert.Contains("<Program File=\"" + dir + "demo/demo.out\"/>", File.ReadAllText(dir + "demo/demo.mmprj"));
+			debugger.Close();
+			Assert.True(ide.Visible);
+			debugger.Dispose();
+		}
+
+		[Fact]
+		public void ProjectOpenedAfterDebugKeepsTheDefaultsThatNameVariables()
+		{
+			// Debug leaves the variables in debug-file mode; a project opened then still expands
+			// %ProjectName% while TargetType has no value yet.
+			IDECommon.Common.fileGeneration = IDECommon.FileGeneration.DebugProjectFileGeneration;
+			IDEWorkSpace.SingleInstance.OpenExistingWorkSpace("demo", dir + "demo.dws");
+			Assert.Equal("demo.out", ((IDEVar)Active.VarMap["OutPutPathFile"]).varValue);
 		}
 	}
 }

@@ -111,8 +111,9 @@ namespace NormeMex
 			else
 			{
 				// In file generation mode the tag is left off and doubled backslashes collapse to
-				// single ones, so "C:\\\\x" becomes "C:\\x".
-				if (varValue != string.Empty)
+				// single ones, so "C:\\\\x" becomes "C:\\x". A variable without a value (null, as
+				// TargetType before the target is read) gives an empty string, as in the mode above.
+				if (!string.IsNullOrEmpty(varValue))
 					return varValue.Replace("\\\\", "\\");
 				else
 					return string.Empty;
