@@ -243,5 +243,20 @@ namespace DAvE.Tests
 			IDEWorkSpace.SingleInstance.OpenExistingWorkSpace("demo", dir + "demo.dws");
 			Assert.Equal("demo.out", ((IDEVar)Active.VarMap["OutPutPathFile"]).varValue);
 		}
+
+		[Fact]
+		public void DptFileBecomesAProjectOfItsCAndHFiles()
+		{
+			File.WriteAllText(dir + "demo/gen.dpt", "Device=\"Host\"\nCompiler=\"gcc\"\nSourceFile=\"main.c\"\nHeaderFile=\"demo.h\"\nDocFile=\"notes.txt\"\n");
+			IDEWorkSpace.SingleInstance.NewWorkSpace("gen", dir + "demo/gen.dws");
+			typeof(frmMainMDI).GetMethod("ReadFileInfoFromDpt", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(ide, new object[] {dir + "demo/gen.dpt"});
+
+			IDEProject project = IDEWorkSpace.SingleInstance.ProjectInstance(0);
+			Assert.Equal("gen", project.ProjectName);
+			Assert.Equal(dir + "demo/main.c", project.fileManager.GetFilePath(0, 0));
+			Assert.Equal(dir + "demo/demo.h", project.fileManager.GetFilePath(1, 0));
+			Assert.Equal(0, project.fileManager.FileCount(2));
+			Assert.Contains("<Compiler>gcc</Compiler>", File.ReadAllText(dir + "demo/gen.dpr"));
+		}
 	}
 }
