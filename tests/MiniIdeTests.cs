@@ -125,9 +125,17 @@ namespace DAvE.Tests
 		public void NewWorkspaceAndProjectAreSavedAndOpenAgain()
 		{
 			Directory.CreateDirectory(dir + "two");
+			frmNewProjectDlg dialog = new frmNewProjectDlg();
+			dialog.Controls.Find("txtPrjName", true)[0].Text = "blink";
+			dialog.Controls.Find("txtPrjDir", true)[0].Text = dir + "two";
+			typeof(frmNewProjectDlg).GetMethod("btnSaveBtn_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] {null, EventArgs.Empty});
+			Assert.False(dialog.isCancelled);
+			Assert.Equal("gcc", dialog.CompilerName);
+			Assert.Equal("Host", dialog.TargetName);
+
 			IDEWorkSpace ws = IDEWorkSpace.SingleInstance;
 			ws.NewWorkSpace("two", dir + "two/two.dws");
-			ws.AddNewProject("blink", dir + "two/blink.dpr", "gcc", "Host");
+			ws.AddNewProject(dialog.ProjectName, dialog.ProjectDirectory + "/blink.dpr", dialog.CompilerName, dialog.TargetName);
 			ws.ActiveProjectIndex = 0;
 			ws.ActiveProject.SaveProject();
 			ws.SaveWorkSpace();
