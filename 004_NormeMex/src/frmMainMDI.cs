@@ -6,7 +6,7 @@ namespace NormeMex
 	using System.ComponentModel;
 	using System.Windows.Forms;
 	using System.IO;
-	using IDECommon;
+	using static NormeMex.IDECommon;
     using System.Xml;
 
 	// Windows Form Class
@@ -103,6 +103,8 @@ namespace NormeMex
 		/// </summary>
 		public frmMainMDI()
 		{
+			// As in the hosted constructor: error logging goes through the static instance.
+			instance = this;
 			InitializeComponent();
 			// First set the common class member calledFromOtherAppliation to false.
 			// We are calling default constructor means, we are the main form from where
@@ -167,13 +169,13 @@ namespace NormeMex
 				
 				if(project.bActiveProj == true)
 				{
-					tree.AddProjectNode(project.ProjectName,(int)Common.TreeNodeImage.ACTIVE_PRJ,(int)Common.TreeNodeImage.ACTIVE_PRJ);
+					tree.AddProjectNode(project.ProjectName,(int)IDECommon.TreeNodeImage.ACTIVE_PRJ,(int)IDECommon.TreeNodeImage.ACTIVE_PRJ);
 					tree.SetActiveProject(
 						workSpInst.CurrentProjectIndex);
 				}
 				else
-					tree.AddProjectNode(project.ProjectName,(int)Common.TreeNodeImage.ACTIVE_PRJ,
-						(int)Common.TreeNodeImage.IN_ACTIVE_PRJ);
+					tree.AddProjectNode(project.ProjectName,(int)IDECommon.TreeNodeImage.ACTIVE_PRJ,
+						(int)IDECommon.TreeNodeImage.IN_ACTIVE_PRJ);
 
 				for(short cnt1 = 0;cnt1 < fileMgr.DirectoryCount;cnt1++)
 				{
@@ -192,6 +194,17 @@ namespace NormeMex
 
             OpenIdeOpts();
 			#endregion
+		}
+
+		/// <summary>
+		/// The tree and message pane are shown again once this window exists: Mono does not show
+		/// a form hosted in a panel when Show is called before its container has a handle.
+		/// </summary>
+		protected override void OnLoad(EventArgs e)
+		{
+			base.OnLoad(e);
+			tree.Show();
+			compilerLog.Show();
 		}
 
 		/// <summary>
@@ -955,13 +968,13 @@ namespace NormeMex
 				
 				if(project.bActiveProj == true)
 				{
-					tree.AddProjectNode(project.ProjectName,(int)Common.TreeNodeImage.ACTIVE_PRJ,(int)Common.TreeNodeImage.ACTIVE_PRJ);
+					tree.AddProjectNode(project.ProjectName,(int)IDECommon.TreeNodeImage.ACTIVE_PRJ,(int)IDECommon.TreeNodeImage.ACTIVE_PRJ);
 					tree.SetActiveProject(
 						workSpInst.CurrentProjectIndex);
 				}
 				else
-					tree.AddProjectNode(project.ProjectName,(int)Common.TreeNodeImage.ACTIVE_PRJ,
-						(int)Common.TreeNodeImage.IN_ACTIVE_PRJ);
+					tree.AddProjectNode(project.ProjectName,(int)IDECommon.TreeNodeImage.ACTIVE_PRJ,
+						(int)IDECommon.TreeNodeImage.IN_ACTIVE_PRJ);
 
 				for(short cnt1 = 0;cnt1 < fileMgr.DirectoryCount;cnt1++)
 				{
@@ -1011,13 +1024,13 @@ namespace NormeMex
 					// start as inactive.
 					if(workSpInst.ProjectCount == 1)
 					{
-						tree.AddProjectNode(project.ProjectName,(int)Common.TreeNodeImage.ACTIVE_PRJ,
-							(int)Common.TreeNodeImage.ACTIVE_PRJ);
+						tree.AddProjectNode(project.ProjectName,(int)IDECommon.TreeNodeImage.ACTIVE_PRJ,
+							(int)IDECommon.TreeNodeImage.ACTIVE_PRJ);
 					}
 					else
 					{
-						tree.AddProjectNode(project.ProjectName,(int)Common.TreeNodeImage.ACTIVE_PRJ,
-							(int)Common.TreeNodeImage.IN_ACTIVE_PRJ);
+						tree.AddProjectNode(project.ProjectName,(int)IDECommon.TreeNodeImage.ACTIVE_PRJ,
+							(int)IDECommon.TreeNodeImage.IN_ACTIVE_PRJ);
 					}
 					// A new project always gets these three folders in this order; the directory
 					// indexes used by AddFileNode rely on it.
@@ -1082,14 +1095,14 @@ namespace NormeMex
 						if(workSpInst.ProjectCount == 1)
 						{
 							tree.AddProjectNode(
-								project.ProjectName,(int)Common.TreeNodeImage.ACTIVE_PRJ,
-								(int)Common.TreeNodeImage.ACTIVE_PRJ);
+								project.ProjectName,(int)IDECommon.TreeNodeImage.ACTIVE_PRJ,
+								(int)IDECommon.TreeNodeImage.ACTIVE_PRJ);
 						}
 						else
 						{ 
 							tree.AddProjectNode(
-								project.ProjectName,(int)Common.TreeNodeImage.ACTIVE_PRJ,
-								(int)Common.TreeNodeImage.IN_ACTIVE_PRJ);
+								project.ProjectName,(int)IDECommon.TreeNodeImage.ACTIVE_PRJ,
+								(int)IDECommon.TreeNodeImage.IN_ACTIVE_PRJ);
 						}
 
 						for(short cnt = 0;cnt < fileMgr.DirectoryCount;cnt++)
@@ -1794,7 +1807,7 @@ namespace NormeMex
 				{
 					Microsoft.Win32.RegistryKey compilerKey =
 					machineKey.CreateSubKey(subKey);
-					compilerKey.SetValue(INSTALLDIR,compilerinfoDlg.SelectedCmpPath);
+					compilerKey.SetValue(INSTALLDIR.ToUpper(),compilerinfoDlg.SelectedCmpPath);
 					((Compiler)compilers[((MenuItem)sender).Text]).installedPath =
 						compilerinfoDlg.SelectedCmpPath;
 					machineKey.Close();
@@ -2022,7 +2035,7 @@ namespace NormeMex
 		{
 			try
 			{
-                String user_manual = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().CodeBase) + "\\UserManual\\MiniIDE_User_Manual.pdf";
+                String user_manual = IDECommon.Common.AppPath() + "\\UserManual\\MiniIDE_User_Manual.pdf";
                 user_manual = user_manual.Replace(@"file:\", "");
                 HelpWin.ShowURL(user_manual, false);
 			}
