@@ -219,7 +219,8 @@ namespace AxNTGRAPHLib
 			int left = 14 + Font.Height + TextRenderer.MeasureText(FormatValue(formatAxisLeft, -8888.8888), Font).Width;
 			int top = 8 + (caption.Length > 0 ? Font.Height + 4 : 0);
 			int bottom = 2 * Font.Height + 14;
-			return new Rectangle(left, top, Math.Max(0, Width - left - 12), Math.Max(0, Height - top - bottom));
+			int right = 6 + TextRenderer.MeasureText(FormatValue(formatAxisBottom, xMax), Font).Width / 2;
+			return new Rectangle(left, top, Math.Max(0, Width - left - right), Math.Max(0, Height - top - bottom));
 		}
 
 		protected override void OnPaint(PaintEventArgs pe)
@@ -237,8 +238,9 @@ namespace AxNTGRAPHLib
 			using (Brush area = new SolidBrush(plotAreaColor))
 				g.FillRectangle(area, plot);
 			int nx = Math.Max((int)xGridNumber, 1), ny = Math.Max((int)yGridNumber, 1);
+			// Axis lines in AxisColor; the numbers, like the captions, in LabelColor.
 			using (Pen grid = new Pen(gridColor))
-			using (Brush axisText = new SolidBrush(axisColor))
+			using (Brush axisText = new SolidBrush(labelColor))
 			{
 				grid.DashStyle = DashStyle.Dot;
 				StringFormat right = new StringFormat { Alignment = StringAlignment.Far, LineAlignment = StringAlignment.Center };
