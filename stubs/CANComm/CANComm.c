@@ -126,10 +126,18 @@ static short BoardWord(const CAN_DATA_FRAME *f)
 #define SPEEDSCALE	4
 #define SPEEDMAX	4000
 static int PwmCount(void) { return Is16Bit() ? 1000 : 1200; }
+/* FOC scaling of the XE164 (NORM2): voltage scale, current and speed shifts */
+#define FOC_VOLTAGESCALE	4
+#define FOC_CCR		2
+#define FOC_SCR		3
+static int IsFoc(void) { return board.tech == 0x10; }
 /* rpm of one raw speed count, as the strategies compute it */
 static double SpeedUnit(void)
 {
-	double u = (Is16Bit() ? 6600.0 : 4800.0) / PwmCount();
+	double u;
+	if (IsFoc() && Is16Bit())
+		return 60.0 * FPWM * 10.0 / (FOC_CCR * FOC_SCR * POLEPAIRS * 65536.0);
+	u = (Is16Bit() ? 6600.0 : 4800.0) / PwmCount();
 	return u < SPEEDSCALE ? SPEEDSCALE : u;
 }
 
@@ -159,11 +167,14 @@ static void BoardReset(void)
 	int i;
 	for (i = 0; i < 256; i++) board.reg[i] = 100;
 	for (; d->addr >= 0; d++) board.reg[d->addr] = d->value;
-	if (board.tech == 0x10 && Is16Bit()) board.reg[0x02] = 1;	/* V/F constant */
+	if (IsFoc() && Is16Bit()) board.reg[0x02] = 1;	/* V/F constant */
 	board.running = 0;
 	board.trap = 0;
 	board.speed = 0;
-	board.traceMask = 0x0007;	/* first three trace signals */
+	/* traced signals (status word DATA6-7): speed, reference and current for the block
+	 * commutation speed/voltage strategies, speed, current and duty cycle for current
+	 * control, speed, Id and Iq for FOC */
+	board.traceMask = (board.tech == 3 || IsFoc()) ? 0x0007 : 0x000B;
 }
 
 static int Lookup(const char *tok, const char *const *names, const int *values, int *out)
@@ -201,8 +212,8 @@ static void BoardConfigure(void)
 static int TargetSpeed(void)
 {
 	int addr;
-	if (Is16Bit()) addr = board.tech == 0x10 ? 48 : board.tech == 3 ? 0x00 : 2;
-	else addr = board.tech == 0x10 ? 50 : board.tech == 3 ? 0x28 : 0x8C;
+	if (Is16Bit()) addr = IsFoc() ? 48 : board.tech == 3 ? 0x00 : 2;
+	else addr = IsFoc() ? 50 : board.tech == 3 ? 0x28 : 0x8C;
 	return abs(board.reg[addr]);
 }
 
@@ -234,10 +245,9 @@ static void Answer(const CAN_DATA_FRAME *rq)
 		f.DATA[6] = POLEPAIRS;
 		break;
 	case CMD_NORM2:
-		if (Is16Bit() && board.tech == 0x10) {
-			/* FOC: voltage scale, current and speed scaling shifts */
-			f.DATA[0] = 4; f.DATA[1] = 2; PutWord(&f, 2, FPWM);
-			PutWord(&f, 4, SPEEDMAX); f.DATA[6] = 3;
+		if (Is16Bit() && IsFoc()) {
+			f.DATA[0] = FOC_VOLTAGESCALE; f.DATA[1] = FOC_CCR; PutWord(&f, 2, FPWM);
+			PutWord(&f, 4, SPEEDMAX); f.DATA[6] = FOC_SCR;
 		} else {
 			PutWord(&f, 0, PwmCount()); PutWord(&f, 2, FPWM); PutWord(&f, 4, SPEEDMAX);
 			f.DATA[6] = SPEEDSCALE;
@@ -316,11 +326,22 @@ static void SendTrace(void)
 {
 	CAN_DATA_FRAME f;
 	int target = board.running ? TargetSpeed() : 0;
+	/* motor current (1 A a count at iMax 8192): no-load current, load rising with speed,
+	 * and the accelerating torque while the speed follows the target */
+	int current = board.running ? 1 + board.speed / 250 + (target - board.speed) / 50 : 0;
 	memset(&f, 0, sizeof f);
 	PutWord(&f, 0, board.speed);
-	PutWord(&f, 2, target);
-	/* current: a base load plus the acceleration term */
-	PutWord(&f, 4, board.speed / 4 + (target - board.speed) * 2);
+	if (IsFoc()) {
+		PutWord(&f, 2, 0);		/* Id held at zero */
+		PutWord(&f, 4, current);	/* Iq */
+	} else if (board.tech == 3) {
+		PutWord(&f, 2, current);
+		/* duty cycle in PWM counts, in proportion to the speed */
+		PutWord(&f, 4, (int)(board.speed * SpeedUnit() * PwmCount() / SPEEDMAX));
+	} else {
+		PutWord(&f, 2, target);
+		PutWord(&f, 4, current);
+	}
 	Send(&f, ID_TRACE);
 }
 
