@@ -35,7 +35,13 @@ namespace UARTControlPanel
         REGSTATUS = 6,
         GET = 4,
         SET = 3,
-        RESETTRAP = 8
+        RESETTRAP = 8,
+        // The command codes of the CAN library's ExecuteCommand, which CANCommAPI sends.
+        COM_REQUEST = 10,
+        START_REQUEST = 5,
+        STOP_REQUEST = 6,
+        ERRO_RST_REQUEST = 8,
+        GET_GRAPHSCALE_REQUEST = 9
     }
 
     /// <summary>

@@ -9,7 +9,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Threading;
 
-using iDAVE.Controls;
 
 namespace UARTControlPanel
 {

@@ -112,6 +112,26 @@ namespace UARTControlPanel
         NOT_USED_3  = 1 << 15,
     }
 
+    /// <summary>
+    /// Bit index of each traced value in the graph code the board reports: the same bits as
+    /// TraceParamList.
+    /// </summary>
+    public enum GraphParameters : int
+    {
+        Speed = 0,
+        Id,
+        Iq,
+        Ialpha,
+        Ibeta,
+        Ia,
+        Ib,
+        Valpha,
+        Vbeta,
+        SpeedRef,
+        PiOutSpeed,
+        PiOutId,
+        PiOutIq
+    }
     public interface IDownload
     {
         bool Download(string imagePath, string targetName, string portName, out string errMesg);
