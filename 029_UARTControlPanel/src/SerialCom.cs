@@ -23,6 +23,13 @@ namespace UARTControlPanel
                 serialPort.BaudRate = 256000;
                 serialPort.Open();
                 serialPort.DataReceived += new System.IO.Ports.SerialDataReceivedEventHandler(serialPort_DataReceived);
+                // Mono's SerialPort raises no DataReceived: there a thread waits for the bytes.
+                if (Type.GetType("Mono.Runtime") != null)
+                {
+                    System.Threading.Thread reader = new System.Threading.Thread(ReadLoop);
+                    reader.IsBackground = true;
+                    reader.Start(serialPort.BaseStream);
+                }
                 return true;
             }
             catch (Exception ex)
@@ -74,6 +81,32 @@ namespace UARTControlPanel
                 {
                     DataReceived(data); //called when serial data is recieved
                 }
+            }
+        }
+
+        /// <summary>
+        /// Hands each batch of received bytes to the listeners until the port is closed.
+        /// </summary>
+        private static void ReadLoop(object stream)
+        {
+            System.IO.Stream port = (System.IO.Stream)stream;
+            byte[] buf = new byte[256];
+            try
+            {
+                int n;
+                while ((n = port.Read(buf, 0, buf.Length)) > 0)
+                {
+                    byte[] data = new byte[n];
+                    Array.Copy(buf, data, n);
+                    if (DataReceived != null)
+                    {
+                        DataReceived(data);
+                    }
+                }
+            }
+            catch (Exception)
+            {
+                // The port was closed.
             }
         }
 
