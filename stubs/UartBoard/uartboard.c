@@ -10,7 +10,8 @@
  *   START 0x02, STOP 0x01, RESETTRAP 0x08 (4)
  *   REGSTATUS 0x06 (6) -> [06 status speedH speedL 0 0]; also pushed every 250 ms
  *   GRAPH 0x07 (7)     -> [07 three words]; also pushed while the motor runs
- * Status bits: 0 off, 1 on, 3 trap, 5 over-current. A speed reference above the board's
+ * Status bits: 0 off, 1 on, 3 trap, 5 over-current. Speeds are in counts of 4 rpm (the panel's
+ * rule: the larger of 4800 / pwmCount and speedScale). A speed reference above the board's
  * maximum speed trips the over-current trap, which stops the motor until RESETTRAP.
  *
  * Usage: uartboard LINK [technique sensor controller]
@@ -35,7 +36,8 @@ enum { STOP = 0x01, START = 0x02, SET = 0x03, GET = 0x04, REGSTATUS = 0x06, GRAP
 enum { ST_OFF = 1 << 0, ST_ON = 1 << 1, ST_TRAP = 1 << 3, ST_OVERCURRENT = 1 << 5 };
 enum { SPEED_REF = 0x90, END_SPEED = 0x8C };
 
-static const int MOTOR_SPEED_MAX = 4000;
+static const int MOTOR_SPEED_MAX = 4000;	/* rpm */
+static const int RPM_PER_COUNT = 4;
 static unsigned short mem[256];
 static int running, trapped, speed, connected;
 static int master_fd, slave_fd;
@@ -100,7 +102,7 @@ static void handle(const unsigned char *q, int technique, int sensor, int contro
 		send_reply(r, 8);
 		break;
 	case NORM2:
-		r[1] = 1; put_word(r + 2, MOTOR_SPEED_MAX); put_word(r + 4, 20000); put_word(r + 6, 600);
+		r[1] = 2; put_word(r + 2, MOTOR_SPEED_MAX); put_word(r + 4, 20000); put_word(r + 6, 1200);
 		send_reply(r, 8);
 		break;
 	case GET:
@@ -133,16 +135,16 @@ static void handle(const unsigned char *q, int technique, int sensor, int contro
 static void step_motor(void)
 {
 	int target = mem[SPEED_REF] ? mem[SPEED_REF] : mem[END_SPEED];
-	if (running && target > MOTOR_SPEED_MAX) {
+	if (running && target * RPM_PER_COUNT > MOTOR_SPEED_MAX) {
 		trapped = 1;
 		running = 0;
 	}
 	if (!running)
 		target = 0;
 	if (speed < target)
-		speed = speed + 250 > target ? target : speed + 250;
+		speed = speed + 125 > target ? target : speed + 125;
 	else if (speed > target)
-		speed = speed - 250 < target ? target : speed - 250;
+		speed = speed - 125 < target ? target : speed - 125;
 }
 
 static void unlink_on_exit(int sig)
@@ -180,7 +182,7 @@ int main(int argc, char **argv)
 	}
 	signal(SIGTERM, unlink_on_exit);
 	signal(SIGINT, unlink_on_exit);
-	mem[END_SPEED] = 3000;
+	mem[END_SPEED] = 750;	/* 3000 rpm */
 	printf("uartboard: %s -> %s\n", link_path, ptsname(master_fd));
 	fflush(stdout);
 

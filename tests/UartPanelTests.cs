@@ -1,0 +1,133 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using iDAvE;
+using Xunit;
+
+namespace DAvE.Tests
+{
+	/// <summary>
+	/// The UART motor control panel (029) as the program joins it: the add-in loaded from its KB
+	/// folder and opened (as the core's BuildAddinsTree does), its panel connected over a serial
+	/// port to the simulated board (stubs/UartBoard) on a pty. The test host runs with the pty shim
+	/// preloaded (LD_PRELOAD, see the README), as the program does.
+	/// </summary>
+	public class UartPanelTests : IDisposable
+	{
+		private static readonly string kb = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "KB")) + Path.DirectorySeparatorChar;
+		private static readonly string addinDir = kb + "UART Control Panel" + Path.DirectorySeparatorChar;
+		private readonly string port = Path.Combine(Path.GetTempPath(), "ttyUART" + Guid.NewGuid().ToString("N").Substring(0, 8));
+		private readonly Process board;
+		private readonly Form mdi = new Form();
+		private readonly IAddIn addIn;
+		private readonly Form panel;
+		private readonly object controller;
+
+		public UartPanelTests()
+		{
+			board = Process.Start(new ProcessStartInfo(addinDir + "uartboard", "\"" + port + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
+			board.StandardOutput.ReadLine();
+			mdi.IsMdiContainer = true;
+			mdi.Show();
+			Assembly asm = Assembly.LoadFrom(addinDir + "UARTControlPanel.dll");
+			addIn = (IAddIn)asm.CreateInstance("UARTControlPanel.ControlPanelAddIn");
+			panel = (Form)addIn.Open(mdi, kb, new string[] { "UART Control Panel/UARTControlPanel.dll.config" });
+			addIn.Show(null);
+			controller = asm.GetType("UARTControlPanel.Controller").GetField("Instance").GetValue(null);
+		}
+
+		public void Dispose()
+		{
+			addIn.Close(true);
+			mdi.Dispose();
+			board.Kill();
+			board.WaitForExit();
+			File.Delete(port);
+		}
+
+		private object Field(object obj, string name)
+		{
+			return obj.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(obj);
+		}
+
+		private void Click(string button)
+		{
+			((Button)Field(panel, button)).PerformClick();
+		}
+
+		private string State
+		{
+			get { return controller.GetType().GetProperty("TgtState").GetValue(controller, null).ToString(); }
+		}
+
+		// Pumps the panel's messages until the condition holds or ten seconds pass.
+		private bool WaitFor(Func<bool> condition)
+		{
+			for (int i = 0; i < 200 && !condition(); i++)
+			{
+				Application.DoEvents();
+				Thread.Sleep(50);
+			}
+			return condition();
+		}
+
+		[Fact]
+		public void ConnectsRunsTheMotorAndStopsIt()
+		{
+			((ComboBox)Field(panel, "cbComPort")).Text = port;
+			Click("btnConnect");
+
+			Assert.Equal("CONNECT", State);
+			Assert.Equal("BC - SC - SensorLess - XC888", ((Label)Field(panel, "lblInfo")).Text);
+			Control strategy = ((GroupBox)Field(panel, "grpStrgyContainer")).Controls[0];
+			Assert.Equal("StrategySCBH", strategy.GetType().Name);
+			// NORM1 and NORM2 are asked for by the strategy's timer, then a GET reads every value.
+			Assert.True(WaitFor(() => (bool)Field(strategy, "norm2Flag")));
+			Click("btnGetParam");
+			TextBox endSpeed = (TextBox)Field(strategy, "txtEndSpeed");
+			Assert.True(WaitFor(() => endSpeed.Text == "3000"));
+
+			Click("btnStartStop");
+			Assert.Equal("START", State);
+			TextBox rtSpeed = (TextBox)Field(strategy, "tbRTSpeed");
+			Assert.True(WaitFor(() => rtSpeed.Text == "3000"));
+			// The running board sends its traces: the graphs are set up from the INIT reply's mask.
+			Assert.True(WaitFor(() => ((Button)Field(panel, "btnGetGraph")).Enabled));
+
+			Click("btnStartStop");
+			Assert.Equal("STOP", State);
+			Assert.True(WaitFor(() => rtSpeed.Text == "0"));
+
+			Click("btnConnect");
+			Assert.Equal("DISCONNECT", State);
+		}
+
+		[Fact]
+		public void ASpeedAboveTheMaximumTrapsTheMotorUntilTrapReset()
+		{
+			((ComboBox)Field(panel, "cbComPort")).Text = port;
+			Click("btnConnect");
+			Control strategy = ((GroupBox)Field(panel, "grpStrgyContainer")).Controls[0];
+			Assert.True(WaitFor(() => (bool)Field(strategy, "norm2Flag")));
+			Click("btnGetParam");
+			TextBox endSpeed = (TextBox)Field(strategy, "txtEndSpeed");
+			Assert.True(WaitFor(() => endSpeed.Text == "3000"));
+
+			endSpeed.Text = "6000";
+			Click("btnSetParam");
+			Click("btnStartStop");
+			Button trapReset = (Button)Field(panel, "btnTrapReset");
+			Button startStop = (Button)Field(panel, "btnStartStop");
+			Assert.True(WaitFor(() => trapReset.Enabled));
+			Assert.False(startStop.Enabled);
+			Assert.Equal("STOP", State);
+
+			Click("btnTrapReset");
+			Assert.True(WaitFor(() => startStop.Enabled && !trapReset.Enabled));
+			Click("btnConnect");
+		}
+	}
+}
