@@ -92,12 +92,15 @@ namespace DAvE.Tests
 		public void WorkspaceSaveWritesEachProjectRelativeToItAndCloseReleasesIt()
 		{
 			WorkspaceMgr mgr = WorkspaceMgr.Instance;
+			// A new workspace, as File > New Workspace starts it.
+			mgr.CloseWorkspace(false);
+			mgr.prjOrder.Clear();
 			mgr.CurSlnPath = dir;
 			mgr.CurSlnName = "Ws";
-			Project prj = NewProject("P1", dir + "P1");
+			Project prj = NewProject("CoreP1", dir + "CoreP1");
 			Directory.CreateDirectory(prj.ProjectDir);
-			mgr.AddProject("P1", ref prj);
-			mgr.prjOrder.Add("P1");
+			mgr.AddProject("CoreP1", ref prj);
+			mgr.prjOrder.Add("CoreP1");
 			mgr.CurActiveProject = prj;
 			// As after File > New Project: the project and the workspace were written once.
 			mgr.curWSSavedOnce = true;
@@ -108,15 +111,14 @@ namespace DAvE.Tests
 			XmlDocument ws = new XmlDocument();
 			ws.Load(dir + "Ws.davws");
 			XmlElement info = (XmlElement)ws.SelectSingleNode("/DAvEWorkspace/Projects/ProjectInfo");
-			Assert.Equal("P1", info.GetAttribute("Name"));
+			Assert.Equal("CoreP1", info.GetAttribute("Name"));
 			Assert.Equal("Yes", info.GetAttribute("ActivePrj"));
-			Assert.Equal(".\\P1", info.GetAttribute("Dir"));
-			Assert.True(File.Exists(dir + "P1/P1.davprj"));
+			Assert.Equal(".\\CoreP1", info.GetAttribute("Dir"));
+			Assert.True(File.Exists(dir + "CoreP1/CoreP1.davprj"));
 			Assert.Empty(mgr.prjTrees);
 
 			// A workspace that never opened its file closes too.
 			mgr.CloseWorkspace(false);
-			mgr.prjOrder.Remove("P1");
 		}
 	}
 }
