@@ -1,7 +1,10 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Windows.Forms;
 using System.Xml;
+using DAvE3GUI;
+using DAvEDriveFxCore;
 using iDAvE;
 using Xunit;
 
@@ -11,10 +14,12 @@ namespace DAvE.Tests
 	/// The SPG project type (022): its handler loaded from the KB root's Handlers folder and driven
 	/// through IKBS, IKBSProject and IDatabase as the main program drives it, on the sample
 	/// knowledge base kb/SPG/SPGSample.xls (copied, since table rows are written back to it).
+	/// In the collection of the other tests that drive the WorkspaceMgr singleton.
 	/// </summary>
+	[Collection("XmlNet")]
 	public class SpgTests : IDisposable
 	{
-		private static readonly string kbRoot = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "KB");
+		private static readonly string kbRoot = Path.Combine(XmlNetKb.AppDir, "KB");
 		private readonly string dir;
 		private readonly string kbPath;
 		private readonly IKBS handler;
@@ -25,6 +30,7 @@ namespace DAvE.Tests
 			Directory.CreateDirectory(dir + "kb");
 			kbPath = dir + "kb" + Path.DirectorySeparatorChar + "SPGSample.xls";
 			File.Copy(Path.Combine(kbRoot, "SPG", "SPGSample.xls"), kbPath);
+			File.Copy(Path.Combine(kbRoot, "SPG", "SPGSample.ndis"), dir + "kb" + Path.DirectorySeparatorChar + "SPGSample.ndis");
 
 			Assembly asm = Assembly.LoadFrom(Path.Combine(kbRoot, "Handlers", "SPGKBSHdlr.dll"));
 			foreach (Type t in asm.GetTypes())
@@ -32,7 +38,7 @@ namespace DAvE.Tests
 				if (typeof(IKBS).IsAssignableFrom(t))
 					handler = (IKBS)Activator.CreateInstance(t);
 			}
-			handler.ErrLog = DAvEDriveFxCore.WorkspaceMgr.Instance.ErrHandler;
+			handler.ErrLog = WorkspaceMgr.Instance.ErrHandler;
 			Assert.True(handler.OpenZENNEDEX(kbPath));
 		}
 
@@ -79,6 +85,42 @@ namespace DAvE.Tests
 			Assert.Equal("SPGSample_Motor", cfg.children[0].name);
 			Assert.Equal("Poles", cfg.children[0].vartable[0].name);
 			prj.Close(false);
+		}
+
+		[Fact]
+		public void ProgramMakesAnSpgProjectFromTheKTreeAndItsDialogShowsAnEnteredValue()
+		{
+			// The handlers come from the installed KB root (the registry's); the K-tree from a root
+			// over the copy.
+			if (Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH") == null)
+				Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(XmlNetKb.AppDir, "registry"));
+			WorkspaceMgr.Instance.RetrieveRootNDISPath();
+			File.WriteAllText(dir + "root.ndis", "<NDIS Name=\"Root\" Type=\"SELECTION\"><TargetPath>kb\\</TargetPath></NDIS>");
+			WorkspaceMgr.Instance.RootNDISPath = dir + "root.ndis";
+			WorkspaceMgr.Instance.kTreeRoot = new KTree();
+			WorkspaceMgr.Instance.kTreeRoot.FormKTree(WorkspaceMgr.Instance.RootNDISPath);
+			KTreeNode node = WorkspaceMgr.Instance.SearchKNode(Path.Combine(dir + "kb", "SPGSample.ndis"));
+			string name = "Spg" + Guid.NewGuid().ToString("N");
+			ProjectInfo info = new ProjectInfo();
+			info.PrjName = name;
+			WorkspaceMgr.Instance.prjInfos.Add(name, info);
+			ProjectCon con = new ProjectCon();
+
+			Project prj = con.CreateProject(name, "SPGSample", dir, ref node, true);
+			Assert.True(File.Exists(prj.ZENNEDEXProjPath));
+			Assert.True(con.HandleEvent("Main", "txtSpeed", "SetVar Speed", "Validating", "3000"));
+			con.ShowDialog("Main");
+
+			Form dlg = null;
+			foreach (Form f in Application.OpenForms)
+				if (f.Name == "Main" && f.Controls.Find("txtSpeed", false).Length == 1)
+					dlg = f;
+			Assert.Equal("3000", dlg.Controls["txtSpeed"].Text);
+			Assert.Equal("Hex: 0BB8", dlg.Controls["lblHex"].Text);
+			Assert.Equal("Frequency: 100 Hz", dlg.Controls["lblFreq"].Text);
+			dlg.Close();
+			prj.prj.Close(false);
+			WorkspaceMgr.Instance.prjInfos.Remove(name);
 		}
 
 		[Fact]
