@@ -120,7 +120,11 @@ namespace DAvE.Tests
 			Assert.Equal("Frequency: 100 Hz", dlg.Controls["lblFreq"].Text);
 			dlg.Close();
 			prj.prj.Close(false);
+			// The workspace as the next test expects it: the installed root, no SPG project.
 			WorkspaceMgr.Instance.prjInfos.Remove(name);
+			WorkspaceMgr.Instance.ZENNEDEXHandlers.Remove("SPG");
+			WorkspaceMgr.Instance.RetrieveRootNDISPath();
+			WorkspaceMgr.Instance.kTreeRoot = new KTree();
 		}
 
 		[Fact]
