@@ -88,6 +88,7 @@ namespace DAvE.Tests
         public void Connect(string board)
         {
             Environment.SetEnvironmentVariable("CANCOMM_BOARD", board);
+            Ui(() => AddIn.Show(null));
             Assert.True(Ui(() => Controller.Instance.Connect(Port, false)));
             Assert.True(WaitFor(() => PanelField("strategy") != null && Find(Panel, "txtEndSpeed") != null
                 && Find(Panel, "txtEndSpeed").Text != "XXXX" && Find(Panel, "txtEndSpeed").Text != ""
@@ -208,6 +209,18 @@ namespace DAvE.Tests
             Assert.True(p.WaitFor(() => TraceManager.Instance.TraceCounter > 20));
             Assert.Equal(3, TraceManager.Instance.NumberOfInitGraphs);
             p.Click("btnStartStop");
+        }
+
+        [Fact]
+        public void Close_DisconnectsARunningBoardAndHidesThePanel()
+        {
+            p.Connect("SC,SENSORLESS,XC888");
+            p.Click("btnStartStop");
+            Assert.True(p.WaitFor(() => p.State == TargetState.START));
+            // As the program does when it ends (WorkspaceMgr.CloseAddins).
+            Assert.True(p.Ui(() => p.AddIn.Close(true)));
+            Assert.Equal(TargetState.DISCONNECT, p.State);
+            Assert.False(p.Ui(() => p.Panel.Visible));
         }
 
         [Fact]

@@ -645,11 +645,13 @@ namespace CANControlPanel
 
         #region CloseCP
         /// <summary>
-        /// closeOrHide is not read. The outcome follows btnExit_Click, including its exitFocused
-        /// check.
+        /// Runs btnExit_Click. Closing (closeOrHide true, as when the program ends) passes its
+        /// exitFocused check, so the target is disconnected; otherwise Exit must have the focus.
         /// </summary>
         public void CloseCP(bool closeOrHide)
         {
+            if (closeOrHide)
+                exitFocused = true;
             btnExit.PerformClick();
 
         }
@@ -1463,6 +1465,9 @@ namespace CANControlPanel
             // owns the controls it updates.
             if (InvokeRequired)
             {
+                // A frame that comes after the window is gone (program closing) has nowhere to go.
+                if (!IsHandleCreated)
+                    return;
                 CAN_DATA_FRAME frame = can_data;
                 BeginInvoke((MethodInvoker)delegate { CallBackFunction(ref frame); });
                 return;
