@@ -163,6 +163,17 @@ namespace DAvE.Tests
         }
 
         [Fact]
+        public void SetThenGet_XE164TakesTheFieldsAsNumbers()
+        {
+            p.Connect("SC,SENSORLESS,XE164");
+            p.Ui(() => p.Find("txtEndSpeed").Text = "1650");
+            p.Click("btnSetParam");
+            p.Ui(() => p.Find("txtEndSpeed").Text = "");
+            p.Click("btnGetParam");
+            Assert.True(p.WaitFor(() => p.Find("txtEndSpeed").Text == "1650"), p.Text("txtEndSpeed"));
+        }
+
+        [Fact]
         public void StartStop_RunsTheMotorToTheEndSpeed()
         {
             p.Connect("SC,HALL,XC886");

@@ -39,6 +39,15 @@ namespace CANControlPanel.UserControls._16Bit
             return fScale;
         }
 
+        /// <summary>
+        /// Reads a number typed by the user. The 16-bit strategies AND this flag over all fields, so
+        /// it is true when the text holds a number (the base class's flag means an error).
+        /// </summary>
+        protected static void ParseString(string data, out bool parsed, out float value)
+        {
+            parsed = float.TryParse(data, out value);
+        }
+
         protected virtual SensorLessParams SensorLessFrame
         {
             get { return null; }
@@ -76,42 +85,42 @@ namespace CANControlPanel.UserControls._16Bit
                 float value = 0;
 
                 temp = SensorLessFrame.TxtStartFreq.Text.Trim();
-                ParseString(temp, out retVal, out value);
+                Strategy16Bit.ParseString(temp, out retVal, out value);
                 data[++indx] = GetTargetValue(value, SensorLessParamAddress.START_FREQ);
                 isValidData = (!isValidData) ? false : retVal;
                 uiControl = SensorLessFrame.TxtStartFreq.Tag as UIControl;
                 uiControl.Value = value;
 
                 temp = SensorLessFrame.TxtBemfCheckFreq.Text.Trim();
-                ParseString(temp, out retVal, out value);
+                Strategy16Bit.ParseString(temp, out retVal, out value);
                 data[++indx] = GetTargetValue(value, SensorLessParamAddress.BEMF_CHECK_FREQ);
                 isValidData = (!isValidData) ? false : retVal;
                 uiControl = SensorLessFrame.TxtBemfCheckFreq.Tag as UIControl;
                 uiControl.Value = value;
 
                 temp = SensorLessFrame.TxtBemfEndFreq.Text.Trim();
-                ParseString(temp, out retVal, out value);
+                Strategy16Bit.ParseString(temp, out retVal, out value);
                 data[++indx] = GetTargetValue(value, SensorLessParamAddress.BEMF_END_FREQ);
                 isValidData = (!isValidData) ? false : retVal;
                 uiControl = SensorLessFrame.TxtBemfEndFreq.Tag as UIControl;
                 uiControl.Value = value;
 
                 temp = SensorLessFrame.TxtVoltageIncr.Text.Trim();
-                ParseString(temp, out retVal, out value);
+                Strategy16Bit.ParseString(temp, out retVal, out value);
                 data[++indx] = GetTargetValue(value, SensorLessParamAddress.VOLTAGE_INCR);
                 isValidData = (!isValidData) ? false : retVal;
                 uiControl = SensorLessFrame.TxtVoltageIncr.Tag as UIControl;
                 uiControl.Value = value;
 
                 temp = SensorLessFrame.TxtFreqIncr.Text.Trim();
-                ParseString(temp, out retVal, out value);
+                Strategy16Bit.ParseString(temp, out retVal, out value);
                 data[++indx] = GetTargetValue(value, SensorLessParamAddress.FREQ_INCR);
                 isValidData = (!isValidData) ? false : retVal;
                 uiControl = SensorLessFrame.TxtFreqIncr.Tag as UIControl;
                 uiControl.Value = value;
 
                 temp = SensorLessFrame.TxtStartDC.Text.Trim();
-                ParseString(temp, out retVal, out value);
+                Strategy16Bit.ParseString(temp, out retVal, out value);
                 data[++indx] = GetTargetValue(value, SensorLessParamAddress.START_DUTY_CYCLE);
                 isValidData = (!isValidData) ? false : retVal;
                 uiControl = SensorLessFrame.TxtStartDC.Tag as UIControl;
