@@ -71,6 +71,15 @@ namespace DAvE3GUI
 
             ToolStrip.Visible = appConfig.IsToolBarVisible;
             viewToolBarMenuItem.Checked = appConfig.IsToolBarVisible;
+
+            // Full screen: the maximized window without its frame covers the whole screen.
+            viewFullScreenMenuItem.Checked = appConfig.IsFullScreenSelected;
+            if (appConfig.IsFullScreenSelected != (FormBorderStyle == FormBorderStyle.None))
+            {
+                WindowState = FormWindowState.Normal;
+                FormBorderStyle = appConfig.IsFullScreenSelected ? FormBorderStyle.None : FormBorderStyle.Sizable;
+                WindowState = FormWindowState.Maximized;
+            }
         }
 
         private void MainMDI_Load(object sender, System.EventArgs e)

@@ -397,6 +397,7 @@ namespace DAvE3GUI
                 kTreeNode.AddDispDelegate(dispDelegate);
 				curPrj = projectCtrl.CreateProject(iafPrjName, prjName, prjPath, ref kTreeNode, selected);
 				projectCtrl.ZENNEDEXStatusBarHdlr += new ZENNEDEXStatusBar(UpdateStatusBar);
+				projectCtrl.ZENNEDEXOtherDialogHdlr += new ZENNEDEXOtherDialog(ShowOtherZENNEDEXDialogs);
 				this.Cursor = Cursors.Arrow;
 			}
 			catch

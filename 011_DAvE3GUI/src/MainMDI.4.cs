@@ -94,7 +94,7 @@ namespace DAvE3GUI
                     return;
                 }
                
-                char[] delimiter = { '\\' };
+                char[] delimiter = { '\\', Path.DirectorySeparatorChar };
                 string wsName = "";
 
                 // The last segment after '\\' is the file name. Removing it leaves the directory
@@ -249,6 +249,7 @@ namespace DAvE3GUI
                                 {
                                     prjCon.ZENNEDEXStatusBarHdlr += new ZENNEDEXStatusBar(UpdateStatusBar);
                                 }
+                                prjCtrl.ZENNEDEXOtherDialogHdlr += new ZENNEDEXOtherDialog(ShowOtherZENNEDEXDialogs);
                                 
                                 if (curProject == null)
                                 {
@@ -392,7 +393,7 @@ namespace DAvE3GUI
                     MessageBox.Show("A Project which is not present in the sub-directory of the workspace cannot be opened.", "Open Project", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
-                char[] delimiter = { '\\' };
+                char[] delimiter = { '\\', Path.DirectorySeparatorChar };
                 string prjName = "";
 
                 foreach (string val in tmpPath.Split(delimiter))

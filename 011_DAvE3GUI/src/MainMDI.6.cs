@@ -453,6 +453,8 @@ namespace DAvE3GUI
                     switch (temp)
                     {
                         case "ZENNEDEXStatus":
+                            // A new status replaces the items of the previous one.
+                            statusBar.Items.Clear();
                             break;
 
                         case "StatusItem":
@@ -461,12 +463,12 @@ namespace DAvE3GUI
                                 string Caption = reader.GetAttribute("Caption");
                                 string Value = reader.GetAttribute("Value");
 
-                                // The panel is built from the item's attributes but is not added
-                                // to any status bar here.
-                                StatusBarPanel statusPanel = new StatusBarPanel();
+                                // Each item becomes a label of the status bar, sized to its text.
+                                ToolStripStatusLabel statusPanel = new ToolStripStatusLabel();
                                 statusPanel.Text = Value;
                                 statusPanel.ToolTipText = Name;
-                                statusPanel.AutoSize = StatusBarPanelAutoSize.Contents;
+                                statusPanel.AutoSize = true;
+                                statusBar.Items.Add(statusPanel);
                             }
                             break;
 

@@ -1590,8 +1590,8 @@ namespace DAvE3GUI
                 //the Project Name ( '.davprj' ).
                 string tempPathStr = prjFilePath;
                 // Cuts off the file name: "C:\W\A.davprj" becomes "C:\W\". A path with no
-                // backslash keeps its full text and gets a backslash added.
-                int index = tempPathStr.LastIndexOf(@"\");
+                // separator keeps its full text and gets a backslash added.
+                int index = tempPathStr.LastIndexOfAny(new char[] { '\\', Path.DirectorySeparatorChar });
 
                 if (index > -1)
                 {

@@ -89,24 +89,24 @@ namespace DAvE3GUI
 
 		private void btnNewWorkspace_Click(object sender, EventArgs e)
 		{
-			RunOnMainWindow(delegate(MainMDI appWin) { appWin.menuNewWorkspace_Click(); });
+			RunOnMainWindow(delegate(MainMDI appWin) { appWin.menuNewWorkspace_Click(); appWin.setMenuBarState(); });
 		}
 
 		private void btnNewProject_Click(object sender, EventArgs e)
 		{
-			RunOnMainWindow(delegate(MainMDI appWin) { appWin.menuNewProject_Click(); });
+			RunOnMainWindow(delegate(MainMDI appWin) { appWin.menuNewProject_Click(); appWin.setMenuBarState(); });
 		}
 
 		private void btnOpenWorkspace_Click(object sender, EventArgs e)
 		{
-			RunOnMainWindow(delegate(MainMDI appWin) { appWin.menuOpenWorkspace_Click(null); });
+			RunOnMainWindow(delegate(MainMDI appWin) { appWin.menuOpenWorkspace_Click(null); appWin.setMenuBarState(); });
 		}
 
 		private void lstRecent_DoubleClick(object sender, EventArgs e)
 		{
 			string ws = lstRecent.SelectedItem as string;
 			if (ws != null)
-				RunOnMainWindow(delegate(MainMDI appWin) { appWin.menuOpenWorkspace_Click(ws); });
+				RunOnMainWindow(delegate(MainMDI appWin) { appWin.menuOpenWorkspace_Click(ws); appWin.setMenuBarState(); });
 		}
 	}
 }

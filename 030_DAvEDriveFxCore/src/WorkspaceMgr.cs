@@ -424,13 +424,14 @@ namespace DAvEDriveFxCore
 			KTreeNode	tmpKTNode = null;
 
 			// The starting node is compared ignoring case. Children are also compared with doubled
-			// backslashes reduced to single ones, so "C:\\a" equals "C:\a".
+			// separators reduced to single ones, so "C:\\a" equals "C:\a" (and "/k//a" "/k/a").
 			if(String.Compare(kTreenode.NDISFilePath.ToUpper(), ndisFilePath.ToUpper(), true) == 0)
 				return(kTreenode);
 
+			string dblSep = new string(Path.DirectorySeparatorChar, 2), sglSep = Path.DirectorySeparatorChar.ToString();
 			foreach(KTreeNode ktn in kTreenode.kTreeNodes.Values)
 			{
-				if(String.Compare(ktn.NDISFilePath.Replace("\\\\","\\"), ndisFilePath.Replace("\\\\","\\"), true) == 0)
+				if(String.Compare(ktn.NDISFilePath.Replace("\\\\","\\").Replace(dblSep, sglSep), ndisFilePath.Replace("\\\\","\\").Replace(dblSep, sglSep), true) == 0)
 				{
 					return(ktn);
 				}
