@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
@@ -11,6 +12,7 @@ namespace DAvE3GUI
 		#region Private Field Declarations
 
 		private static Mutex mutIAFApp;
+		private static FileStream instanceLock;
 		private static frmQuickLaunch quickLanuch;
 		private static SplashScreenForm splashScreen;
 
@@ -55,6 +57,10 @@ namespace DAvE3GUI
 					// The named mutex is keyed on the product name; createdNew is false when
 					// another running copy has already created it.
 					mutIAFApp = new Mutex(true, Application.ProductName + "Application", out createdNew);
+					// Mono keeps a named mutex inside its own process, so a lock on a file of
+					// the same name beside the program tells a running copy as well.
+					if (createdNew)
+						createdNew = LockInstanceFile();
 					if (!createdNew)
 					{
 						splashScreen.Close();
@@ -107,5 +113,29 @@ namespace DAvE3GUI
 		}
 
 		#endregion
+
+		/// <summary>
+		/// Locks the first byte of ProductName + "Application.lock" in the program's folder for as
+		/// long as this process runs; false when another process holds the lock.
+		/// </summary>
+		private static bool LockInstanceFile()
+		{
+			try
+			{
+				instanceLock = new FileStream(Path.Combine(Application.StartupPath, Application.ProductName + "Application.lock"),
+					FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
+				instanceLock.Lock(0, 1);
+				return true;
+			}
+			catch (IOException)
+			{
+				return false;
+			}
+			catch (UnauthorizedAccessException)
+			{
+				// A read-only program folder: the mutex alone decides.
+				return true;
+			}
+		}
 	}
 }
