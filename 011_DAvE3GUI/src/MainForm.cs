@@ -207,20 +207,20 @@ namespace DAvE3GUI
                     sr.Close();
 
                     StreamWriter sw = new StreamWriter(oldfile);
-                    string matchStrDnM = "<ZENNEDEXProjFile Content=\"" + oldPrjName + "_";
+                    string matchStrDnM = "<ZENNEDEXProjFile>" + oldPrjName + "_";
 
                     Regex rx = new Regex(this.GetPrjNamePattern(oldPrjName));
                     // Only the first match is rewritten, so only the top-level project name
                     // element in the copied project file changes. The pattern needs that element
-                    // to follow an opening DAvEProject tag on the line before it, with CRLF line
-                    // endings, and to be followed by an empty ProjectType element. Otherwise the
-                    // content passes through unchanged.
-                    content = rx.Replace(content, "$1" + "\"" + newPrjName + "\"" + "$3", 1);
+                    // to be the first of the first Project under the DAvEProject tag, and to be
+                    // followed by an empty ProjectType element. Otherwise the content passes
+                    // through unchanged.
+                    content = rx.Replace(content, "$1" + newPrjName + "$3", 1);
 
                     // Sub-project file references are stored as "<old name>_<sub name>". Rewriting
                     // that prefix keeps them consistent with the child project that SaveProjectAs
                     // saves as "<new name>_<sub name>".
-                    content = Regex.Replace(content, matchStrDnM, "<ZENNEDEXProjFile Content=\"" + newPrjName + "_");
+                    content = Regex.Replace(content, matchStrDnM, "<ZENNEDEXProjFile>" + newPrjName + "_");
                     sw.Write(content);
                     sw.Close();
                 }
@@ -242,11 +242,11 @@ namespace DAvE3GUI
 
         private string GetPrjNamePattern(string name)
         {
-            // Three capture groups: the text before the quoted name, the quoted name, and the text
-            // after it. The caller keeps groups 1 and 3 and replaces group 2 with the new quoted
-            // name. The name is inserted as regex text without escaping, so its characters act as
-            // pattern syntax.
-            return "(<DAvEProject>\\r\\n\\s*<ProjectName Content=)(\"" + name + "\")(>\\r\\n\\s*<ProjectType Content=\"\" />)";
+            // Three capture groups: the text before the name, the name, and the text after it, as
+            // Project.Save writes them. The caller keeps groups 1 and 3 and replaces group 2 with
+            // the new name. The name is inserted as regex text without escaping, so its characters
+            // act as pattern syntax.
+            return "(<DAvEProject[^>]*>\\s*<Project>\\s*<ProjectName>)(" + name + ")(</ProjectName>\\s*<ProjectType />)";
         }
         #endregion
 
@@ -1057,7 +1057,7 @@ namespace DAvE3GUI
             {
                 // The cursor file is looked up relative to BasePath. With BasePath null, this
                 // becomes a path relative to the current directory.
-                string aniPath = BasePath + @".\Progress.ani";
+                string aniPath = BasePath + @"\.\Progress.ani";
 
                 if (File.Exists(aniPath))
                 {
