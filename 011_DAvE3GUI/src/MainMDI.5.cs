@@ -780,9 +780,9 @@ namespace DAvE3GUI
                 string tmpFile = Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase) +
                    "\\" + resources.GetString("UserManualDir") + "\\" +
                    resources.GetString(filePathTag);
-                //The path that is returned also contains : file\\d:\...\... 
+                //The path that is returned also contains : file\\d:\...\... (file:/... on Linux)
                 //This will work with IE also so we remove unnecessary file\\ 
-                tmpFile = tmpFile.Replace("file:\\", "");
+                tmpFile = tmpFile.Replace("file:\\", "").Replace("file:", "");
 
                 if (!System.IO.File.Exists(tmpFile))
                     throw new System.ApplicationException("No such file found :" + tmpFile);
