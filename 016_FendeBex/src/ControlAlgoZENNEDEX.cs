@@ -44,6 +44,7 @@ namespace FendeBex
             if (varName == "PICall")
             {
                 Motor_varUpdate();
+                Common.Instance.BindTo(this);
                 Common.Instance.PI_Update();
             }
         }
@@ -83,7 +84,7 @@ namespace FendeBex
                         break;
                         
                     case "btnHelp":
-                           System.Diagnostics.Process.Start("C:\\IAF2\\Build_Output\\DAvE3GUI\\DAvE_Drive_UserManual\\DAvE_Drive_User_Manual_FOC.pdf");
+                           System.Diagnostics.Process.Start(System.IO.Path.Combine(System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "DAvE_Drive_UserManual"), "DAvE_Drive_User_Manual_FOC.pdf"));
                         break;
                 }
 
@@ -474,6 +475,7 @@ namespace FendeBex
             // The motor copies and PI update run after the timer values are set. The GUI refresh
             // and tooltips come last so they reflect the final AppUserPI and AppUserPWM state.
             Motor_varUpdate();
+            Common.Instance.BindTo(this);
             Common.Instance.PI_Update();
             ControlAlgoGUIgen();
             ControlAlgoGUI_ToolTip();
