@@ -506,6 +506,20 @@ namespace DAvE3GUI
             try
             {
                 TreeNodeCollection parentTreeNodes = (TreeNodeCollection)obj;
+                // A SELECTION node shown from the explorer comes without the K-tree's tree nodes
+                // (KTreeNode.Show passes none): the user picks one of its components in the
+                // selection dialog, which becomes the one checked node to create.
+                if ((parentTreeNodes == null || parentTreeNodes.Count == 0) && kTreeNode.ndInfo.IsSelection())
+                {
+                    SelectionDialog selDlg = new SelectionDialog(ref kTreeNode.kTreeNodes);
+                    if (selDlg.ShowDialog() != DialogResult.OK)
+                        return;
+                    TreeNode selNode = new TreeNode(selDlg.selKTreeNode.ndInfo.name);
+                    selNode.Tag = selDlg.selKTreeNode;
+                    selNode.Checked = true;
+                    parentTreeNodes = new TreeView().Nodes;
+                    parentTreeNodes.Add(selNode);
+                }
 
                 Project parentPrj = WorkspaceMgr.Instance.FindIAFPrj(prj);
 
