@@ -16,9 +16,13 @@ namespace DAvE.Tests
 	/// </summary>
 	public class GuiTests : IDisposable
 	{
+		// One main window for the whole run, never disposed: its add-ins (opened by the ctor, as
+		// the program does) bind the control panels' controllers, which keep calling it.
+		private static readonly AppConfig config = new AppConfig();
+		private static MainMDI shared;
 		private readonly string dir;
-		private readonly AppConfig config = new AppConfig();
 		private readonly MainMDI mdi;
+		private readonly Form appWin = ProjectCon.AppWin;
 
 		public GuiTests()
 		{
@@ -29,18 +33,27 @@ namespace DAvE.Tests
 			Directory.CreateDirectory(dir + "P1");
 			File.Copy(Path.Combine(data, "Ws.davws"), dir + "Ws.davws");
 			File.Copy(Path.Combine(data, "P1", "P1.davprj"), dir + "P1" + Path.DirectorySeparatorChar + "P1.davprj");
-			mdi = new MainMDI(config);
-			mdi.Show();
+			if (shared == null)
+			{
+				shared = new MainMDI(config);
+				shared.Show();
+			}
+			mdi = shared;
+			WorkspaceMgr.Instance.RetrieveRootNDISPath();
+			ProjectCon.AppWin = mdi;
+			WorkspaceMgr.Instance.ErrHandler.errDispDelegate = new ErrorHandler.DisplayError(Field<ErrorWindow>("logView").AddError);
 		}
 
 		public void Dispose()
 		{
 			// The workspace as the next test expects it: none open, the installed root, errors to
-			// no window.
+			// no window, the panes as at start.
 			if (WorkspaceMgr.Instance.CurSlnName != "")
 				Invoke("CloseWorkspace");
 			WorkspaceMgr.Instance.ErrHandler.errDispDelegate = null;
-			mdi.Dispose();
+			ProjectCon.AppWin = appWin;
+			config.IsErrWndVisible = config.IsToolBarVisible = true;
+			config.IsFullScreenSelected = false;
 			WorkspaceMgr.Instance.RetrieveRootNDISPath();
 			WorkspaceMgr.Instance.kTreeRoot = new KTree();
 			try { Directory.Delete(dir, true); } catch { }
