@@ -36,9 +36,15 @@ namespace DAvE.Tests
 			if (shared == null)
 			{
 				shared = new MainMDI(config);
+				// Closed at the end of the run: no "really exit?" question then.
+				shared.FormClosing -= (FormClosingEventHandler)Delegate.CreateDelegate(typeof(FormClosingEventHandler), shared,
+					typeof(MainMDI).GetMethod("MainMDI_Closing", BindingFlags.NonPublic | BindingFlags.Instance));
 				shared.Show();
 			}
 			mdi = shared;
+			// No workspace open, whatever the tests before left.
+			WorkspaceMgr.Instance.ResetWSInformation();
+			WorkspaceMgr.Instance.prjOrder.Clear();
 			WorkspaceMgr.Instance.RetrieveRootNDISPath();
 			ProjectCon.AppWin = mdi;
 			WorkspaceMgr.Instance.ErrHandler.errDispDelegate = new ErrorHandler.DisplayError(Field<ErrorWindow>("logView").AddError);
@@ -95,10 +101,20 @@ namespace DAvE.Tests
 			return null;
 		}
 
+		private void OpenWorkspace()
+		{
+			mdi.menuOpenWorkspace_Click(dir + "Ws.davws");
+			ListView log = (ListView)typeof(ErrorWindow).GetField("logListView", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Field<ErrorWindow>("logView"));
+			string errors = "";
+			foreach (ListViewItem item in log.Items)
+				errors += item.SubItems[4].Text + "\n";
+			Assert.True(WorkspaceMgr.Instance.CurSlnName == "Ws", errors);
+		}
+
 		/// <summary>The workspace opened from its file, its selection made as the new-project job makes it.</summary>
 		private Project OpenWorkspaceAndSelectDemoDrive()
 		{
-			mdi.menuOpenWorkspace_Click(dir + "Ws.davws");
+			OpenWorkspace();
 			Project p1 = (Project)WorkspaceMgr.Instance.prjTrees["P1"];
 			Project selection = p1.projects[0];
 			KTreeNode app = WorkspaceMgr.Instance.SearchKNode(selection.NDISFilePath);
@@ -136,9 +152,8 @@ namespace DAvE.Tests
 		[Fact]
 		public void OpenedWorkspaceListsItsProjectsInTheExplorer()
 		{
-			mdi.menuOpenWorkspace_Click(dir + "Ws.davws");
+			OpenWorkspace();
 
-			Assert.Equal("Ws", WorkspaceMgr.Instance.CurSlnName);
 			Assert.NotNull(FindNode(ExplorerTree().Nodes, "Application(SELECTION)"));
 			Invoke("CloseWorkspace");
 			Assert.Equal("", WorkspaceMgr.Instance.CurSlnName);
