@@ -42,6 +42,8 @@ namespace DAvE.Tests
 				shared.Show();
 			}
 			mdi = shared;
+			// The recent list and last folder go to a key that does not exist: not written.
+			Utility.Instance.AppRegPath = @"SOFTWARE\DAvE.Tests\None";
 			// No workspace open, whatever the tests before left.
 			WorkspaceMgr.Instance.ResetWSInformation();
 			WorkspaceMgr.Instance.prjOrder.Clear();
