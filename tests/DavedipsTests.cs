@@ -40,7 +40,7 @@ namespace DAvE.Tests
 		/// <summary>The handler and its knowledge base as ProjectCon sets them up for a new project.</summary>
 		private static IKBS OpenHandler(out NodeInfo node)
 		{
-			string ndis = KBDir + "DAVEDIPS" + Path.DirectorySeparatorChar + "DAVEDIPS.ndis";
+			string ndis = Path.Combine(Path.Combine(Path.Combine(KBDir, "Components"), "Application"), "DAVEDIPS.ndis");
 			node = new NodeInfo();
 			NDISParser.Instance.Parse(ndis, ref node);
 			Assembly handlerDll = Assembly.LoadFrom(KBDir + "Handlers" + Path.DirectorySeparatorChar + node.zennedexInfo.type + "KBSHdlr.dll");

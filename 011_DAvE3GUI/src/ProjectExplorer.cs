@@ -232,7 +232,8 @@ namespace DAvE3GUI
 				davePrjTreeNode.type = NodeTypes.ModuleNode;
 			else
 				davePrjTreeNode.type = NodeTypes.UnknownNode;
-			davePrjTreeNode.parentPrj = GetCurrentProject();
+			// A module belongs to the project whose node holds it.
+			davePrjTreeNode.parentPrj = node.Tag is iDAvE.Module ? node.Parent.Tag as Project : GetCurrentProject();
 			WorkspaceMgr.Instance.CurSelModule = node.Tag as iDAvE.Module;
 
 			if (davePrjTreeNodeSelDelegate != null)
