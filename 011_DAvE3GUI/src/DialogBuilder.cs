@@ -657,7 +657,7 @@ namespace DAvE3GUI
 							case "Menu":
 								menuName = xr.GetAttribute("Name");
 								popMenu.Name = menuName;
-								popMenu.Image = Image.FromFile(".\\images\\Help16-16-1.ico");
+								popMenu.Image = Image.FromFile(Path.Combine("images", "Help16-16-1.ico"));
 								frm.MenuStrip.Items.Add(popMenu);
 								break;
 							case "MenuItem":
