@@ -15,7 +15,7 @@ namespace DAvE.Tests
 	/// <summary>
 	/// The DAVEDIPS project type: 028's handler, loaded from the KB root's Handlers folder and
 	/// opened on the NDIS entry kb/DAVEDIPS as the main program does, over the engine stand-in;
-	/// the dialogs' IRTAB controls come from IRTAB.dll as the DialogBuilder loads them.
+	/// its dialogs are built by the program's DialogBuilder, which loads the IRTAB controls.
 	/// </summary>
 	public class DavedipsTests : IDisposable
 	{
@@ -27,7 +27,7 @@ namespace DAvE.Tests
 		public DavedipsTests()
 		{
 			dir = Path.Combine(Path.GetTempPath(), "dips" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
-			collect = e => { if (e.ErrorSource == "DAVEDIPSKBSHdlr") errors.Add(e.ErrorName + ": " + e.ErrorDesc); };
+			collect = e => { if (e.ErrorSource == "DAVEDIPSKBSHdlr" || e.ErrorSource == "DialogBuilder") errors.Add(e.ErrorName + ": " + e.ErrorDesc); };
 			WorkspaceMgr.Instance.ErrHandler.errDispDelegate += collect;
 		}
 
@@ -68,12 +68,6 @@ namespace DAvE.Tests
 			return doc;
 		}
 
-		private static Control NewDialogControl(string type)
-		{
-			// DialogBuilder.GetControl
-			return (Control)Assembly.LoadWithPartialName(type.Substring(0, type.LastIndexOf('.'))).CreateInstance(type);
-		}
-
 		private static T Find<T>(Control parent) where T : Control
 		{
 			foreach (Control c in parent.Controls)
@@ -93,38 +87,32 @@ namespace DAvE.Tests
 			iDAvE.Module[] modules = prj.GetModules();
 			Assert.Equal(new[] { "SCU", "INT" }, Array.ConvertAll(modules, m => m.dialog[0]));
 
-			XmlDocument def = Xml(prj.GetDialogDef("INT"));
-			XmlElement irtabDef = (XmlElement)def.SelectSingleNode("/Form/IRTAB.IRTAB32");
-			XmlElement inOutDef = (XmlElement)def.SelectSingleNode("/Form/IRTAB.InOut");
-			Assert.Equal("^[IRQ]", irtabDef.GetAttribute("Value"));
-			Assert.Equal("Changed", irtabDef.GetAttribute("Event"));
-			Assert.Equal("0", inOutDef.GetAttribute("Data"));
-
-			// UpdateDialog: Value "^[var]" → GetVar → the ValueField property.
-			Control irtab = NewDialogControl(irtabDef.Name);
-			PropertyInfo data = irtab.GetType().GetProperty(irtabDef.GetAttribute("ValueField"));
-			data.SetValue(irtab, prj.GetVar("IRQ"), null);
+			// ProjectCon.ShowDialog: the dialog built from the definition, then filled.
+			Project project = new Project();
+			project.prj = prj;
+			DAvE3GUI.DialogBuilder builder = new DAvE3GUI.DialogBuilder();
+			string def = prj.GetDialogDef("INT");
+			DAvE3GUI.ZENNEDEXDialog dlg = builder.CreateDialog(def, project);
+			builder.UpdateDialog(dlg, def, project);
+			Control irtab = dlg.FindControl("irtab");
+			Control inOut = dlg.FindControl("ioEx0");
+			Assert.Equal("IRTAB.IRTAB32", irtab.GetType().FullName);
+			Assert.Equal("IRTAB.InOut", inOut.GetType().FullName);
 			Assert.Equal(5, Find<ListView>(irtab).Items.Count);
+			Assert.Equal(0, inOut.GetType().GetProperty("Data").GetValue(inOut, null));
 
-			// The control reports a drop of T0 on level 2, group 1 through HandleCustomEvent.
-			prj.SendEvent("INT", "irtab", "Changed", "T0~2~1~0~-1");
-			XmlElement state = (XmlElement)Xml(prj.GetDialogState("INT")).SelectSingleNode("/Form/Control[@Name='irtab']");
-			Assert.Equal("^[IRQ]", state.GetAttribute("Value"));
-			data.SetValue(irtab, prj.GetVar("IRQ"), null);
+			// The controls' events as the dialog hands them on: IRTAB32 reports a drop of T0 on
+			// level 2, group 1 ("name~level~group~oldLevel~oldGroup"), InOut its new direction.
+			DAvE3GUI.ProjectCon con = new DAvE3GUI.ProjectCon(project);
+			Assert.True(con.HandleEvent("INT", "irtab", null, "Changed", "T0~2~1~0~-1"));
+			Assert.True(con.HandleEvent("INT", "ioEx0", null, "InOutChanged", 1));
+			builder.UpdateDialog(dlg, prj.GetDialogState("INT"), project);
 			DataTable table = (DataTable)Find<DataGrid>(irtab).DataSource;
 			Assert.Equal("T0", table.Rows[3 - 2][1 + 1]);
 			Assert.Equal(4, Find<ListView>(irtab).Items.Count);
-
-			Control inOut = NewDialogControl(inOutDef.Name);
-			PropertyInfo inOutData = inOut.GetType().GetProperty("Data");
-			inOutData.SetValue(inOut, Convert.ChangeType(inOutDef.GetAttribute("Data"), inOutData.PropertyType), null);
-			inOutData.SetValue(inOut, 1, null);
-			prj.SendEvent("INT", "ioEx0", "InOutChanged", inOutData.GetValue(inOut, null));
-			state = (XmlElement)Xml(prj.GetDialogState("INT")).SelectSingleNode("/Form/Control[@Name='ioEx0']");
-			Assert.Equal("1", state.GetAttribute("Data"));
+			Assert.Equal(1, inOut.GetType().GetProperty("Data").GetValue(inOut, null));
 			Assert.Empty(errors);
-			irtab.Dispose();
-			inOut.Dispose();
+			dlg.Dispose();
 		}
 
 		[Fact]
