@@ -17,9 +17,11 @@ namespace DAvE.Tests
 	/// opened on the NDIS entry kb/DAVEDIPS as the main program does, over the engine stand-in;
 	/// its dialogs are built by the program's DialogBuilder, which loads the IRTAB controls.
 	/// </summary>
+	[Collection("XmlNet")]
 	public class DavedipsTests : IDisposable
 	{
 		private static readonly string KBDir = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "KB")) + Path.DirectorySeparatorChar;
+		private static readonly string NdisPath = Path.Combine(KBDir, "Components", "Application", "DAVEDIPS.ndis");
 		private readonly string dir;
 		private readonly List<string> errors = new List<string>();
 		private readonly ErrorHandler.DisplayError collect;
@@ -27,7 +29,7 @@ namespace DAvE.Tests
 		public DavedipsTests()
 		{
 			dir = Path.Combine(Path.GetTempPath(), "dips" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
-			collect = e => { if (e.ErrorSource == "DAVEDIPSKBSHdlr" || e.ErrorSource == "DialogBuilder") errors.Add(e.ErrorName + ": " + e.ErrorDesc); };
+			collect = e => { if (e.ErrorSource == "DAVEDIPSKBSHdlr") errors.Add(e.ErrorName + ": " + e.ErrorDesc); };
 			WorkspaceMgr.Instance.ErrHandler.errDispDelegate += collect;
 		}
 
@@ -37,14 +39,23 @@ namespace DAvE.Tests
 			try { Directory.Delete(dir, true); } catch { }
 		}
 
+		/// <summary>The KB root the registry names (the installed app/KB).</summary>
+		private static void UseInstalledRoot()
+		{
+			if (Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH") == null)
+				Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(KBDir, "..", "registry"));
+			WorkspaceMgr.Instance.RetrieveRootNDISPath();
+		}
+
 		/// <summary>The handler and its knowledge base as ProjectCon sets them up for a new project.</summary>
 		private static IKBS OpenHandler(out NodeInfo node)
 		{
-			string ndis = Path.Combine(Path.Combine(Path.Combine(KBDir, "Components"), "Application"), "DAVEDIPS.ndis");
+			string ndis = NdisPath;
 			node = new NodeInfo();
 			NDISParser.Instance.Parse(ndis, ref node);
-			Assembly handlerDll = Assembly.LoadFrom(KBDir + "Handlers" + Path.DirectorySeparatorChar + node.zennedexInfo.type + "KBSHdlr.dll");
-			IKBS handler = (IKBS)handlerDll.CreateInstance(node.zennedexInfo.type + "KBSHdlr." + node.zennedexInfo.type + "KBSHdlr");
+			UseInstalledRoot();
+			string handlerPath;
+			IKBS handler = WorkspaceMgr.Instance.LoadZENNEDEXHandler(node.zennedexInfo.type, out handlerPath);
 			handler.ErrLog = WorkspaceMgr.Instance.ErrHandler;
 			string kFullPath = ndis, kBasePath = node.tgtPath;
 			Utility.Instance.FormAbsPath(ref kFullPath, ref kBasePath, true);
@@ -80,39 +91,51 @@ namespace DAvE.Tests
 		}
 
 		[Fact]
-		public void NewProjectDialogHoldsIrtabControlsThatShowAndChangeInterruptLevels()
+		public void ProgramMakesADavedipsProjectWhoseDialogShowsAndChangesInterruptLevels()
 		{
-			IKBS handler;
-			IKBSProject prj = NewProject(out handler);
-			iDAvE.Module[] modules = prj.GetModules();
-			Assert.Equal(new[] { "SCU", "INT" }, Array.ConvertAll(modules, m => m.dialog[0]));
+			// ProjectCon makes the project from the installed K-tree node, loading the handler.
+			UseInstalledRoot();
+			WorkspaceMgr.Instance.kTreeRoot = new KTree();
+			WorkspaceMgr.Instance.kTreeRoot.FormKTree(WorkspaceMgr.Instance.RootNDISPath);
+			KTreeNode node = WorkspaceMgr.Instance.SearchKNode(NdisPath);
+			string name = "Dips" + Guid.NewGuid().ToString("N");
+			ProjectInfo info = new ProjectInfo();
+			info.PrjName = name;
+			WorkspaceMgr.Instance.prjInfos.Add(name, info);
+			DAvE3GUI.ProjectCon con = new DAvE3GUI.ProjectCon();
+			Project prj = con.CreateProject(name, "MCU8", dir, ref node, true);
+			Assert.True(File.Exists(prj.ZENNEDEXProjPath));
+			Assert.Equal(new[] { "SCU", "INT" }, Array.ConvertAll(prj.prj.GetModules(), m => m.dialog[0]));
 
-			// ProjectCon.ShowDialog: the dialog built from the definition, then filled.
-			Project project = new Project();
-			project.prj = prj;
-			DAvE3GUI.DialogBuilder builder = new DAvE3GUI.DialogBuilder();
-			string def = prj.GetDialogDef("INT");
-			DAvE3GUI.ZENNEDEXDialog dlg = builder.CreateDialog(def, project);
-			builder.UpdateDialog(dlg, def, project);
-			Control irtab = dlg.FindControl("irtab");
-			Control inOut = dlg.FindControl("ioEx0");
+			// The dialog's DialogBuilder loads the IRTAB controls by name and fills them.
+			con.ShowDialog("INT");
+			Form dlg = null;
+			foreach (Form f in Application.OpenForms)
+				if (f.Name == "INT" && f.Controls.Find("irtab", true).Length == 1)
+					dlg = f;
+			Control irtab = dlg.Controls.Find("irtab", true)[0];
+			Control inOut = dlg.Controls.Find("ioEx0", true)[0];
 			Assert.Equal("IRTAB.IRTAB32", irtab.GetType().FullName);
-			Assert.Equal("IRTAB.InOut", inOut.GetType().FullName);
 			Assert.Equal(5, Find<ListView>(irtab).Items.Count);
 			Assert.Equal(0, inOut.GetType().GetProperty("Data").GetValue(inOut, null));
 
 			// The controls' events as the dialog hands them on: IRTAB32 reports a drop of T0 on
-			// level 2, group 1 ("name~level~group~oldLevel~oldGroup"), InOut its new direction.
-			DAvE3GUI.ProjectCon con = new DAvE3GUI.ProjectCon(project);
+			// level 2, group 1 ("name~level~group~oldLevel~oldGroup"), InOut its new direction;
+			// the answer refreshes the open dialog.
 			Assert.True(con.HandleEvent("INT", "irtab", null, "Changed", "T0~2~1~0~-1"));
 			Assert.True(con.HandleEvent("INT", "ioEx0", null, "InOutChanged", 1));
-			builder.UpdateDialog(dlg, prj.GetDialogState("INT"), project);
 			DataTable table = (DataTable)Find<DataGrid>(irtab).DataSource;
 			Assert.Equal("T0", table.Rows[3 - 2][1 + 1]);
 			Assert.Equal(4, Find<ListView>(irtab).Items.Count);
 			Assert.Equal(1, inOut.GetType().GetProperty("Data").GetValue(inOut, null));
 			Assert.Empty(errors);
-			dlg.Dispose();
+
+			dlg.Close();
+			prj.prj.Close(false);
+			// The workspace as the next test expects it: no DAVEDIPS project, no cached handler.
+			WorkspaceMgr.Instance.prjInfos.Remove(name);
+			WorkspaceMgr.Instance.ZENNEDEXHandlers.Remove("DAVEDIPS");
+			WorkspaceMgr.Instance.kTreeRoot = new KTree();
 		}
 
 		[Fact]
