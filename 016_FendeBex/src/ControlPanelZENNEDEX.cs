@@ -642,11 +642,11 @@ namespace FendeBex
 						if (data.ToString() == "True") { SetInt("ResetCtrapReq", 1); }
 						else { SetInt("ResetCtrapReq", 0); }
 						break;
-					case "Set_Proportional_Gain_speed":
+					case "Set_Proportional_Gain_Speed":
 						if (data.ToString() == "True") { SetInt("SetPGSpeed", 1); }
 						else { SetInt("SetPGSpeed", 0); }
 						break;
-					case "Set_Integral_Gain_speed":
+					case "Set_Integral_Gain_Speed":
 						if (data.ToString() == "True") { SetInt("SetIGSpeed", 1); }
 						else { SetInt("SetIGSpeed", 0); }
 						break;
@@ -737,8 +737,6 @@ namespace FendeBex
             CheckBox("Get_Motor_Stop_Status").Value = GetInt("GetMotorStopStatus") == 1;
             CheckBox("Get_Ctrap_Status").Value = GetInt("GetCtrapStatus") == 1;
             CheckBox("Reset_Ctrap_Req").Value = GetInt("ResetCtrapReq") == 1;
-            // The control names here use "Speed", while the event handler matches
-            // "Set_Proportional_Gain_speed" and "Set_Integral_Gain_speed".
             CheckBox("Set_Proportional_Gain_Speed").Value = GetInt("SetPGSpeed") == 1;
             CheckBox("Set_Integral_Gain_Speed").Value = GetInt("SetIGSpeed") == 1;
             CheckBox("Set_Proportional_Gain_Id").Value = GetInt("SetPGId") == 1;
