@@ -112,6 +112,14 @@ namespace DAvE.Tests
 		}
 
 		[Fact]
+		public void Foc878FunctionSpeedGainBoxSelectsItsFunction()
+		{
+			XMLNETKBSProject prj = Open("Foc878");
+			prj.SendEvent("ControlPanelZENNEDEX", "Set_Proportional_Gain_Speed", "Click", "True");
+			Assert.Equal(1, prj.GetVar("ControlPanelZENNEDEX.SetPGSpeed"));
+		}
+
+		[Fact]
 		public void Foc878SensorCompareMatchMovesTheAuxiliaryChannels()
 		{
 			XMLNETKBSProject prj = Open("Foc878");
