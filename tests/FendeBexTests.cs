@@ -2,19 +2,22 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Threading;
+using System.Xml;
+using DAvEDriveFxCore;
 using XMLNETKBSHdlr;
 using Xunit;
 
 namespace DAvE.Tests
 {
 	/// <summary>
-	/// The FendeBex device variants (FendeBex.Foc, Foc878, Block023, Block024), each opened from its
-	/// device folder under KB/Devices by the XMLNET handler as the program does, and driven through
-	/// the handler's SendEvent and PutVar.
+	/// The FendeBex device variants (FendeBex.Foc, Foc878, Block023, Block024): each found in the
+	/// installed K-tree, its device DLL opened by the XMLNET handler from the NDIS TargetPath as the
+	/// program does, and driven through the handler's SendEvent and PutVar.
 	/// </summary>
 	public class FendeBexTests : IDisposable
 	{
 		private readonly CultureInfo oldCulture = Thread.CurrentThread.CurrentCulture;
+		private static readonly string KBDir = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "KB"));
 		private readonly string projDir = Path.Combine(Path.GetTempPath(), "fendebex-tests-" + Guid.NewGuid().ToString("N"));
 
 		public FendeBexTests()
@@ -29,13 +32,50 @@ namespace DAvE.Tests
 			try { Directory.Delete(projDir, true); } catch (IOException) { }
 		}
 
+		/// <summary>
+		/// The variant's node in the installed K-tree (root.ndis, the Application step), as the
+		/// program finds it when a new project is made from it.
+		/// </summary>
+		private static KTreeNode Node(string variant)
+		{
+			KTree tree = new KTree();
+			tree.FormKTree(Path.Combine(KBDir, "root.ndis"));
+			return tree.SearchKTreeNode("FendeBex" + variant);
+		}
+
+		/// <summary>A new project of the variant: the device DLL named by the node's TargetPath, opened by the XMLNET handler.</summary>
+		private XMLNETKBSProject Open(KTreeNode node)
+		{
+			string device = node.NDISFilePath;
+			string target = node.ndInfo.tgtPath;
+			Utility.Instance.FormAbsPath(ref device, ref target, true);
+			FendeBexZennedexHandler handler = new FendeBexZennedexHandler();
+			Assert.True(handler.OpenZENNEDEX(device));
+			return (XMLNETKBSProject)handler.CreateProject(projDir, node.ndInfo.Name, "");
+		}
+
 		private XMLNETKBSProject Open(string variant)
 		{
-			string kbDir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "KB");
-			string dll = Path.GetFullPath(Path.Combine(kbDir, "Devices", variant, "FendeBex." + variant + ".dll"));
-			FendeBexZennedexHandler handler = new FendeBexZennedexHandler();
-			Assert.True(handler.OpenZENNEDEX(dll));
-			return (XMLNETKBSProject)handler.CreateProject(projDir, variant, "");
+			return Open(Node(variant));
+		}
+
+		[Theory]
+		[InlineData("Foc")]
+		[InlineData("Foc878")]
+		[InlineData("Block023")]
+		[InlineData("Block024")]
+		public void EveryPageOfTheVariantOpensFromItsKTreeNode(string variant)
+		{
+			KTreeNode node = Node(variant);
+			Assert.Equal("XMLNET", node.ndInfo.zennedexInfo.type);
+			XMLNETKBSProject prj = Open(node);
+			Assert.Equal("FendeBex." + variant, prj.ZENNEDEXName);
+			foreach (Dialog dlg in node.ndInfo.zennedexInfo.dlgNames)
+			{
+				XmlDocument def = new XmlDocument();
+				def.LoadXml(prj.GetDialogDef(dlg.name));
+				Assert.Equal(dlg.name, def.DocumentElement.GetAttribute("Name"));
+			}
 		}
 
 		[Fact]
