@@ -182,6 +182,17 @@ namespace DAvE.Tests
 		}
 
 		[Fact]
+		public void Block023PutVarRecomputesThePwmTimer()
+		{
+			XMLNETKBSProject prj = Open("Block023");
+			Assert.Equal(iDAvE.Validation.ValidationCode.OK, prj.PutVar("ControlAlgoZENNEDEX.PWMFrequencyVal", "20").code);
+			// 66 MHz timer clock / 20 kHz, and 24 MHz * 50 us - 1.
+			Assert.Equal(3300, prj.GetVar("ControlAlgoZENNEDEX.PULSE_PERIOD"));
+			Assert.Equal("0x0CE3", prj.GetVar("ControlAlgoZENNEDEX.T13Period"));
+			Assert.Equal(1199, prj.GetVar("ControlAlgoZENNEDEX.T13Count"));
+		}
+
+		[Fact]
 		public void Block024UserSpeedGainIsScaledBySharedCommon()
 		{
 			XMLNETKBSProject prj = Open("Block024");
