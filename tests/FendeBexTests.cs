@@ -101,6 +101,19 @@ namespace DAvE.Tests
 		}
 
 		[Fact]
+		public void FocMotorValuesReachTheControlAlgorithmThroughTheGlobalLinks()
+		{
+			XMLNETKBSProject prj = Open("Foc");
+			prj.PutVar("MotorZENNEDEX.NomSpeed", "2000");
+			Assert.Equal(2000, prj.GetVar("ControlAlgoZENNEDEX.NomSpeed"));
+			// The motor page's PIUpdate is the control algorithm's PICall.
+			prj.PutVar("MotorZENNEDEX.PIUpdate", "1");
+			Assert.Equal(2000, prj.GetVar("ControlAlgoZENNEDEX.NomSpeedVal"));
+			// 2^15 * 2000 / N_Speed 15000.
+			Assert.Equal(4369, prj.GetVar("ControlAlgoZENNEDEX.SPEED_MAX_TARGET"));
+		}
+
+		[Fact]
 		public void FocControlPanelDirectionSignsTheSpeedReference()
 		{
 			XMLNETKBSProject prj = Open("Foc");
