@@ -15,11 +15,13 @@ namespace DAvE.Tests
 	/// <summary>
 	/// The DAVEDIPS project type: 028's handler, loaded from the KB root's Handlers folder and
 	/// opened on the NDIS entry kb/DAVEDIPS as the main program does, over the engine stand-in;
-	/// the dialogs' IRTAB controls come from IRTAB.dll as the DialogBuilder loads them.
+	/// its dialogs are built by the program's DialogBuilder, which loads the IRTAB controls.
 	/// </summary>
+	[Collection("XmlNet")]
 	public class DavedipsTests : IDisposable
 	{
 		private static readonly string KBDir = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "KB")) + Path.DirectorySeparatorChar;
+		private static readonly string NdisPath = Path.Combine(KBDir, "Components", "Application", "DAVEDIPS.ndis");
 		private readonly string dir;
 		private readonly List<string> errors = new List<string>();
 		private readonly ErrorHandler.DisplayError collect;
@@ -37,14 +39,23 @@ namespace DAvE.Tests
 			try { Directory.Delete(dir, true); } catch { }
 		}
 
+		/// <summary>The KB root the registry names (the installed app/KB).</summary>
+		private static void UseInstalledRoot()
+		{
+			if (Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH") == null)
+				Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(KBDir, "..", "registry"));
+			WorkspaceMgr.Instance.RetrieveRootNDISPath();
+		}
+
 		/// <summary>The handler and its knowledge base as ProjectCon sets them up for a new project.</summary>
 		private static IKBS OpenHandler(out NodeInfo node)
 		{
-			string ndis = KBDir + "DAVEDIPS" + Path.DirectorySeparatorChar + "DAVEDIPS.ndis";
+			string ndis = NdisPath;
 			node = new NodeInfo();
 			NDISParser.Instance.Parse(ndis, ref node);
-			Assembly handlerDll = Assembly.LoadFrom(KBDir + "Handlers" + Path.DirectorySeparatorChar + node.zennedexInfo.type + "KBSHdlr.dll");
-			IKBS handler = (IKBS)handlerDll.CreateInstance(node.zennedexInfo.type + "KBSHdlr." + node.zennedexInfo.type + "KBSHdlr");
+			UseInstalledRoot();
+			string handlerPath;
+			IKBS handler = WorkspaceMgr.Instance.LoadZENNEDEXHandler(node.zennedexInfo.type, out handlerPath);
 			handler.ErrLog = WorkspaceMgr.Instance.ErrHandler;
 			string kFullPath = ndis, kBasePath = node.tgtPath;
 			Utility.Instance.FormAbsPath(ref kFullPath, ref kBasePath, true);
@@ -68,12 +79,6 @@ namespace DAvE.Tests
 			return doc;
 		}
 
-		private static Control NewDialogControl(string type)
-		{
-			// DialogBuilder.GetControl
-			return (Control)Assembly.LoadWithPartialName(type.Substring(0, type.LastIndexOf('.'))).CreateInstance(type);
-		}
-
 		private static T Find<T>(Control parent) where T : Control
 		{
 			foreach (Control c in parent.Controls)
@@ -86,45 +91,51 @@ namespace DAvE.Tests
 		}
 
 		[Fact]
-		public void NewProjectDialogHoldsIrtabControlsThatShowAndChangeInterruptLevels()
+		public void ProgramMakesADavedipsProjectWhoseDialogShowsAndChangesInterruptLevels()
 		{
-			IKBS handler;
-			IKBSProject prj = NewProject(out handler);
-			iDAvE.Module[] modules = prj.GetModules();
-			Assert.Equal(new[] { "SCU", "INT" }, Array.ConvertAll(modules, m => m.dialog[0]));
+			// ProjectCon makes the project from the installed K-tree node, loading the handler.
+			UseInstalledRoot();
+			WorkspaceMgr.Instance.kTreeRoot = new KTree();
+			WorkspaceMgr.Instance.kTreeRoot.FormKTree(WorkspaceMgr.Instance.RootNDISPath);
+			KTreeNode node = WorkspaceMgr.Instance.SearchKNode(NdisPath);
+			string name = "Dips" + Guid.NewGuid().ToString("N");
+			ProjectInfo info = new ProjectInfo();
+			info.PrjName = name;
+			WorkspaceMgr.Instance.prjInfos.Add(name, info);
+			DAvE3GUI.ProjectCon con = new DAvE3GUI.ProjectCon();
+			Project prj = con.CreateProject(name, "MCU8", dir, ref node, true);
+			Assert.True(File.Exists(prj.ZENNEDEXProjPath));
+			Assert.Equal(new[] { "SCU", "INT" }, Array.ConvertAll(prj.prj.GetModules(), m => m.dialog[0]));
 
-			XmlDocument def = Xml(prj.GetDialogDef("INT"));
-			XmlElement irtabDef = (XmlElement)def.SelectSingleNode("/Form/IRTAB.IRTAB32");
-			XmlElement inOutDef = (XmlElement)def.SelectSingleNode("/Form/IRTAB.InOut");
-			Assert.Equal("^[IRQ]", irtabDef.GetAttribute("Value"));
-			Assert.Equal("Changed", irtabDef.GetAttribute("Event"));
-			Assert.Equal("0", inOutDef.GetAttribute("Data"));
-
-			// UpdateDialog: Value "^[var]" → GetVar → the ValueField property.
-			Control irtab = NewDialogControl(irtabDef.Name);
-			PropertyInfo data = irtab.GetType().GetProperty(irtabDef.GetAttribute("ValueField"));
-			data.SetValue(irtab, prj.GetVar("IRQ"), null);
+			// The dialog's DialogBuilder loads the IRTAB controls by name and fills them.
+			con.ShowDialog("INT");
+			Form dlg = null;
+			foreach (Form f in Application.OpenForms)
+				if (f.Name == "INT" && f.Controls.Find("irtab", true).Length == 1)
+					dlg = f;
+			Control irtab = dlg.Controls.Find("irtab", true)[0];
+			Control inOut = dlg.Controls.Find("ioEx0", true)[0];
+			Assert.Equal("IRTAB.IRTAB32", irtab.GetType().FullName);
 			Assert.Equal(5, Find<ListView>(irtab).Items.Count);
+			Assert.Equal(0, inOut.GetType().GetProperty("Data").GetValue(inOut, null));
 
-			// The control reports a drop of T0 on level 2, group 1 through HandleCustomEvent.
-			prj.SendEvent("INT", "irtab", "Changed", "T0~2~1~0~-1");
-			XmlElement state = (XmlElement)Xml(prj.GetDialogState("INT")).SelectSingleNode("/Form/Control[@Name='irtab']");
-			Assert.Equal("^[IRQ]", state.GetAttribute("Value"));
-			data.SetValue(irtab, prj.GetVar("IRQ"), null);
+			// The controls' events as the dialog hands them on: IRTAB32 reports a drop of T0 on
+			// level 2, group 1 ("name~level~group~oldLevel~oldGroup"), InOut its new direction;
+			// the answer refreshes the open dialog.
+			Assert.True(con.HandleEvent("INT", "irtab", null, "Changed", "T0~2~1~0~-1"));
+			Assert.True(con.HandleEvent("INT", "ioEx0", null, "InOutChanged", 1));
 			DataTable table = (DataTable)Find<DataGrid>(irtab).DataSource;
 			Assert.Equal("T0", table.Rows[3 - 2][1 + 1]);
 			Assert.Equal(4, Find<ListView>(irtab).Items.Count);
-
-			Control inOut = NewDialogControl(inOutDef.Name);
-			PropertyInfo inOutData = inOut.GetType().GetProperty("Data");
-			inOutData.SetValue(inOut, Convert.ChangeType(inOutDef.GetAttribute("Data"), inOutData.PropertyType), null);
-			inOutData.SetValue(inOut, 1, null);
-			prj.SendEvent("INT", "ioEx0", "InOutChanged", inOutData.GetValue(inOut, null));
-			state = (XmlElement)Xml(prj.GetDialogState("INT")).SelectSingleNode("/Form/Control[@Name='ioEx0']");
-			Assert.Equal("1", state.GetAttribute("Data"));
+			Assert.Equal(1, inOut.GetType().GetProperty("Data").GetValue(inOut, null));
 			Assert.Empty(errors);
-			irtab.Dispose();
-			inOut.Dispose();
+
+			dlg.Close();
+			prj.prj.Close(false);
+			// The workspace as the next test expects it: no DAVEDIPS project, no cached handler.
+			WorkspaceMgr.Instance.prjInfos.Remove(name);
+			WorkspaceMgr.Instance.ZENNEDEXHandlers.Remove("DAVEDIPS");
+			WorkspaceMgr.Instance.kTreeRoot = new KTree();
 		}
 
 		[Fact]
