@@ -25,14 +25,28 @@ namespace DAvE.Tests
         public iDAvE.IAddIn AddIn;
         public Form Panel;
 
+        // The controller is one per process: panels opened before this one (the main window's,
+        // in the GUI tests) stay off its events while these tests run, so only this panel
+        // follows the board.
+        private static readonly FieldInfo[] events =
+        {
+            typeof(Controller).GetField("OnStateChange", BindingFlags.NonPublic | BindingFlags.Instance),
+            typeof(Controller).GetField("OnDirChange", BindingFlags.NonPublic | BindingFlags.Instance)
+        };
+        private readonly Delegate[] others = new Delegate[events.Length];
+
         public CanPanelFixture()
         {
             ManualResetEvent ready = new ManualResetEvent(false);
+            for (int i = 0; i < events.Length; i++)
+                others[i] = (Delegate)events[i].GetValue(Controller.Instance);
             ui = new Thread(() =>
             {
                 host = new HostForm();
                 host.Show();
                 AddIn = new CANControlPanelAddIn();
+                for (int i = 0; i < events.Length; i++)
+                    events[i].SetValue(Controller.Instance, Delegate.Remove((Delegate)events[i].GetValue(Controller.Instance), others[i]));
                 Panel = (Form)AddIn.Open(host, AppDomain.CurrentDomain.BaseDirectory, new string[] { "" });
                 AddIn.Show(null);
                 ready.Set();
@@ -92,7 +106,7 @@ namespace DAvE.Tests
             Assert.True(Ui(() => Controller.Instance.Connect(Port, false)));
             Assert.True(WaitFor(() => PanelField("strategy") != null && Find(Panel, "txtEndSpeed") != null
                 && Find(Panel, "txtEndSpeed").Text != "XXXX" && Find(Panel, "txtEndSpeed").Text != ""
-                && Controller.Instance.TgtState == TargetState.STOP));
+                && Controller.Instance.TgtState == TargetState.STOP, 15000));
         }
 
         public void Disconnect()
@@ -109,6 +123,8 @@ namespace DAvE.Tests
             Disconnect();
             Ui(() => host.Close());
             ui.Join(5000);
+            for (int i = 0; i < events.Length; i++)
+                events[i].SetValue(Controller.Instance, Delegate.Combine(others[i], (Delegate)events[i].GetValue(Controller.Instance)));
         }
     }
 
