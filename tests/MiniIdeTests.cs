@@ -266,5 +266,23 @@ namespace DAvE.Tests
 			Assert.Equal(0, project.fileManager.FileCount(2));
 			Assert.Contains("<Compiler>gcc</Compiler>", File.ReadAllText(dir + "demo/gen.dpr"));
 		}
+
+		[Fact]
+		public void MainProgramFindsTheIdeByItsRegistryValueAndBuildsThroughIt()
+		{
+			// As 011 MainMDI/MainForm do: INSTALLDIR + "\\MiniIDE.exe", the hosted constructor, then
+			// BuildAll and CloseSettingsWin by name.
+			RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Pelrebex Technologies\MiniIDE".ToUpper());
+			Assembly program = Assembly.LoadFrom((string)key.GetValue("INSTALLDIR") + "\\MiniIDE.exe");
+			Form hosted = (Form)program.CreateInstance("NormeMex.frmMainMDI", false, BindingFlags.CreateInstance, null,
+				new object[] {dir + "demo.dws", new Size(800, 600), new Point(0, 0)}, null, null);
+			hosted.Show();
+			hosted.GetType().GetMethod("BuildAll").Invoke(hosted, null);
+			WaitForBuild();
+			hosted.GetType().GetMethod("CloseSettingsWin").Invoke(hosted, null);
+
+			Assert.True(File.Exists(dir + "demo/demo.out"));
+			hosted.Close();
+		}
 	}
 }
