@@ -96,7 +96,7 @@ namespace DAvE.Tests
 
 			WorkspaceMgr.Instance.Generate();
 
-			Assert.Contains("<File Name=\"MAIN.C\"", File.ReadAllText(Path.Combine(prj.ProjectDir, "Source", "P1.dpr")));
+			Assert.Contains("<File Name=\"main.c\"", File.ReadAllText(Path.Combine(prj.ProjectDir, "Source", "P1.dpr")));
 			Assert.Contains("<Project Name=\"P1\"", File.ReadAllText(Path.Combine(kbRoot, "WS.dws")));
 			// The shared workspace is left empty for the tests that run after this one.
 			WorkspaceMgr.Instance.prjOrder.Clear();

@@ -1191,8 +1191,8 @@ namespace DAvEDriveFxCore
 						}
 
 						
-						// Output paths were upper-cased when stored, so the extensions are
-						// upper-cased too. The match is a substring test anywhere in the path, and
+						// Output paths keep their case (file names are case-sensitive off Windows),
+						// so the test upper-cases the path. The match is a substring test anywhere in the path, and
 						// the source test runs first. A path such as "A.CPP" also counts as
 						// source.
 						string src = ".c";
@@ -1203,9 +1203,9 @@ namespace DAvEDriveFxCore
 						foreach(object item in tmpHash.Values)
 						{
 							strVal = (string)item;
-							if(strVal.IndexOf(src) > -1)
+							if(strVal.ToUpper().IndexOf(src) > -1)
 								sourceFiles.Add((string)item);
-							else if(strVal.IndexOf(header) > -1)
+							else if(strVal.ToUpper().IndexOf(header) > -1)
 								hdrFiles.Add((string)item);
 						}
 
@@ -1551,9 +1551,9 @@ namespace DAvEDriveFxCore
 					foreach(object item in tmpHash.Values)
 					{
 						strVal = (string)item;
-						if(strVal.IndexOf(src) > -1 || strVal.IndexOf(assem) > -1)
+						if(strVal.ToUpper().IndexOf(src) > -1 || strVal.ToUpper().IndexOf(assem) > -1)
 							sourceFiles.Add((string)item);
-						else if(strVal.IndexOf(header) > -1)
+						else if(strVal.ToUpper().IndexOf(header) > -1)
 							hdrFiles.Add((string)item);
 					}
 
@@ -1952,7 +1952,7 @@ namespace DAvEDriveFxCore
 									}
 									ArrayList	arrList = new ArrayList();
 									foreach(string strVal in retObj.outputList)
-										arrList.Add(strVal.ToUpper());
+										arrList.Add(strVal);
 									genOutputInfo.outputLists.Add(prjToGen.ProjectName, arrList);
 								}
 								else
@@ -1961,7 +1961,7 @@ namespace DAvEDriveFxCore
 									genOutputInfo.iafPrjName = iafPrjName;
 									ArrayList	arrList = new ArrayList();
 									foreach(string strVal in retObj.outputList)
-										arrList.Add(strVal.ToUpper());
+										arrList.Add(strVal);
 
 									genOutputInfo.outputLists.Add(prjToGen.ProjectName, arrList);
 									genOutputInfos.Add(iafPrjName, genOutputInfo);
@@ -2024,7 +2024,7 @@ namespace DAvEDriveFxCore
 							}
 							ArrayList	arrList = new ArrayList();
 							foreach(string strVal in retObj.outputList)
-								arrList.Add(strVal.ToUpper());
+								arrList.Add(strVal);
 							genOutputInfo.outputLists.Add(prjToGen.ProjectName, arrList);
 						}
 						else
@@ -2033,7 +2033,7 @@ namespace DAvEDriveFxCore
 							genOutputInfo.iafPrjName = iafPrjName;
 							ArrayList	arrList = new ArrayList();
 							foreach(string strVal in retObj.outputList)
-								arrList.Add(strVal.ToUpper());
+								arrList.Add(strVal);
 
 							genOutputInfo.outputLists.Add(prjToGen.ProjectName, arrList);
 							genOutputInfos.Add(iafPrjName, genOutputInfo);
