@@ -141,9 +141,9 @@ namespace DAvE.Tests
 	}
 
 	/// <summary>
-	/// A KB root for one test: root.ndis with a SELECTION over a copy of the installed Devices
-	/// folder (the Block device and its data), and the IDE templates; the registry gives the
-	/// handler folder, as in the program.
+	/// A KB root for one test: root.ndis with a SELECTION over a Components folder holding a copy
+	/// of the installed Block.ndis, a copy of the Block device folder and the IDE templates; the
+	/// registry gives the handler folder, as in the program.
 	/// </summary>
 	internal static class XmlNetKb
 	{
@@ -164,10 +164,12 @@ namespace DAvE.Tests
 			}
 
 			string root = Path.Combine(Path.GetTempPath(), "xmlnet-" + Guid.NewGuid().ToString("N"));
-			CopyDir(Path.Combine(AppDir, "KB", "Devices"), Path.Combine(root, "Devices"));
+			CopyDir(Path.Combine(AppDir, "KB", "Devices", "Block"), Path.Combine(root, "Devices", "Block"));
+			Directory.CreateDirectory(Path.Combine(root, "Components"));
+			File.Copy(Path.Combine(AppDir, "KB", "Components", "Block.ndis"), NdisPath(root));
 			CopyDir(Path.Combine(AppDir, "KB", "Generators"), Path.Combine(root, "Generators"));
 			File.WriteAllText(Path.Combine(root, "root.ndis"),
-				"<NDIS Name=\"Root\" Type=\"SELECTION\"><TargetPath>Devices\\</TargetPath></NDIS>");
+				"<NDIS Name=\"Root\" Type=\"SELECTION\"><TargetPath>Components\\</TargetPath></NDIS>");
 			WorkspaceMgr.Instance.RootNDISPath = Path.Combine(root, "root.ndis");
 			WorkspaceMgr.Instance.kTreeRoot = new KTree();
 			WorkspaceMgr.Instance.kTreeRoot.FormKTree(WorkspaceMgr.Instance.RootNDISPath);
@@ -176,7 +178,7 @@ namespace DAvE.Tests
 
 		internal static string NdisPath(string root)
 		{
-			return Path.Combine(root, "Devices", "Block.ndis");
+			return Path.Combine(root, "Components", "Block.ndis");
 		}
 
 		/// <summary>The device DLL as 011 resolves the NDIS TargetPath.</summary>
