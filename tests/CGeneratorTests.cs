@@ -104,7 +104,7 @@ namespace DAvE.Tests
 		public void EachGeneratorGetsItsOwnArgumentsAndAMissingManifestIsReported()
 		{
 			string ndis = File.ReadAllText(XmlNetKb.NdisPath(kbRoot)).Replace("</Generators>",
-				"<Generator Name=\"C\" Version=\"1.0\" Args=\"..\\Devices\\Block\\CGen\\Missing.xml,..\\Devices\\Block\\CGen\\Template.xml,true\"/></Generators>");
+				"<Generator Name=\"C\" Version=\"1.0\" Args=\"..\\..\\Devices\\Block\\CGen\\Missing.xml,..\\..\\Devices\\Block\\CGen\\Template.xml,true\"/></Generators>");
 			File.WriteAllText(XmlNetKb.NdisPath(kbRoot), ndis);
 			WorkspaceMgr.Instance.kTreeRoot = new KTree();
 			WorkspaceMgr.Instance.kTreeRoot.FormKTree(WorkspaceMgr.Instance.RootNDISPath);

@@ -141,7 +141,7 @@ namespace DAvE.Tests
 	}
 
 	/// <summary>
-	/// A KB root for one test: root.ndis with a SELECTION over a Components folder holding a copy
+	/// A KB root for one test: root.ndis with a SELECTION over Components\Application holding a copy
 	/// of the installed Block.ndis, a copy of the Block device folder and the IDE templates; the
 	/// registry gives the handler folder, as in the program.
 	/// </summary>
@@ -165,11 +165,11 @@ namespace DAvE.Tests
 
 			string root = Path.Combine(Path.GetTempPath(), "xmlnet-" + Guid.NewGuid().ToString("N"));
 			CopyDir(Path.Combine(AppDir, "KB", "Devices", "Block"), Path.Combine(root, "Devices", "Block"));
-			Directory.CreateDirectory(Path.Combine(root, "Components"));
-			File.Copy(Path.Combine(AppDir, "KB", "Components", "Block.ndis"), NdisPath(root));
+			Directory.CreateDirectory(Path.Combine(root, "Components", "Application"));
+			File.Copy(Path.Combine(AppDir, "KB", "Components", "Application", "Block.ndis"), NdisPath(root));
 			CopyDir(Path.Combine(AppDir, "KB", "Generators"), Path.Combine(root, "Generators"));
 			File.WriteAllText(Path.Combine(root, "root.ndis"),
-				"<NDIS Name=\"Root\" Type=\"SELECTION\"><TargetPath>Components\\</TargetPath></NDIS>");
+				"<NDIS Name=\"Root\" Type=\"SELECTION\"><TargetPath>Components\\Application\\</TargetPath></NDIS>");
 			WorkspaceMgr.Instance.RootNDISPath = Path.Combine(root, "root.ndis");
 			WorkspaceMgr.Instance.kTreeRoot = new KTree();
 			WorkspaceMgr.Instance.kTreeRoot.FormKTree(WorkspaceMgr.Instance.RootNDISPath);
@@ -178,7 +178,7 @@ namespace DAvE.Tests
 
 		internal static string NdisPath(string root)
 		{
-			return Path.Combine(root, "Components", "Block.ndis");
+			return Path.Combine(root, "Components", "Application", "Block.ndis");
 		}
 
 		/// <summary>The device DLL as 011 resolves the NDIS TargetPath.</summary>
