@@ -32,6 +32,21 @@ namespace DAvE.Tests
 			prj = handler.CreateProject(projDir, "Block", "");
 		}
 
+		[Theory]
+		[InlineData("XMLNET")]
+		[InlineData("SPG")]
+		[InlineData("DAVEDIPS")]
+		public void EachProjectTypeLoadsItsHandler(string type)
+		{
+			string handlerPath;
+			IKBS kbs = WorkspaceMgr.Instance.LoadZENNEDEXHandler(type, out handlerPath);
+			Assert.NotNull(kbs);
+			Assert.Equal(type + "KBSHdlr.dll", Path.GetFileName(handlerPath));
+			IDisposable disposable = kbs as IDisposable;
+			if (disposable != null)
+				disposable.Dispose();
+		}
+
 		[Fact]
 		public void NewProjectOpensTheModuleDialogs()
 		{
