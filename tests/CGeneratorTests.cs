@@ -13,7 +13,7 @@ namespace DAvE.Tests
 	/// and Generate All call it; the generator is loaded from Generators\CGenerator.dll as 011 does.
 	/// </summary>
 	[Collection("XmlNet")]
-	public class CGeneratorTests
+	public class CGeneratorTests : IDisposable
 	{
 		private readonly string kbRoot = XmlNetKb.MakeRoot();
 		private readonly ArrayList errors = new ArrayList();
@@ -23,6 +23,18 @@ namespace DAvE.Tests
 		{
 			WorkspaceMgr.Instance.ErrHandler.errDispDelegate = delegate(ErrorInfo e) { errors.Add(e.ErrorDesc); };
 			prj = NewProject("P1");
+			// The workspace, whose folder Generate writes the workspace file to.
+			WorkspaceMgr.Instance.CurSlnName = "WS";
+			WorkspaceMgr.Instance.CurSlnPath = kbRoot + Path.DirectorySeparatorChar;
+		}
+
+		public void Dispose()
+		{
+			WorkspaceMgr.Instance.ErrHandler.errDispDelegate = null;
+			WorkspaceMgr.Instance.CurActiveProject = null;
+			WorkspaceMgr.Instance.prjOrder.Clear();
+			WorkspaceMgr.Instance.prjTrees.Clear();
+			XmlNetKb.DeleteRoot(kbRoot);
 		}
 
 		private Project NewProject(string name)
@@ -91,8 +103,6 @@ namespace DAvE.Tests
 			WorkspaceMgr.Instance.prjTrees.Clear();
 			WorkspaceMgr.Instance.prjOrder.Add("P1");
 			WorkspaceMgr.Instance.prjTrees["P1"] = prj;
-			WorkspaceMgr.Instance.CurSlnName = "WS";
-			WorkspaceMgr.Instance.CurSlnPath = kbRoot + Path.DirectorySeparatorChar;
 
 			WorkspaceMgr.Instance.Generate();
 

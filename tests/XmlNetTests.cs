@@ -15,7 +15,7 @@ namespace DAvE.Tests
 	/// the project's dialogs, variables, motor table and project file.
 	/// </summary>
 	[Collection("XmlNet")]
-	public class XmlNetTests
+	public class XmlNetTests : IDisposable
 	{
 		private readonly string kbRoot = XmlNetKb.MakeRoot();
 		private readonly IKBS handler;
@@ -30,6 +30,11 @@ namespace DAvE.Tests
 			// 011 creates the project directory before it creates the project.
 			Directory.CreateDirectory(projDir);
 			prj = handler.CreateProject(projDir, "Block", "");
+		}
+
+		public void Dispose()
+		{
+			XmlNetKb.DeleteRoot(kbRoot);
 		}
 
 		[Theory]
@@ -189,6 +194,23 @@ namespace DAvE.Tests
 			WorkspaceMgr.Instance.kTreeRoot = new KTree();
 			WorkspaceMgr.Instance.kTreeRoot.FormKTree(WorkspaceMgr.Instance.RootNDISPath);
 			return root;
+		}
+
+		/// <summary>
+		/// Puts the program's own KB root back and deletes the test's copy.
+		/// </summary>
+		internal static void DeleteRoot(string root)
+		{
+			WorkspaceMgr.Instance.RootNDISPath = Path.Combine(AppDir, "KB", "root.ndis");
+			WorkspaceMgr.Instance.kTreeRoot = new KTree();
+			WorkspaceMgr.Instance.kTreeRoot.FormKTree(WorkspaceMgr.Instance.RootNDISPath);
+			try
+			{
+				Directory.Delete(root, true);
+			}
+			catch (IOException)
+			{
+			}
 		}
 
 		internal static string NdisPath(string root)
