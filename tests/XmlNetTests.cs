@@ -15,7 +15,7 @@ namespace DAvE.Tests
 	/// the project's dialogs, variables, motor table and project file.
 	/// </summary>
 	[Collection("XmlNet")]
-	public class XmlNetTests
+	public class XmlNetTests : IDisposable
 	{
 		private readonly string kbRoot = XmlNetKb.MakeRoot();
 		private readonly IKBS handler;
@@ -30,6 +30,26 @@ namespace DAvE.Tests
 			// 011 creates the project directory before it creates the project.
 			Directory.CreateDirectory(projDir);
 			prj = handler.CreateProject(projDir, "Block", "");
+		}
+
+		public void Dispose()
+		{
+			XmlNetKb.DeleteRoot(kbRoot);
+		}
+
+		[Theory]
+		[InlineData("XMLNET")]
+		[InlineData("SPG")]
+		[InlineData("DAVEDIPS")]
+		public void EachProjectTypeLoadsItsHandler(string type)
+		{
+			string handlerPath;
+			IKBS kbs = WorkspaceMgr.Instance.LoadZENNEDEXHandler(type, out handlerPath);
+			Assert.NotNull(kbs);
+			Assert.Equal(type + "KBSHdlr.dll", Path.GetFileName(handlerPath));
+			IDisposable disposable = kbs as IDisposable;
+			if (disposable != null)
+				disposable.Dispose();
 		}
 
 		[Fact]
@@ -141,9 +161,9 @@ namespace DAvE.Tests
 	}
 
 	/// <summary>
-	/// A KB root for one test: root.ndis with a SELECTION over a copy of the installed Devices
-	/// folder (the Block device and its data), and the IDE templates; the registry gives the
-	/// handler folder, as in the program.
+	/// A KB root for one test: root.ndis with a SELECTION over Components\Application holding a copy
+	/// of the installed Block.ndis, a copy of the Block device folder and the IDE templates; the
+	/// registry gives the handler folder, as in the program.
 	/// </summary>
 	internal static class XmlNetKb
 	{
@@ -164,19 +184,38 @@ namespace DAvE.Tests
 			}
 
 			string root = Path.Combine(Path.GetTempPath(), "xmlnet-" + Guid.NewGuid().ToString("N"));
-			CopyDir(Path.Combine(AppDir, "KB", "Devices"), Path.Combine(root, "Devices"));
+			CopyDir(Path.Combine(AppDir, "KB", "Devices", "Block"), Path.Combine(root, "Devices", "Block"));
+			Directory.CreateDirectory(Path.Combine(root, "Components", "Application"));
+			File.Copy(Path.Combine(AppDir, "KB", "Components", "Application", "Block.ndis"), NdisPath(root));
 			CopyDir(Path.Combine(AppDir, "KB", "Generators"), Path.Combine(root, "Generators"));
 			File.WriteAllText(Path.Combine(root, "root.ndis"),
-				"<NDIS Name=\"Root\" Type=\"SELECTION\"><TargetPath>Devices\\</TargetPath></NDIS>");
+				"<NDIS Name=\"Root\" Type=\"SELECTION\"><TargetPath>Components\\Application\\</TargetPath></NDIS>");
 			WorkspaceMgr.Instance.RootNDISPath = Path.Combine(root, "root.ndis");
 			WorkspaceMgr.Instance.kTreeRoot = new KTree();
 			WorkspaceMgr.Instance.kTreeRoot.FormKTree(WorkspaceMgr.Instance.RootNDISPath);
 			return root;
 		}
 
+		/// <summary>
+		/// Puts the program's own KB root back and deletes the test's copy.
+		/// </summary>
+		internal static void DeleteRoot(string root)
+		{
+			WorkspaceMgr.Instance.RootNDISPath = Path.Combine(AppDir, "KB", "root.ndis");
+			WorkspaceMgr.Instance.kTreeRoot = new KTree();
+			WorkspaceMgr.Instance.kTreeRoot.FormKTree(WorkspaceMgr.Instance.RootNDISPath);
+			try
+			{
+				Directory.Delete(root, true);
+			}
+			catch (IOException)
+			{
+			}
+		}
+
 		internal static string NdisPath(string root)
 		{
-			return Path.Combine(root, "Devices", "Block.ndis");
+			return Path.Combine(root, "Components", "Application", "Block.ndis");
 		}
 
 		/// <summary>The device DLL as 011 resolves the NDIS TargetPath.</summary>
