@@ -121,7 +121,7 @@ namespace DAvE.Tests
 			Project selection = p1.projects[0];
 			KTreeNode app = WorkspaceMgr.Instance.SearchKNode(selection.NDISFilePath);
 			TreeNode demo = new TreeNode("Demo Drive");
-			demo.Tag = app.kTreeNodes["DemoDrive"];
+			demo.Tag = WorkspaceMgr.Instance.kTreeRoot.SearchKTreeNode("DemoDrive");
 			demo.Checked = true;
 			TreeNodeCollection choices = new TreeView().Nodes;
 			choices.Add(demo);
