@@ -122,6 +122,9 @@ namespace DAvE.Tests
 			Assert.Equal(ErrCode.SUCCESS, ctl.SetParamValue(TAGTABLE.RAMPUPTIME, 1f));
 			Assert.Equal(ErrCode.SUCCESS, ctl.SetParamValue(TAGTABLE.SPDREF, 4000));
 			ctl.ApplyChanges();
+			// From rest (an earlier test may have just stopped the motor).
+			for (int i = 0; i < 30 && (short)ctl.GetParamValue(TAGTABLE.SPDCC6X) != 0; i++)
+				Wait(100);
 			ctl.StartStop();
 			Wait(300);
 
