@@ -13,7 +13,7 @@ namespace DAvE.Tests
 	/// and Generate All call it; the generator is loaded from Generators\CGenerator.dll as 011 does.
 	/// </summary>
 	[Collection("XmlNet")]
-	public class CGeneratorTests
+	public class CGeneratorTests : IDisposable
 	{
 		private readonly string kbRoot = XmlNetKb.MakeRoot();
 		private readonly ArrayList errors = new ArrayList();
@@ -23,6 +23,18 @@ namespace DAvE.Tests
 		{
 			WorkspaceMgr.Instance.ErrHandler.errDispDelegate = delegate(ErrorInfo e) { errors.Add(e.ErrorDesc); };
 			prj = NewProject("P1");
+			// The workspace, whose folder Generate writes the workspace file to.
+			WorkspaceMgr.Instance.CurSlnName = "WS";
+			WorkspaceMgr.Instance.CurSlnPath = kbRoot + Path.DirectorySeparatorChar;
+		}
+
+		public void Dispose()
+		{
+			WorkspaceMgr.Instance.ErrHandler.errDispDelegate = null;
+			WorkspaceMgr.Instance.CurActiveProject = null;
+			WorkspaceMgr.Instance.prjOrder.Clear();
+			WorkspaceMgr.Instance.prjTrees.Clear();
+			XmlNetKb.DeleteRoot(kbRoot);
 		}
 
 		private Project NewProject(string name)
@@ -91,20 +103,21 @@ namespace DAvE.Tests
 			WorkspaceMgr.Instance.prjTrees.Clear();
 			WorkspaceMgr.Instance.prjOrder.Add("P1");
 			WorkspaceMgr.Instance.prjTrees["P1"] = prj;
-			WorkspaceMgr.Instance.CurSlnName = "WS";
-			WorkspaceMgr.Instance.CurSlnPath = kbRoot + Path.DirectorySeparatorChar;
 
 			WorkspaceMgr.Instance.Generate();
 
-			Assert.Contains("<File Name=\"MAIN.C\"", File.ReadAllText(Path.Combine(prj.ProjectDir, "Source", "P1.dpr")));
+			Assert.Contains("<File Name=\"main.c\"", File.ReadAllText(Path.Combine(prj.ProjectDir, "Source", "P1.dpr")));
 			Assert.Contains("<Project Name=\"P1\"", File.ReadAllText(Path.Combine(kbRoot, "WS.dws")));
+			// The shared workspace is left empty for the tests that run after this one.
+			WorkspaceMgr.Instance.prjOrder.Clear();
+			WorkspaceMgr.Instance.prjTrees.Clear();
 		}
 
 		[Fact]
 		public void EachGeneratorGetsItsOwnArgumentsAndAMissingManifestIsReported()
 		{
 			string ndis = File.ReadAllText(XmlNetKb.NdisPath(kbRoot)).Replace("</Generators>",
-				"<Generator Name=\"C\" Version=\"1.0\" Args=\"Block\\CGen\\Missing.xml,Block\\CGen\\Template.xml,true\"/></Generators>");
+				"<Generator Name=\"C\" Version=\"1.0\" Args=\"..\\..\\Devices\\Block\\CGen\\Missing.xml,..\\..\\Devices\\Block\\CGen\\Template.xml,true\"/></Generators>");
 			File.WriteAllText(XmlNetKb.NdisPath(kbRoot), ndis);
 			WorkspaceMgr.Instance.kTreeRoot = new KTree();
 			WorkspaceMgr.Instance.kTreeRoot.FormKTree(WorkspaceMgr.Instance.RootNDISPath);
