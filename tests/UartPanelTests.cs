@@ -129,5 +129,36 @@ namespace DAvE.Tests
 			Assert.True(WaitFor(() => startStop.Enabled && !trapReset.Enabled));
 			Click("btnConnect");
 		}
+
+		[Fact]
+		public void SerialDownloadProgramsTheBoardsFlashAndRefusesABrokenImage()
+		{
+			// The loader is run from the program's folder, where the program is started.
+			string cwd = Environment.CurrentDirectory;
+			string broken = port + ".hex";
+			Environment.CurrentDirectory = Path.GetDirectoryName(kb.TrimEnd(Path.DirectorySeparatorChar));
+			try
+			{
+				object fload = panel.GetType().Assembly.CreateInstance("UARTControlPanel.Downloader.FloadDownloader");
+				MethodInfo download = fload.GetType().GetMethod("Download");
+				object[] args = { Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "can", "blink.hex"), "", port, null };
+				Assert.True((bool)download.Invoke(fload, args));
+				Assert.Equal("Download Successful", args[3]);
+				byte[] flash = File.ReadAllBytes(port + ".flash");
+				Assert.Equal(0x10, flash[0]);
+				Assert.Equal(0x2F, flash[0x1F]);
+
+				File.WriteAllText(broken, ":10000000101112131415161718191A1B1C1D1E1F00\n:00000001FF\n");
+				args = new object[] { broken, "", port, null };
+				Assert.False((bool)download.Invoke(fload, args));
+				Assert.Equal("Download failed ", args[3]);
+			}
+			finally
+			{
+				Environment.CurrentDirectory = cwd;
+				File.Delete(port + ".flash");
+				File.Delete(broken);
+			}
+		}
 	}
 }

@@ -18,7 +18,7 @@ namespace UARTControlPanel.Downloader
             p = new Process();
             // Relative path, so it resolves against the process working directory, not the add-in
             // folder.
-            p.StartInfo.FileName = ".\\Fload\\XC800_FLOAD.exe";
+            p.StartInfo.FileName = System.IO.Path.Combine(".", "Fload", "XC800_FLOAD.exe");
 
             // The image path is converted to 8.3 form so spaces never reach the tool's argument
             // parser; quotes inside values are stripped before quoting.
@@ -60,7 +60,7 @@ namespace UARTControlPanel.Downloader
 
             Process p = new Process();
             p = new Process();
-            p.StartInfo.FileName = ".\\Fload\\XC800_FLOAD.exe";
+            p.StartInfo.FileName = System.IO.Path.Combine(".", "Fload", "XC800_FLOAD.exe");
             // Same call as Download but without an image file, so the tool only resets the target.
             p.StartInfo.Arguments = "-C " + QuoteArgument(portName) + " -BR 19200 -d 0 -m FLASH -NM";
             p.StartInfo.UseShellExecute = false;
@@ -98,6 +98,9 @@ namespace UARTControlPanel.Downloader
         /// </summary>
         string ToShortPathName(string longName)
         {
+            // Short names are a Windows file system's; elsewhere the path is used as it is.
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                return longName;
             System.Text.StringBuilder shortNameBuffer = new System.Text.StringBuilder(256);
             uint result = (uint)shortNameBuffer.Capacity;
             uint length = GetShortPathName(longName, shortNameBuffer, result);
