@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using DAvEDriveFxCore;
@@ -94,6 +95,31 @@ namespace DAvE.Tests
 			string main = File.ReadAllText(mainPath);
 			Assert.Contains("#define PWM_FREQUENCY_KHZ 25", main);
 			Assert.Contains("LED_On();", main);
+		}
+
+		[Fact]
+		public void NewProjectGeneratesCThatBuildsInHallAndSensorlessMode()
+		{
+			Assert.Equal("", WorkspaceMgr.Instance.Generate(prj));
+			Assert.Equal(0, BuildSource(prj));
+			prj.prj.GetDialogDef("ControlAlgoZENNEDEX");
+			prj.prj.SendEvent("ControlAlgoZENNEDEX", "CbCommutationType", "SelectedIndexChanged", "Sensorless (BEMF)");
+			Assert.Equal("", WorkspaceMgr.Instance.Generate(prj));
+			Assert.Equal(0, BuildSource(prj));
+		}
+
+		/// <summary>gcc on the C files of the generated IDE project, as MiniIDE's gcc makefile builds them.</summary>
+		private static int BuildSource(Project p)
+		{
+			string dir = Path.Combine(p.ProjectDir, "Source");
+			System.Xml.XmlDocument dpr = new System.Xml.XmlDocument();
+			dpr.Load(Path.Combine(dir, p.ProjectName + ".dpr"));
+			string files = "";
+			foreach (System.Xml.XmlElement f in dpr.SelectNodes("//File[contains(@Name,'.c')]"))
+				files += " \"" + f.GetAttribute("Name") + "\"";
+			Process gcc = Process.Start(new ProcessStartInfo("gcc", "-O1 -Wall -o " + p.ProjectName + ".out" + files) { WorkingDirectory = dir, UseShellExecute = false });
+			gcc.WaitForExit();
+			return gcc.ExitCode;
 		}
 
 		[Fact]

@@ -93,6 +93,25 @@ namespace DAvE.Tests
 		}
 
 		[Fact]
+		public void TypedMotorValueIsCheckedByTheModuleBeforeItIsStoredAndLinked()
+		{
+			XmlDocument def = new XmlDocument();
+			def.LoadXml(prj.GetDialogDef("MotorZENNEDEX"));
+			// ProjectCon runs a box's command before the event reaches the module's range check.
+			Assert.Equal("", ((XmlElement)def.SelectSingleNode("//TextBox[@Name='txtPolePairs']")).GetAttribute("Command"));
+			prj.SendEvent("MotorZENNEDEX", "txtPolePairs", "Validating", "7");
+			Assert.Equal(7, prj.GetVar("ControlAlgoZENNEDEX.PolePairs"));
+		}
+
+		[Fact]
+		public void MotorPickedFromTheTableReachesTheLinkedModule()
+		{
+			prj.GetDialogDef("MotorZENNEDEX");
+			prj.SendEvent("MotorZENNEDEX", "CbMotorManufacturer", "SelectedIndexChanged", "EBM-PAPST");
+			Assert.Equal(3000, prj.GetVar("ControlAlgoZENNEDEX.NomSpeed"));
+		}
+
+		[Fact]
 		public void MotorTableRowsAreInsertedUpdatedAndDeleted()
 		{
 			IDatabase db = (IDatabase)prj;

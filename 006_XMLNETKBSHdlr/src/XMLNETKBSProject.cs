@@ -1949,6 +1949,14 @@ namespace XMLNETKBSHdlr
                 iDAvE.VarChangedHdlr hdlr = (iDAvE.VarChangedHdlr)glbOutVar[moduleName + "." + variableName];
                 hdlr(this, moduleName + "." + variableName, val);
             }
+            // A change the module made itself reaches its linked variables as PutVar's does.
+            if(vMap.Contains(moduleName + "." + variableName))
+            {
+                foreach(ModuleVarMap modMap in ((VarMap)vMap[moduleName + "." + variableName]).dvarList)
+                {
+                    PutVar(modMap.moduleName + "." + modMap.varName, val);
+                }
+            }
         }
 
         public bool UpdateDBRow(string tableName, string keyName, object val)
