@@ -249,6 +249,8 @@ namespace FendeBex
             RadioButton("OptbtnHSLow").Value      = (GetInt("PSHL") == 1) ? true: false;
             RadioButton("OptbtnLSHigh").Value     = (GetInt("PSLH") == 1) ? true: false;
             RadioButton("OptbtnLSLow").Value      = (GetInt("PSLL") == 1) ? true: false;
+            RadioButton("optDefault").Value       = (GetInt("DefaultPB") == 1) ? true: false;
+            RadioButton("optUserDefined").Value   = (GetInt("UserPB") == 1) ? true: false;
             if(GetString("DriverICType") == "Pelrebex Custom Hardware")
             {
                 GroupBox("FrameEnInverter").Enabled = true;
