@@ -467,10 +467,13 @@ namespace UARTControlPanel
         }
 
         /// <summary>
-        /// Length of the board's reply to each command; the XC864 firmware sends a shorter status.
+        /// Length of the board's reply to each command; the XC864 firmware sends a shorter status
+        /// and echoes a GET ahead of its reply, which its strategies take as one frame (a zero
+        /// value is told from the echo only so).
         /// </summary>
         private int ReplyLength(byte cmd)
         {
+            bool xc864 = strategy is StrategySCB_XC864 || strategy is StrategyVCBH_XC864;
             switch ((COMMANDS)cmd)
             {
                 case COMMANDS.INIT:
@@ -481,9 +484,9 @@ namespace UARTControlPanel
                 case COMMANDS.NORM2:
                     return (int)MESSAGESIZE.NORM1;
                 case COMMANDS.GET:
-                    return (int)MESSAGESIZE.GET;
+                    return xc864 ? 2 * (int)MESSAGESIZE.GET : (int)MESSAGESIZE.GET;
                 case COMMANDS.REGSTATUS:
-                    return (strategy is StrategySCB_XC864 || strategy is StrategyVCBH_XC864) ? 4 : (int)MESSAGESIZE.REGSTATUS;
+                    return xc864 ? 4 : (int)MESSAGESIZE.REGSTATUS;
                 default:
                     return 0;
             }

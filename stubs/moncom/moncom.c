@@ -3,7 +3,9 @@
  * 027_ControlPanel calls through P/Invoke (ControlMonitor.cs). No board or serial link is here:
  * this library simulates one. The board's RAM holds the firmware's parameters at the addresses
  * of its address table; a speed-control motor model (speed reference with ramp, speed, current,
- * duty cycle, over-current trap) runs in PWM periods as time passes; on/off, trap reset and the
+ * duty cycle, over-current trap) runs in PWM periods as time passes: started, it ramps from the
+ * Speed Start Ref. to the speed reference, which the Speed End Ref. sets when written, in the
+ * Ramp Up Time; too steep a ramp draws more than KC and trips the trap; on/off, trap reset and the
  * status word (bit 0 on, bit 1 off, bit 5 CTrap, bit 6 over-current, as the panel labels them)
  * work as the panel reads them; trigger + graphik_start
  * record three variables, 200 samples each, every "dehnung" PWM periods.
@@ -83,9 +85,9 @@ static void power_on(void)
 	wr16(A_STATUS, SW_STOPPED);
 	wr16(A_DIRECTION, 1);
 	wr16(A_NOM_SPEED, 4000);
-	wr16(A_SPEED_REF, (uint16_t)(2000 * 32768 / kconst));
 	wr16(A_SPEED_START, (uint16_t)(500 * 32768 / kconst));
 	wr16(A_SPEED_END, (uint16_t)(3000 * 32768 / kconst));
+	wr16(A_SPEED_REF, rd16(A_SPEED_END));
 	wr16(A_CURRENT_REF, (uint16_t)(int16_t)(2.0 * 32768 / 10.0));
 	wr32(A_RAMP, (uint32_t)(2000.0 * 64 * pwm / 1000));                   /* 2000 ms */
 	wrf(A_KC, 10.0f);
@@ -268,6 +270,8 @@ int moncom_int_write(int h, uint16_t address, int32_t value)
 	if (err)
 		return err;
 	wr16(address, (uint16_t)value);
+	if (address == A_SPEED_END)
+		wr16(A_SPEED_REF, (uint16_t)value);
 	if (address == A_TRAP_RESET && (int16_t)value == 1) {
 		/* the firmware clears the trap and acknowledges the reset */
 		wr16(A_STATUS, rd16(A_STATUS) & ~(SW_TRAP | SW_OVERCURRENT));
@@ -299,6 +303,8 @@ int moncom_on_off_write(int h, uint16_t state)
 		return err;
 	/* a trapped drive doesn't start until the trap is reset */
 	running = state == START && !(rd16(A_STATUS) & SW_TRAP);
+	if (running && speed_cmd == 0)   /* the ramp starts at the start reference */
+		speed_cmd = rd16(A_SPEED_START) * rdf(A_K) / 32768.0;
 	step(0);
 	return NO_ERROR;
 }
