@@ -204,6 +204,21 @@ namespace DAvE.Tests
 		}
 
 		[Fact]
+		public void EditMenuOfAMaximizedEditorActsOnTheEditor()
+		{
+			// While an editor is maximized, Mono's menu bar shows copies of the main menu's items.
+			frmEditSource editor = Active.fileManager.OpenFileForEditing(dir + "demo/main.c", 1);
+			editor.WindowState = FormWindowState.Maximized;
+			Application.DoEvents();
+			MenuItem edit = ide.Menu.CloneMenu().MenuItems[1];
+			edit.MenuItems[3].PerformClick();	// Select All
+			Assert.Equal(editor.editor.Text, editor.editor.ActiveTextAreaControl.SelectionManager.SelectedText);
+
+			typeof(MenuItem).GetMethod("OnPopup", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(edit, new object[] {EventArgs.Empty});
+			Assert.True(edit.MenuItems[4].Enabled);	// Cut, with the selection
+		}
+
+		[Fact]
 		public void SettingsApplyStoresTheOptionAndTheMakefileUsesIt()
 		{
 			frmConfigDlg settings = new frmConfigDlg("gcc", "Host");
@@ -265,6 +280,18 @@ namespace DAvE.Tests
 			Assert.Equal(dir + "demo/demo.h", project.fileManager.GetFilePath(1, 0));
 			Assert.Equal(0, project.fileManager.FileCount(2));
 			Assert.Contains("<Compiler>gcc</Compiler>", File.ReadAllText(dir + "demo/gen.dpr"));
+		}
+
+		[Fact]
+		public void DptProjectExpandsItsNameAndFolderInTheDefaults()
+		{
+			File.WriteAllText(dir + "demo/gen.dpt", "Device=\"Host\"\nCompiler=\"gcc\"\nSourceFile=\"main.c\"\n");
+			IDEWorkSpace.SingleInstance.NewWorkSpace("gen", dir + "demo/gen.dws");
+			typeof(frmMainMDI).GetMethod("ReadFileInfoFromDpt", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(ide, new object[] {dir + "demo/gen.dpt"});
+
+			IDEProject project = IDEWorkSpace.SingleInstance.ProjectInstance(0);
+			Assert.Equal("gen.out", ((IDEVar)project.VarMap["OutPutPathFile"]).varValue);
+			Assert.Equal(dir + "demo/download", ((IDEVar)project.VarMap["DownloadDir"]).varValue);
 		}
 
 		[Fact]

@@ -260,12 +260,9 @@ namespace NormeMex
             fileManager.AddDirectoryandFiles("Source Files", srcFiles);
             fileManager.AddDirectoryandFiles("Header Files", headerFiles);
             fileManager.AddDirectoryandFiles("Resource Files", new ArrayList());
+            LoadDefaultVarMapItems();
             LoadDefaultSettings(IDECommon.Settings.CompilerSetting);
             LoadDefaultSettings(IDECommon.Settings.TargetSetting);
-            // The default variables are loaded after the settings here, unlike in the other
-            // constructors. So %ProjDir% and similar keys are not yet present when the settings
-            // defaults are expanded.
-            LoadDefaultVarMapItems();
             #region if exists
             // Variable values are carried over only when a project file already exists at the
             // target path. The file is then rewritten by SaveProject.
@@ -1099,7 +1096,7 @@ namespace NormeMex
                 makeProcess = new Process();
                 makeProcess.StartInfo.FileName = System.Environment.GetEnvironmentVariable("COMSPEC");
                 // The command file is fed to MiniMonCL through stdin and its output goes to
-                // errorLog.txt, which the timer then streams into the log.
+                // errorlog.txt, which the timer then streams into the log.
                 makeProcess.StartInfo.Arguments = "/c " + IDECommon.Common.ToShortPathName(GetDbgInstallDir()) + "MiniMonCL.exe < " + cmdFile + " > " + ErrorFile;
                 IDECommon.Common.ToShell(makeProcess.StartInfo);
                 makeProcess.StartInfo.UseShellExecute = false;

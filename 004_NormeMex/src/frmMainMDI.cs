@@ -1282,6 +1282,12 @@ namespace NormeMex
 							saveFileDialog.FileName);
 
 						project.SaveProject();
+						// The tree shows the new name; Mono draws the changed caption only when the frame is set again.
+						TreeNode projectNode = ((TreeView)tree.Controls[0]).Nodes[0].Nodes[IDEWorkSpace.SingleInstance.CurrentProjectIndex];
+						for(short cnt1 = 0;cnt1 < project.fileManager.DirectoryCount;cnt1++)
+							for(short cnt2 = 0;cnt2 < project.fileManager.FileCount(cnt1);cnt2++)
+								projectNode.Nodes[cnt1].Nodes[cnt2].Text = project.fileManager.GetFileName(cnt1,cnt2);
+						ActiveMdiChild.FormBorderStyle = ActiveMdiChild.FormBorderStyle;
 					}
 					else
 					{
@@ -1873,6 +1879,19 @@ namespace NormeMex
 		/// </summary>
 		private void MenuItemHandler(object  sender,System.EventArgs e)
 		{
+			// With a maximized editor Mono's menu bar holds copies of the items: take ours at the same place.
+			MenuItem copy = (MenuItem)sender;
+			if(copy.GetMainMenu() != Menu)
+			{
+				ArrayList place = new ArrayList();
+				for(; copy.Parent is MenuItem; copy = (MenuItem)copy.Parent)
+					place.Insert(0, copy.Index);
+				foreach(MenuItem top in Menu.MenuItems)
+					if(top.Text == copy.Text)
+						sender = top;
+				foreach(int index in place)
+					sender = ((MenuItem)sender).MenuItems[index];
+			}
 			if(sender == this.menuItemNewWS)
 			{
 				this.NewWorkSpace();	
@@ -2074,6 +2093,8 @@ namespace NormeMex
 				menuItemPaste.Enabled = ((frmEditSource)ActiveMdiChild).
 					CanPaste;
 			}
+			foreach(MenuItem item in ((MenuItem)sender).MenuItems)
+				item.Enabled = menuItemEdit.MenuItems[item.Index].Enabled;
 		}
 		
         //Method added for changing the Dpt file watchers

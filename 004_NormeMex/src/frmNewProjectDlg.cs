@@ -118,7 +118,7 @@ namespace NormeMex
             this.browseDirBtn.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             this.browseDirBtn.Location = new System.Drawing.Point(280, 56);
             this.browseDirBtn.Name = "browseDirBtn";
-            this.browseDirBtn.Size = new System.Drawing.Size(24, 20);
+            this.browseDirBtn.Size = new System.Drawing.Size(24, 23);
             this.browseDirBtn.TabIndex = 4;
             this.browseDirBtn.Text = "......";
             this.browseDirBtn.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
@@ -196,7 +196,7 @@ namespace NormeMex
             this.btnCancelBtn.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             this.btnCancelBtn.Location = new System.Drawing.Point(191, 193);
             this.btnCancelBtn.Name = "btnCancelBtn";
-            this.btnCancelBtn.Size = new System.Drawing.Size(50, 20);
+            this.btnCancelBtn.Size = new System.Drawing.Size(50, 23);
             this.btnCancelBtn.TabIndex = 15;
             this.btnCancelBtn.Text = "&Cancel";
             this.btnCancelBtn.Click += new System.EventHandler(this.btnCancelBtn_Click);
@@ -206,7 +206,7 @@ namespace NormeMex
             this.btnSaveBtn.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             this.btnSaveBtn.Location = new System.Drawing.Point(119, 193);
             this.btnSaveBtn.Name = "btnSaveBtn";
-            this.btnSaveBtn.Size = new System.Drawing.Size(50, 20);
+            this.btnSaveBtn.Size = new System.Drawing.Size(50, 23);
             this.btnSaveBtn.TabIndex = 14;
             this.btnSaveBtn.Text = "&Save";
             this.btnSaveBtn.Click += new System.EventHandler(this.btnSaveBtn_Click);

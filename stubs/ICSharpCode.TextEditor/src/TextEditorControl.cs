@@ -99,7 +99,7 @@ namespace ICSharpCode.TextEditor
 			{
 				case Keys.Z | Keys.Control: Document.UndoStack.Undo(); return true;
 				case Keys.Y | Keys.Control: Document.UndoStack.Redo(); return true;
-				case Keys.A | Keys.Control: SelectAll(); return true;
+				case Keys.A | Keys.Control: Select(0, TextLength); return true;	// Mono's SelectAll selects nothing from an empty last line
 				case Keys.X | Keys.Control: Cut(); return true;
 				case Keys.C | Keys.Control: Copy(); return true;
 				case Keys.V | Keys.Control: Paste(); return true;
