@@ -186,6 +186,39 @@ namespace DAvE.Tests
 			Assert.True(GroupDialog().Visible);
 		}
 
+		/// <summary>A second project in the workspace's folder, not yet in the workspace.</summary>
+		private string SecondProject()
+		{
+			Directory.CreateDirectory(dir + "P2");
+			string file = dir + "P2" + Path.DirectorySeparatorChar + "P2.davprj";
+			File.WriteAllText(file, File.ReadAllText(dir + "P1" + Path.DirectorySeparatorChar + "P1.davprj").Replace("P1", "P2"));
+			return file;
+		}
+
+		[Fact]
+		public void ProjectInsideAWorkspaceKeptInBackslashFormOpens()
+		{
+			OpenWorkspace();
+			// The folder as New Workspace keeps it: "<dir>\<name>\".
+			WorkspaceMgr.Instance.CurSlnPath = dir.TrimEnd(Path.DirectorySeparatorChar) + "\\";
+
+			mdi.menuOpenProject_Click(SecondProject());
+
+			Assert.NotNull(WorkspaceMgr.Instance.prjTrees["P2"]);
+		}
+
+		[Fact]
+		public void ProjectOpenedBesideTheActiveOneLeavesThatOneActiveAndBold()
+		{
+			OpenWorkspace();
+
+			mdi.menuOpenProject_Click(SecondProject());
+
+			Assert.Equal("P1", WorkspaceMgr.Instance.CurActiveProject.ProjectName);
+			Assert.True(FindNode(ExplorerTree().Nodes, "P1").NodeFont.Bold);
+			Assert.False(FindNode(ExplorerTree().Nodes, "P2").NodeFont.Bold);
+		}
+
 		[Fact]
 		public void ErrorRaisedThroughTheErrorHandlerIsListed()
 		{

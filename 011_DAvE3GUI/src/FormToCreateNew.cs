@@ -379,7 +379,7 @@ namespace DAvE3GUI
 			// 
 			// okBtn
 			// 
-			this.okBtn.DialogResult = System.Windows.Forms.DialogResult.OK;
+			this.okBtn.DialogResult = System.Windows.Forms.DialogResult.None;
 			this.okBtn.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.okBtn.Location = new System.Drawing.Point(168, 224);
 			this.okBtn.Name = "okBtn";
@@ -493,9 +493,9 @@ namespace DAvE3GUI
 		}
 
 		/// <summary>
-		/// OK button handler. okBtn has DialogResult.OK, which would close the form on any click.
-		/// Setting None first keeps the dialog open on each early return after a failed check. The
-		/// result is set to OK again only at the end, once every check has passed.
+		/// OK button handler. okBtn has no DialogResult of its own (on Mono it would close the form
+		/// before this check), so the dialog stays open on each early return after a failed check.
+		/// The result is set to OK only at the end, once every check has passed.
 		/// </summary>
 		private void OnOK(object sender, System.EventArgs e)
 		{

@@ -48,6 +48,7 @@ namespace DAvE3GUI
 			splashScreen = new SplashScreenForm();
 			quickLanuch = new frmQuickLaunch();
 			splashScreen.Show();
+			splashScreen.Refresh();
 
 			try
 			{

@@ -277,7 +277,7 @@ namespace DAvE3GUI
             // 
             // okBtn
             // 
-            this.okBtn.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.okBtn.DialogResult = System.Windows.Forms.DialogResult.None;
             this.okBtn.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.okBtn.Location = new System.Drawing.Point(283, 172);
             this.okBtn.Name = "okBtn";
@@ -591,8 +591,9 @@ namespace DAvE3GUI
         }
 
         /// <summary>
-        /// Set DialogResult to None first, because okBtn has DialogResult OK and the form would
-        /// close on any early return below. Only the final assignment at the end closes the dialog.
+        /// okBtn has no DialogResult of its own (on Mono it would close the form before these
+        /// checks), so the form stays open on any early return below. Only the final assignment at
+        /// the end closes the dialog.
         /// </summary>
         private void OnOK(object sender, EventArgs e)
         {

@@ -659,7 +659,7 @@ namespace DAvE3GUI
 					break;
 				case "tBtnOpenPrj":
 				case "openProjectMenuItem":
-					menuOpenProject_Click();
+					menuOpenProject_Click(null);
 					setMenuBarState();
 					break;
 				case "tBtnOpenWs":
@@ -1055,8 +1055,8 @@ namespace DAvE3GUI
             // cursor is used for the rest of the run.
             if (firstCall)
             {
-                // The cursor file is looked up relative to BasePath. With BasePath null, this
-                // becomes a path relative to the current directory.
+                // The cursor file is looked up in BasePath, the program's folder (set by MainMDI's
+                // constructor).
                 string aniPath = BasePath + @"\.\Progress.ani";
 
                 if (File.Exists(aniPath))

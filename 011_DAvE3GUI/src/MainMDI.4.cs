@@ -353,9 +353,10 @@ namespace DAvE3GUI
         }
 
         /// <summary>
-        /// MenuOpenProject event handler. Open an existing Project.
+        /// MenuOpenProject event handler. Open an existing Project, from the given path or, when it
+        /// is null, from a file dialog.
         /// </summary>
-        public void menuOpenProject_Click()
+        public void menuOpenProject_Click(string paraPrj)
         {
             // A project can only be added to an open workspace. The empty solution name is what
             // signals that no workspace is open.
@@ -372,7 +373,11 @@ namespace DAvE3GUI
                 inFileDlg.FilterIndex = 1;
                 inFileDlg.Filter = Application.ProductName + " Project [*.davprj]|*.davprj";
                 inFileDlg.RestoreDirectory = true;
-                if (inFileDlg.ShowDialog() == DialogResult.Cancel)
+                if (paraPrj != null)
+                {
+                    inFileDlg.FileName = paraPrj;
+                }
+                else if (inFileDlg.ShowDialog() == DialogResult.Cancel)
                 {
                     return;
                 }
@@ -383,10 +388,10 @@ namespace DAvE3GUI
                     MessageBox.Show("File selected is not an " + Application.ProductName + " project (.davprj) file. Unable to open project.", "Open Project", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;
                 }
-                string ucaseFullProjectPath = tmpPath.ToUpper();
-                string ucaseWorkspacePath = WorkspaceMgr.Instance.CurSlnPath.ToUpper();
+                string ucaseFullProjectPath = tmpPath.Replace('\\', '/').ToUpper();
+                string ucaseWorkspacePath = WorkspaceMgr.Instance.CurSlnPath.Replace('\\', '/').ToUpper();
                 // Only requires the workspace path to appear somewhere in the project path,
-                // case-insensitively, not necessarily as its prefix.
+                // case-insensitively and in either separator form, not necessarily as its prefix.
                 int slashIndex = ucaseFullProjectPath.LastIndexOf(ucaseWorkspacePath);
                 if (slashIndex <= -1)
                 {
@@ -468,13 +473,13 @@ namespace DAvE3GUI
                         WorkspaceMgr.Instance.ActivePrjName = curPrj.ProjectName;
                         WorkspaceMgr.Instance.ActivePrjPath = curPrj.ProjectPath;
                     }
-                    if (WorkspaceMgr.Instance.CurSlnName == curPrj.ProjectName)
+                    if (WorkspaceMgr.Instance.CurSlnName == WorkspaceMgr.Instance.CurActiveProject.ProjectName)
                     {
-                        prjTreeViewer.SetActiveProject(curPrj.ProjectName, true);
+                        prjTreeViewer.SetActiveProject(WorkspaceMgr.Instance.CurActiveProject.ProjectName, true);
                     }
                     else
                     {
-                        prjTreeViewer.SetActiveProject(curPrj.ProjectName, false);
+                        prjTreeViewer.SetActiveProject(WorkspaceMgr.Instance.CurActiveProject.ProjectName, false);
                     }
                     WorkspaceMgr.Instance.prjOrder.Add(curPrj.ProjectName);
                     if (curPrj.IsConfigured())

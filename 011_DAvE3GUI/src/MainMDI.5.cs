@@ -80,6 +80,10 @@ namespace DAvE3GUI
                         prjTreeViewer.SetActiveProject(prjToBeSetActive, true);
                     else
                         prjTreeViewer.SetActiveProject(prjToBeSetActive, false);
+                    WorkspaceMgr.Instance.CurActiveProject = (Project)WorkspaceMgr.Instance.prjTrees[prjToBeSetActive];
+                    SetActiveFlag(WorkspaceMgr.Instance.CurActiveProject);
+                    WorkspaceMgr.Instance.ActivePrjName = prjToBeSetActive;
+                    WorkspaceMgr.Instance.ActivePrjPath = WorkspaceMgr.Instance.CurActiveProject.ProjectPath;
                 }
                 prjTreeViewer.ActExpnd();
                 // The workspace file is saved and regenerated after the project list changes, so
@@ -141,6 +145,10 @@ namespace DAvE3GUI
                         prjTreeViewer.SetActiveProject(prjToBeSetActive, true);
                     else
                         prjTreeViewer.SetActiveProject(prjToBeSetActive, false);
+                    WorkspaceMgr.Instance.CurActiveProject = (Project)WorkspaceMgr.Instance.prjTrees[prjToBeSetActive];
+                    SetActiveFlag(WorkspaceMgr.Instance.CurActiveProject);
+                    WorkspaceMgr.Instance.ActivePrjName = prjToBeSetActive;
+                    WorkspaceMgr.Instance.ActivePrjPath = WorkspaceMgr.Instance.CurActiveProject.ProjectPath;
                 }
                 prjTreeViewer.ActExpnd();
                 WorkspaceMgr.Instance.SaveOnlyWorkspace();

@@ -33,9 +33,9 @@ namespace DAvE3GUI
                 string iconValue;
                 string iconHighlightPath="";
                 int YPosition = 30;
-                int width = selNodePanel.Width;
-                // Panel width 368 gives cellWidth 92 and triWidth 46, so each of the four cells
-                // centres its content 46 pixels in.
+                // The cells share the panel's inside, less the vertical scroll bar that a second
+                // row brings, so the fourth cell's caption is not cut off.
+                int width = selNodePanel.ClientSize.Width - SystemInformation.VerticalScrollBarWidth;
                 int cellWidth = width / 4;		// For every cell,  the width of triangle will be 
                 int triWidth = cellWidth / 2;		// the half of cell width.		
                 int XPosition = 0;
@@ -119,17 +119,12 @@ namespace DAvE3GUI
                         #endregion
                         #region coordinating the label....
                         l.Text = iconValue;
-                        // Caption width is estimated at 8 pixels per character; "Unknown" gives
-                        // 56.
-                        l.Width = l.Text.Length * 8;
-                        l.Height = 15;
-                        int lblWidth = (l.Text.Length * 8);
-                        if (lblWidth > triWidth)
-                        {
-                            lblWidth = triWidth;
-                        }
-                        l.Location = new System.Drawing.Point(XPosition + triWidth - (lblWidth / 2), 
-                            YPosition + sN.Height);
+                        // The caption fills its cell below the icon and wraps there, so a long
+                        // name neither runs over nor hides the captions of the next cells.
+                        l.Width = cellWidth;
+                        l.Height = 40;
+                        l.TextAlign = ContentAlignment.TopCenter;
+                        l.Location = new System.Drawing.Point(XPosition, YPosition + sN.Height);
                         #endregion
                         #region addition and initialization....
                         this.selNodePanel.Controls.Add(sN);

@@ -69,7 +69,12 @@ namespace DAvE3GUI
 			// Opacity drops 0.05 every 50 ms, so a full fade from 1.0 takes about 20 ticks,
 			// roughly one second.
 			if (this.Opacity > 0)
+			{
+				// Raised on each tick: without a window manager TopMost does not keep it above
+				// the main window, which is shown after it.
+				this.BringToFront();
 				this.Opacity -= m_dblOpacityIncrement;
+			}
 			else
 			{
 				// The timer is stopped first because ShowDialog blocks this tick handler until the

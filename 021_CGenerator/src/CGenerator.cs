@@ -1537,7 +1537,7 @@ namespace CGenerator
 			RemoveSingleDot ( ref rel );
 			slash				=	root.LastIndexOf ( sep );
 			
-			// A trailing backslash adds one to the count because the first Remove only strips that
+			// A trailing separator adds one to the count because the first Remove only strips that
 			// separator. C:\a\b\ with one ..\ removes \ and then \b, leaving C:\a before rel is
 			// joined.
 			if ( slash == (root.Length-1) )
@@ -1548,7 +1548,7 @@ namespace CGenerator
 					slash	=	root.LastIndexOf ( sep );
 					if ( slash < 0 || cnt <= 0 )
 					{
-						// The join adds its own backslash, so the result holds no trailing
+						// The join adds its own separator, so the result holds no trailing
 						// separator from root.
 						root			=	root + sep + rel;
 						break;

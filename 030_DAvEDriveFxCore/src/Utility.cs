@@ -109,7 +109,8 @@ namespace DAvEDriveFxCore
 		}
 
 		/// <summary>
-		/// Strips every "..\\" from path in place and returns how many there were.
+		/// Turns path to the system separator, strips every ".." + separator from it in place and
+		/// returns how many there were.
 		/// </summary>
 		public int CountDoubleDot(ref string path)
 		{

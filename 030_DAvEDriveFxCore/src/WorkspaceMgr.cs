@@ -1763,9 +1763,9 @@ namespace DAvEDriveFxCore
 
 			try
 			{
-				// The temp file has a fixed name in the TEMP folder, so every update reuses and
-				// overwrites the same file.
-				string tempFilePath = System.Environment.GetEnvironmentVariable("TEMP") + "\\tempKeilFile.txt";
+				// The temp file has a fixed name in the machine's temp folder, so every update reuses
+				// and overwrites the same file.
+				string tempFilePath = Path.Combine(Path.GetTempPath(), "tempKeilFile.txt");
 				StreamReader strReader = new StreamReader(paraPath);
 				StreamWriter strWriter = new StreamWriter(tempFilePath);
 				string tempStr = string.Empty;
