@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
+using System.Drawing;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -136,6 +137,54 @@ namespace DAvE.Tests
 			WorkspaceMgr.Instance.prjInfos.Remove(name);
 			WorkspaceMgr.Instance.ZENNEDEXHandlers.Remove("DAVEDIPS");
 			WorkspaceMgr.Instance.kTreeRoot = new KTree();
+		}
+
+		/// <summary>A drop on IRTAB32's grid or list at a grid cell, as the drag ends over it.</summary>
+		private static void Drop(Control irtab, Control target, IDataObject data, Rectangle cell)
+		{
+			// IRTAB32 hit-tests the grid at its own client point 15 px above the drop.
+			Point p = irtab.PointToScreen(new Point(cell.X + 5, cell.Y + 20));
+			irtab.GetType().GetMethod("StatusChanged").Invoke(irtab, new object[] { target, new DragEventArgs(data, 1, p.X, p.Y, DragDropEffects.Move, DragDropEffects.Move) });
+		}
+
+		[Fact]
+		public void InterruptsDraggedThroughTheIrtabGridReportEachMove()
+		{
+			IKBS handler;
+			IKBSProject prj = NewProject(out handler);
+			prj.SendEvent("INT", "irtab", "Changed", "T0~2~1~0~-1");
+			IRTAB.IRTAB32 irtab = new IRTAB.IRTAB32();
+			irtab.Data = prj.GetVar("IRQ");
+			irtab.CreateControl();
+			List<string> changes = new List<string>();
+			irtab.Changed += (s, e) => changes.Add((string)irtab.Data);
+			DataGrid grid = Find<DataGrid>(irtab);
+			ListView list = Find<ListView>(irtab);
+			// On Mono the drop comes after MouseUp (and after DoDragDrop has returned).
+			Action<Rectangle> pressAndRelease = cell =>
+			{
+				foreach (string h in new[] { "dataGridIRT_MouseDown", "dataGridIRT_MouseUp" })
+					typeof(IRTAB.IRTAB32).GetMethod(h, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(irtab, new object[] { grid, new MouseEventArgs(MouseButtons.Left, 1, cell.X + 5, cell.Y + 5, 0) });
+			};
+			// A failing drop shows "Error in IRTAB": the box is closed, so the test fails, not hangs.
+			Timer close = new Timer { Interval = 500 };
+			close.Tick += (s, e) => Application.OpenForms[Application.OpenForms.Count - 1].Close();
+			close.Start();
+
+			// T0 from level 2 to level 3 (group 1), ADC from the list (Mono carries the item under
+			// its type) to level 1, group 0, then T0 back to the list.
+			pressAndRelease(grid.GetCellBounds(1, 2));
+			Drop(irtab, grid, new DataObject(DataFormats.Text, "T0"), grid.GetCellBounds(0, 2));
+			Drop(irtab, grid, new DataObject(list.Items[0]), grid.GetCellBounds(2, 1));
+			pressAndRelease(grid.GetCellBounds(0, 2));
+			Drop(irtab, list, new DataObject(DataFormats.Text, "T0"), grid.GetCellBounds(0, 2));
+			close.Dispose();
+
+			Assert.Equal(new[] { "T0~3~1~0~-1", "ADC~1~0~3~-1", "T0~0~0~1~0" }, changes);
+			DataTable table = (DataTable)grid.DataSource;
+			Assert.Equal(new object[] { "Level 3", "", "" }, table.Rows[0].ItemArray);
+			Assert.Equal(new object[] { "Level 1", "ADC", "" }, table.Rows[2].ItemArray);
+			Assert.Equal(4, list.Items.Count);
 		}
 
 		[Fact]

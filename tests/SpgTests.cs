@@ -78,7 +78,7 @@ namespace DAvE.Tests
 			Assert.Equal("1500", Control(def, "txtSpeed").GetAttribute("Value"));
 			Assert.Equal("SetVar Speed", Control(def, "txtSpeed").GetAttribute("Command"));
 			Assert.Equal(4, Control(def, "cmbPoles").SelectNodes("Options/Option").Count);
-			Assert.Contains("Command = 'Reset SPGSample'", prj.GetMenuDef("Main", "Main"));
+			Assert.Contains("Command = 'Reset SPGSample'", prj.GetMenuDef("Main", "Tools"));
 			Assert.Contains("Name = 'Speed' Caption = 'Speed (rpm)' Value = '1500'", prj.GetStatus());
 			ConfigElem cfg = prj.GetConfigData(null);
 			Assert.Equal("Speed", cfg.vartable[0].name);

@@ -60,6 +60,8 @@ namespace IRTAB
 		private int maxLevels ;
 		private int dndMouseDownRow;
 		private int dndMouseDownCol;
+		// The pressed cell, for the drop: on Mono it arrives after DoDragDrop and MouseUp.
+		private int dragRow, dragCol;
 		private int oldLevel = 0, oldGroup = -1;
 		private int curLevel ;
 		private int curGroup ; 
@@ -153,7 +155,8 @@ namespace IRTAB
 								DataRow dr = null;
 								dr = dt.NewRow();
 								dt.Rows.Add(dr);
-								// Column 0 of each row is left unset.
+								// Column 0 holds the row's level name.
+								dr[0] = string.Format("Level {0}", maxLevels-row+1);
 								for (int col = 1;col<gridArray.GetLength(1);col++)
 								{
 									// Rows are filled in reverse. Grid row 1 takes array row
@@ -359,10 +362,8 @@ namespace IRTAB
 									return ;
 								if ((string)e.Data.GetData(DataFormats.Text) != string.Empty)
 								{
-									// DoDragDrop blocks until the drop ends, so
-									// dndMouseDownRow/Col still name the source cell here. The
-									// source is cleared before the target is filled.
-									dataGridIRT[dndMouseDownRow,dndMouseDownCol] = string.Empty ;
+									// The source cell is cleared before the target is filled.
+									dataGridIRT[dragRow,dragCol] = string.Empty ;
 									dataGridIRT[hti.Row, hti.Column] = (string)e.Data.GetData(DataFormats.Text);
 									dndMouseDownRow = hti.Row ;
 									dndMouseDownCol = hti.Column ;
@@ -379,9 +380,9 @@ namespace IRTAB
 									Changed(this, e);
 								}
 							}
-							else if (e.Data.GetData(DataFormats.Serializable) is ListViewItem)
+							else if (e.Data.GetData(typeof(ListViewItem)) is ListViewItem)
 							{
-								ListViewItem lvw = (ListViewItem)e.Data.GetData(DataFormats.Serializable);
+								ListViewItem lvw = (ListViewItem)e.Data.GetData(typeof(ListViewItem));
 								dataGridIRT[hti.Row, hti.Column] = lvw.Text;
 								listViewInt.Items.Remove(lvw);
 
@@ -403,11 +404,11 @@ namespace IRTAB
 				{
 					// Only grid-cell text is accepted here. List items dropped back on the list
 					// are ignored.
-					if (!(e.Data.GetData(DataFormats.Serializable) is ListViewItem))
+					if (!(e.Data.GetData(typeof(ListViewItem)) is ListViewItem))
 					{
 						ListViewItem item = new ListViewItem((string)e.Data.GetData(DataFormats.Text));
 						listViewInt.Items.Add(item);
-						dataGridIRT[dndMouseDownRow,dndMouseDownCol] = string.Empty ;
+						dataGridIRT[dragRow,dragCol] = string.Empty ;
 						dataGridIRT.Refresh();
 						// Raw fields, not the properties, so level 0 and group 0 are reported
 						// without conversion.
@@ -427,8 +428,7 @@ namespace IRTAB
 			}
 		}
 		/// <summary>
-		/// The item itself is the drag payload. The drop handlers look for it under
-		/// DataFormats.Serializable.
+		/// The item itself is the drag payload. The drop handlers look for it under its type.
 		/// </summary>
 		private void listViewInt_ItemDrag(object sender, System.Windows.Forms.ItemDragEventArgs e)
 		{
@@ -441,9 +441,9 @@ namespace IRTAB
 		{
 			try
 			{
-				if (e.Data.GetDataPresent(DataFormats.Serializable))
+				if (e.Data.GetDataPresent(typeof(ListViewItem)))
 				{
-					object item = e.Data.GetData(DataFormats.Serializable);
+					object item = e.Data.GetData(typeof(ListViewItem));
 					if( item is ListViewItem)
 					{
 						e.Effect = DragDropEffects.Move;
@@ -479,7 +479,7 @@ namespace IRTAB
 
 		/// <summary>
 		/// Starts a drag only while the left button is held, only after the pointer leaves the
-		/// pressed cell, and only for a non-empty cell. The payload is the cell text.
+		/// pressed cell, and only for a non-empty group cell. The payload is the cell text.
 		/// </summary>
 		private void dataGridIRT_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
@@ -488,7 +488,7 @@ namespace IRTAB
 				DataGrid.HitTestInfo hti = this.dataGridIRT.HitTest(new Point(e.X, e.Y));
 				if (e.Button == MouseButtons.Left)
 				{
-					if (dndMouseDownRow == -1 || dndMouseDownCol == -1)
+					if (dndMouseDownRow == -1 || dndMouseDownCol < 1)
 						return ;
 					if (hti.Row == dndMouseDownRow && hti.Column == dndMouseDownCol)
 						return;
@@ -496,7 +496,6 @@ namespace IRTAB
 					if (s != string.Empty)
 					{
 						this.DoDragDrop(s, DragDropEffects.Move);
-						// Runs after the drop has finished, because DoDragDrop returns only then.
 						dndMouseDownRow = -1 ;
 						dndMouseDownCol = -1 ;
 					}
@@ -525,8 +524,8 @@ namespace IRTAB
 		private void dataGridIRT_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
 			DataGrid.HitTestInfo hti = this.dataGridIRT.HitTest(new Point(e.X, e.Y));
-			dndMouseDownRow = hti.Row ;
-			dndMouseDownCol = hti.Column ;
+			dndMouseDownRow = dragRow = hti.Row ;
+			dndMouseDownCol = dragCol = hti.Column ;
 		}
 
 		/// <summary>

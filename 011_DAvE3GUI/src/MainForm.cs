@@ -337,6 +337,7 @@ namespace DAvE3GUI
 	                    prjCon.HideDialogs();
 	                }
 	                //Set console window for Current IAFProject active
+	                statusBar.Items.Clear();
 	                SetSubPrjConsActive(curSelIAFProject);
 	            }
             }

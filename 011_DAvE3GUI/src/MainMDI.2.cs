@@ -794,6 +794,8 @@ namespace DAvE3GUI
                             // the workspace shares its name.
                             if (WorkspaceMgr.Instance.CurActiveProject.ProjectName == parentIATPrj.ProjectName)
                             {
+                                // The new component's controller joins the active ones (status bar).
+                                SetActiveFlag(parentIATPrj);
                                 if (WorkspaceMgr.Instance.CurSlnName == parentIATPrj.ProjectName)
                                 {
                                     prjTreeViewer.SetActiveProject(parentIATPrj.ProjectName, true);

@@ -75,6 +75,7 @@ namespace DAvE3GUI
                     // The tree view is cleared after the dialogs close and before the manager
                     // drops the workspace, so no node keeps pointing at a closed project.
                     prjTreeViewer.RemoveWorkspace();
+                    statusBar.Items.Clear();
 
                     // This branch applies only to a new workspace that was never saved and that
                     // the user did not ask to save now. Every other case saves the workspace file
