@@ -251,6 +251,28 @@ namespace DAvE.Tests
         }
 
         [Fact]
+        public void CloseBoxAndExitAfterAMessageBox_DisconnectAndHideThePanel()
+        {
+            p.Connect("SC,SENSORLESS,XC888");
+            // Mono's MDI close box calls Close().
+            p.Ui(() => p.Panel.Close());
+            Assert.False(p.Ui(() => p.Panel.IsDisposed || p.Panel.Visible));
+            Assert.Equal(TargetState.DISCONNECT, p.State);
+
+            p.Connect("SC,SENSORLESS,XC888");
+            // Exit is the active control, but a message box took its focus: Mono raises no
+            // GotFocus for the click that follows.
+            p.Ui(() =>
+            {
+                p.Panel.ActiveControl = p.Find("btnExit");
+                typeof(CANControlPanel.MotorControlPanel).GetField("exitFocused", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(p.Panel, false);
+            });
+            p.Click("btnExit");
+            Assert.Equal(TargetState.DISCONNECT, p.State);
+            Assert.False(p.Ui(() => p.Panel.Visible));
+        }
+
+        [Fact]
         public void Download_SendsAHexFileByCanAndByJtag()
         {
             string hex = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "can", "blink.hex");

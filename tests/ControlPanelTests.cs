@@ -171,6 +171,20 @@ namespace DAvE.Tests
 		}
 
 		[Fact]
+		public void ClosedByItsWindowThePanelDisconnectsAndHidesUndisposed()
+		{
+			ctl.Connect("COM1", BaudRate.BAUDRATE115200);
+			// Valid entries: a close that validates the form (Mono's WM_CLOSE) has no message to show.
+			Find("cbGenComPort").Text = "COM1";
+			Find("tbTriggerLevel").Text = "0";
+			// Mono's MDI close box calls Close().
+			panel.Form.Close();
+			Assert.False(panel.Form.IsDisposed);
+			Assert.False(panel.Form.Visible);
+			Assert.Equal(TargetState.DISCONNECT, ctl.TgtState);
+		}
+
+		[Fact]
 		public void SavedParameterSetIsWrittenBackAndOneOfAnotherStrategyRefused()
 		{
 			string file = Path.Combine(Path.GetTempPath(), "cp" + Guid.NewGuid().ToString("N") + ".csp");

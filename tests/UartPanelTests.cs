@@ -131,6 +131,21 @@ namespace DAvE.Tests
 		}
 
 		[Fact]
+		public void ExitAfterAMessageBoxDisconnectsAndHidesThePanel()
+		{
+			((ComboBox)Field(panel, "cbComPort")).Text = port;
+			Click("btnConnect");
+			Assert.Equal("CONNECT", State);
+			// Exit is the active control, but a message box took its focus: Mono raises no GotFocus
+			// for the click that follows.
+			panel.ActiveControl = (Button)Field(panel, "btnExit");
+			panel.GetType().GetField("exitFocused", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(panel, false);
+			Click("btnExit");
+			Assert.Equal("DISCONNECT", State);
+			Assert.False(panel.Visible);
+		}
+
+		[Fact]
 		public void SerialDownloadProgramsTheBoardsFlashAndRefusesABrokenImage()
 		{
 			// The loader is run from the program's folder, where the program is started.

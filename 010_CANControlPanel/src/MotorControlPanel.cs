@@ -55,6 +55,7 @@ namespace CANControlPanel
         // Windows Defined Constants
         private const int SC_CLOSE = 0xF060;
         private const int WM_SYSCOMMAND = 0x0112;
+        private const int WM_CLOSE = 0x0010;
         #endregion
 
 
@@ -899,17 +900,17 @@ namespace CANControlPanel
 
         #region WndProc
         /// <summary>
-        /// A close from the title bar or system menu (SC_CLOSE) is swallowed. The form disconnects,
-        /// hides the graph window and hides itself instead of closing. Other system commands pass
-        /// through.
+        /// A close from the title bar or system menu (SC_CLOSE, or WM_CLOSE from Mono's MDI close
+        /// box) is swallowed. The form disconnects, hides the graph window and hides itself instead
+        /// of closing. Other system commands pass through.
         /// </summary>
         protected override void WndProc(ref System.Windows.Forms.Message m)
         {
             // Listen for operating system messages
-            if (m.Msg == WM_SYSCOMMAND)
+            if (m.Msg == WM_SYSCOMMAND || m.Msg == WM_CLOSE)
             {
                 // Intercept the close command.
-                if (((int)m.WParam) == SC_CLOSE)
+                if (m.Msg == WM_CLOSE || ((int)m.WParam) == SC_CLOSE)
                 {
                     // Call the close proceedure.
                     isControlBoxPressed = true;
@@ -1343,11 +1344,12 @@ namespace CANControlPanel
         #region btnExit_Click
         /// <summary>
         /// Acts only while the Exit button has focus. exitFocused is kept by its GotFocus and
-        /// LostFocus handlers. Otherwise the click is ignored.
+        /// LostFocus handlers; Exit as the active control counts too, as Mono raises no GotFocus
+        /// for it after a message box. Otherwise the click is ignored.
         /// </summary>
         private void btnExit_Click(object sender, EventArgs e)
         {
-            if (!exitFocused)
+            if (!exitFocused && ActiveControl != btnExit)
                 return;
 
             try

@@ -1474,11 +1474,11 @@ namespace ControlPanel
         /// <param name="m">Message to process.</param>
         protected override void WndProc(ref System.Windows.Forms.Message m)
         {
-            // The window's close box is intercepted so that the form hides instead of closing.
-            // Disconnect and the graph window's close run first. isControlBoxPressed is set so
-            // that the validating handlers skip their error boxes while focus moves during the
-            // close.
-            if (m.Msg == WM_SYSCOMMAND && (int)m.WParam == SC_CLOSE)
+            // The window's close box is intercepted so that the form hides instead of closing
+            // (Mono's MDI close box calls Close(), which sends WM_CLOSE). Disconnect and the graph
+            // window's close run first. isControlBoxPressed is set so that the validating handlers
+            // skip their error boxes while focus moves during the close.
+            if ((m.Msg == WM_SYSCOMMAND && (int)m.WParam == SC_CLOSE) || m.Msg == WM_CLOSE)
             {
                 isControlBoxPressed = true;
                 // Disconnect from the target first

@@ -295,6 +295,7 @@ namespace ControlPanel
 		// Windows Defined Constants
 		private const int SC_CLOSE = 0xF060;
 		private const int WM_SYSCOMMAND = 0x0112;
+		private const int WM_CLOSE = 0x0010;
 		#endregion
 
 		#region State

@@ -29,8 +29,9 @@ namespace UARTControlPanel
 			FormAbsolutePath(basePath,ref configFilePath,true);
 
 			ctrlPanel.ConfigFilePath = configFilePath;
-			ctrlPanel.LoadConfiguration();
+			// The graph window made by LoadConfiguration takes the panel's MDI parent.
 			ctrlPanel.MdiParent = (Form)parent;
+			ctrlPanel.LoadConfiguration();
 			return ctrlPanel;
 		}
 

@@ -698,12 +698,13 @@ namespace UARTControlPanel
         }
 
         /// <summary>
-        /// Acts only while the Exit button has focus, as a click on it gives it; then disconnects
-        /// and hides the panel and its graph.
+        /// Acts only while the Exit button has focus, as a click on it gives it (or it is the active
+        /// control: Mono raises no GotFocus for it after a message box); then disconnects and hides
+        /// the panel and its graph.
         /// </summary>
         private void btnExit_Click(object sender, EventArgs e)
         {
-            if (!exitFocused)
+            if (!exitFocused && ActiveControl != btnExit)
             {
                 return;
             }

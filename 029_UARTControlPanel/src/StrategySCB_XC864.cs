@@ -1381,6 +1381,8 @@ namespace UARTControlPanel
 					break;
 				case TargetState.DISCONNECT:
 					DisableControls( true );
+					// A command still being retried gets no reply now: no "No response" later.
+					cmdTimer.Stop();
 					// "XXXX" marks values as unknown. Data_Validation skips boxes holding it.
 					tbRTSpeed.Text = "XXXX";
 					tbSWBit0.Text = "X";

@@ -1141,6 +1141,8 @@ namespace UARTControlPanel
 					break;
 				case TargetState.DISCONNECT :
 					DisableControls(true);
+					// A command still being retried gets no reply now: no "No response" later.
+					cmdTimer.Stop();
 					tbRTSpeed.Text = "XXXX";
 					txtCurrent.Text= "XXXX";
 					tbSWBit0.Text = "X";
