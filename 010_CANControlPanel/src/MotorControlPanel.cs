@@ -1471,7 +1471,9 @@ namespace CANControlPanel
                 if (!IsHandleCreated)
                     return;
                 CAN_DATA_FRAME frame = can_data;
-                BeginInvoke((MethodInvoker)delegate { CallBackFunction(ref frame); });
+                // A frame still queued when the target is disconnected belongs to the old
+                // connection: the DLL sends none after DisConnectTgt.
+                BeginInvoke((MethodInvoker)delegate { if (curController.TgtState != TargetState.DISCONNECT) CallBackFunction(ref frame); });
                 return;
             }
             if (can_data.CAN_ID == StATUSWORD)
