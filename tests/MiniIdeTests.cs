@@ -280,16 +280,7 @@ namespace DAvE.Tests
 			Assert.Equal(dir + "demo/demo.h", project.fileManager.GetFilePath(1, 0));
 			Assert.Equal(0, project.fileManager.FileCount(2));
 			Assert.Contains("<Compiler>gcc</Compiler>", File.ReadAllText(dir + "demo/gen.dpr"));
-		}
-
-		[Fact]
-		public void DptProjectExpandsItsNameAndFolderInTheDefaults()
-		{
-			File.WriteAllText(dir + "demo/gen.dpt", "Device=\"Host\"\nCompiler=\"gcc\"\nSourceFile=\"main.c\"\n");
-			IDEWorkSpace.SingleInstance.NewWorkSpace("gen", dir + "demo/gen.dws");
-			typeof(frmMainMDI).GetMethod("ReadFileInfoFromDpt", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(ide, new object[] {dir + "demo/gen.dpt"});
-
-			IDEProject project = IDEWorkSpace.SingleInstance.ProjectInstance(0);
+			// The variables are loaded before the settings that name them.
 			Assert.Equal("gen.out", ((IDEVar)project.VarMap["OutPutPathFile"]).varValue);
 			Assert.Equal(dir + "demo/download", ((IDEVar)project.VarMap["DownloadDir"]).varValue);
 		}
