@@ -169,7 +169,7 @@ namespace DAvE.Tests
 
 			Assert.Equal("GROUP", p1.projects[0].ProjectType);
 			Assert.True(p1.IsConfigured());
-			Assert.NotNull(GroupDialog());
+			Assert.True(GroupDialog().Visible);
 			Assert.Contains("<ProjectType>GROUP</ProjectType>", File.ReadAllText(dir + "P1" + Path.DirectorySeparatorChar + "P1.davprj"));
 		}
 

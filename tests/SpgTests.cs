@@ -118,6 +118,11 @@ namespace DAvE.Tests
 			Assert.Equal("3000", dlg.Controls["txtSpeed"].Text);
 			Assert.Equal("Hex: 0BB8", dlg.Controls["lblHex"].Text);
 			Assert.Equal("Frequency: 100 Hz", dlg.Controls["lblFreq"].Text);
+			// Tools > Reset to defaults, then a change that Frequency follows.
+			Assert.True(con.HandleEvent("Main", "Reset to defaults", "Reset SPGSample", "MenuClick", string.Empty));
+			Assert.Equal("Frequency: 50 Hz", dlg.Controls["lblFreq"].Text);
+			Assert.True(con.HandleEvent("Main", "cmbPoles", "SetVar Poles", "Validating", "8"));
+			Assert.Equal("Frequency: 100 Hz", dlg.Controls["lblFreq"].Text);
 			dlg.Close();
 			prj.prj.Close(false);
 			// The workspace as the next test expects it: the installed root, no SPG project.

@@ -795,7 +795,7 @@ namespace DAvE3GUI
                             if (WorkspaceMgr.Instance.CurActiveProject.ProjectName == parentIATPrj.ProjectName)
                             {
                                 // The new component's controller joins the active ones (status bar).
-                                SetActiveFlag(parentIATPrj);
+                                SetSubPrjConsActive(parentIATPrj);
                                 if (WorkspaceMgr.Instance.CurSlnName == parentIATPrj.ProjectName)
                                 {
                                     prjTreeViewer.SetActiveProject(parentIATPrj.ProjectName, true);
