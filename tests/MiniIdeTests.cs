@@ -204,6 +204,20 @@ namespace DAvE.Tests
 		}
 
 		[Fact]
+		public void BuildAfterSaveAsCompilesTheNewFile()
+		{
+			ide.Build();
+			WaitForBuild();
+			Active.fileManager.OpenFileForEditing(dir + "demo/main.c", 1);
+			Application.DoEvents();
+			Active.fileManager.SaveAsFile("copy.c", dir + "demo/copy.c");
+			ide.Build();
+			WaitForBuild();
+
+			Assert.Contains("-o demo.out  \"" + dir + "demo/copy.c\"", File.ReadAllText(dir + "demo/demo_makefile"));
+		}
+
+		[Fact]
 		public void EditMenuOfAMaximizedEditorActsOnTheEditor()
 		{
 			// While an editor is maximized, Mono's menu bar shows copies of the main menu's items.

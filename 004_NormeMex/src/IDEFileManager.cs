@@ -298,6 +298,8 @@ namespace NormeMex
 					}
 				}
 			}
+
+			IDEWorkSpace.SingleInstance.ActiveProject.flChanged = true;
 		}
 
 		public void CloseFile()

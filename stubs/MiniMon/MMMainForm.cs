@@ -112,16 +112,17 @@ namespace MiniMon
 			Close();
 		}
 
-		protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
+		protected override void OnFormClosing(FormClosingEventArgs e)
 		{
-			// Hosted by the IDE the window stays for the next Debug: the IDE hides it.
-			if (stopMMDebugging != null)
+			// Hosted by the IDE the window stays for the next Debug: the IDE hides it. Application.Exit
+			// closes the IDE's windows too (its main window first): that ends no debugging.
+			if (stopMMDebugging != null && e.CloseReason != CloseReason.ApplicationExitCall)
 			{
 				e.Cancel = true;
 				stopMMDebugging();
 				return;
 			}
-			base.OnClosing(e);
+			base.OnFormClosing(e);
 		}
 
 		[STAThread]
