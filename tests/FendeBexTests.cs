@@ -215,5 +215,17 @@ namespace DAvE.Tests
 			// Kp * 2^15 / 64.
 			Assert.Equal(1280, prj.GetVar("ControlAlgoZENNEDEX.SpeedKpHex"));
 		}
+
+		[Fact]
+		public void Block024EnGraphTickedEnablesTheGraphBoxes()
+		{
+			XMLNETKBSProject prj = Open("Block024");
+			prj.SendEvent("ControlPanelZENNEDEX", "OptControlPanelEn", "Click", "True");
+			prj.SendEvent("ControlPanelZENNEDEX", "ChkboxEnGraph", "Click", "True");
+			Assert.Equal(1, prj.GetVar("ControlPanelZENNEDEX.EnGraphDisplay"));
+			XmlDocument state = new XmlDocument();
+			state.LoadXml(prj.GetDialogDef("ControlPanelZENNEDEX"));
+			Assert.Equal("True", ((XmlElement)state.SelectSingleNode("//*[@Name='FrmSCCGraphParam']")).GetAttribute("Enabled"));
+		}
 	}
 }

@@ -125,7 +125,7 @@ namespace FendeBex
 
                         case "ChkboxEnGraph":
                             if (data.ToString() == "True"){
-                                SetInt("EnGraphDisplay", 0);
+                                SetInt("EnGraphDisplay", 1);
                             }
                             else{
                                 SetInt("EnGraphDisplay", 0);
