@@ -63,7 +63,7 @@ namespace DAvE.Tests
 		private void ConnectForRun()
 		{
 			ctl.Connect("COM1", BaudRate.BAUDRATE115200);
-			Assert.Equal(ErrCode.SUCCESS, ctl.SetParamValue(TAGTABLE.SPDREF, 3000));
+			Assert.Equal(ErrCode.SUCCESS, ctl.SetParamValue(TAGTABLE.SPDENDREF, 3000));
 			Assert.Equal(ErrCode.SUCCESS, ctl.SetParamValue(TAGTABLE.RAMPUPTIME, 2000f));
 			ctl.ApplyChanges();
 		}
@@ -101,8 +101,8 @@ namespace DAvE.Tests
 		{
 			ctl.Connect("COM1", BaudRate.BAUDRATE115200);
 
-			Assert.NotEqual(ErrCode.SUCCESS, ctl.SetParamValue(TAGTABLE.SPDREF, 5000));
-			Assert.Equal(ErrCode.SUCCESS, ctl.SetParamValue(TAGTABLE.SPDREF, 3000));
+			Assert.NotEqual(ErrCode.SUCCESS, ctl.SetParamValue(TAGTABLE.SPDENDREF, 5000));
+			Assert.Equal(ErrCode.SUCCESS, ctl.SetParamValue(TAGTABLE.SPDENDREF, 3000));
 			Assert.Equal(ErrCode.SUCCESS, ctl.SetParamValue(TAGTABLE.RAMPUPTIME, 200f));
 			ctl.ApplyChanges();
 			ctl.StartStop();
@@ -120,7 +120,7 @@ namespace DAvE.Tests
 			ctl.Connect("COM1", BaudRate.BAUDRATE115200);
 			// A 1 ms ramp to full speed takes more current than the board's full scale.
 			Assert.Equal(ErrCode.SUCCESS, ctl.SetParamValue(TAGTABLE.RAMPUPTIME, 1f));
-			Assert.Equal(ErrCode.SUCCESS, ctl.SetParamValue(TAGTABLE.SPDREF, 4000));
+			Assert.Equal(ErrCode.SUCCESS, ctl.SetParamValue(TAGTABLE.SPDENDREF, 4000));
 			ctl.ApplyChanges();
 			// From rest (an earlier test may have just stopped the motor).
 			for (int i = 0; i < 30 && (short)ctl.GetParamValue(TAGTABLE.SPDCC6X) != 0; i++)
@@ -219,6 +219,46 @@ namespace DAvE.Tests
 			{
 				File.Delete(file);
 			}
+		}
+
+		[Fact]
+		public void AParameterFileThatFailsToLoadIsDroppedAndThePortKept()
+		{
+			string file = Path.Combine(Path.GetTempPath(), "cp" + Guid.NewGuid().ToString("N") + ".csp");
+			File.WriteAllText(file, "not a parameter set\n");
+			ComboBox port = (ComboBox)Find("cbGenComPort");
+			port.SelectedItem = "COM1";
+			// Load Params: the file dialog (Mono's own form) is given the file, the message that
+			// tells why it failed is closed.
+			System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 300 };
+			answer.Tick += delegate
+			{
+				Form top = Application.OpenForms[Application.OpenForms.Count - 1];
+				foreach (Control c in top.Controls)
+					if (c is ComboBox && c.Text == "")
+						c.Text = file;
+				foreach (Control c in top.Controls)
+					if (c.Text == "Open")
+					{
+						((Button)c).PerformClick();
+						return;
+					}
+				top.Close();
+			};
+			answer.Start();
+			try
+			{
+				panel.Form.GetType().GetMethod("Button_LoadOpt_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(panel.Form, new object[] { null, EventArgs.Empty });
+			}
+			finally
+			{
+				answer.Dispose();
+				File.Delete(file);
+			}
+
+			Assert.Equal("COM1", port.Text);
+			ctl.Connect("COM1", BaudRate.BAUDRATE115200);
+			Assert.Equal(TargetState.STOP, ctl.TgtState);
 		}
 	}
 }

@@ -1,6 +1,9 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -72,6 +75,11 @@ namespace DAvE.Tests
 				Thread.Sleep(50);
 			}
 			return condition();
+		}
+
+		private static IEnumerable<Control> Controls(Control c)
+		{
+			return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Controls(x)));
 		}
 
 		[Fact]
@@ -173,6 +181,55 @@ namespace DAvE.Tests
 				Environment.CurrentDirectory = cwd;
 				File.Delete(port + ".flash");
 				File.Delete(broken);
+			}
+		}
+
+		[Fact]
+		public void XC864BoardsReconnectAndTheBoardsAfterThemShowNumbers()
+		{
+			// A "No Response" box is closed: a connect that fails fails the test instead of hanging it.
+			using (System.Windows.Forms.Timer close = new System.Windows.Forms.Timer { Interval = 500 })
+			{
+				close.Tick += delegate
+				{
+					Form top = Application.OpenForms[Application.OpenForms.Count - 1];
+					if (top.Modal)
+						top.Close();
+				};
+				close.Start();
+				// An XC864 voltage control (Hall) board, an XC864 speed control board, then the XC888.
+				foreach (string kind in new[] { "1 1 5", "2 2 5", "" })
+				{
+					string link = kind == "" ? port : port + kind[0];
+					Process xc864 = kind == "" ? null : Process.Start(new ProcessStartInfo(addinDir + "uartboard", "\"" + link + "\" " + kind) { UseShellExecute = false, RedirectStandardOutput = true });
+					try
+					{
+						if (xc864 != null)
+							xc864.StandardOutput.ReadLine();
+						((ComboBox)Field(panel, "cbComPort")).Text = link;
+						for (int i = 0; i < 2; i++)
+						{
+							Click("btnConnect");
+							Assert.Equal("CONNECT", State);
+							Control strategy = ((GroupBox)Field(panel, "grpStrgyContainer")).Controls[0];
+							Assert.True(WaitFor(() => ((Hashtable)Field(strategy, "parameters")).Values.Cast<object>().All(p => (bool)Field(p, "DataIntact"))));
+							Assert.DoesNotContain(Controls(strategy), c => c is TextBox && (c.Text == "NaN" || c.Text.Contains("Infinity")));
+							Click("btnConnect");
+							// As one connects again: a second later.
+							DateTime again = DateTime.Now.AddSeconds(1);
+							WaitFor(() => DateTime.Now > again);
+						}
+					}
+					finally
+					{
+						if (xc864 != null)
+						{
+							xc864.Kill();
+							xc864.WaitForExit();
+							File.Delete(link);
+						}
+					}
+				}
 			}
 		}
 	}

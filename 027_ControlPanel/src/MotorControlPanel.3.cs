@@ -584,6 +584,12 @@ namespace ControlPanel
                     {
                         this.curController.loadParams = new SaveParams();
                         this.curController.loadParams.DeSerializeData(fileDlg.FileName);
+                        // DeSerializeData has shown why it failed: the set is dropped as below.
+                        if (!this.curController.loadParams.isValid)
+                        {
+                            this.curController.loadParams = null;
+                            return;
+                        }
                     }
                     catch (Exception exc)
                     {

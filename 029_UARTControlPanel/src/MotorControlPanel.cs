@@ -467,13 +467,14 @@ namespace UARTControlPanel
         }
 
         /// <summary>
-        /// Length of the board's reply to each command; the XC864 firmware sends a shorter status
-        /// and echoes a GET ahead of its reply, which its strategies take as one frame (a zero
-        /// value is told from the echo only so).
+        /// Length of the board's reply to each command; the XC864 firmware (known from the INIT
+        /// reply on) sends a shorter status and echoes a GET ahead of its reply, which its
+        /// strategies take as one frame (a zero value is told from the echo only so).
         /// </summary>
         private int ReplyLength(byte cmd)
         {
-            bool xc864 = strategy is StrategySCB_XC864 || strategy is StrategyVCBH_XC864;
+            byte[] info = ctrlInfo;
+            bool xc864 = info != null && (ControllerType)info[4] == ControllerType.XC864;
             switch ((COMMANDS)cmd)
             {
                 case COMMANDS.INIT:
@@ -523,13 +524,14 @@ namespace UARTControlPanel
                     }
                     else if (strategy != null && IsHandleCreated)
                     {
-                        BeginInvoke(new CallBack(strategy.CallBackFunction), new object[] { frame });
+                        // A frame still queued when its strategy is gone (Disconnect) belongs to
+                        // the old connection.
+                        IStrategy target = strategy;
+                        BeginInvoke((MethodInvoker)delegate { if (strategy == target) target.CallBackFunction(frame); });
                     }
                 }
             }
         }
-
-        private delegate void CallBack(object data);
 
         private void Controller_OnDirChange(DirEventArgs dirEvent)
         {

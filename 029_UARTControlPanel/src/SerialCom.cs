@@ -7,6 +7,7 @@ namespace UARTControlPanel
     {
         static SerialPort serialPort = new SerialPort();
         static int i = 0;
+        static System.Threading.Thread reader;
 
         public static event DataReceivedDelegate DataReceived;
 
@@ -23,10 +24,12 @@ namespace UARTControlPanel
                 serialPort.BaudRate = 256000;
                 serialPort.Open();
                 serialPort.DataReceived += new System.IO.Ports.SerialDataReceivedEventHandler(serialPort_DataReceived);
-                // Mono's SerialPort raises no DataReceived: there a thread waits for the bytes.
+                // Mono's SerialPort raises no DataReceived: there a thread waits for the bytes, and
+                // its reads time out so that it sees its port closed.
                 if (Type.GetType("Mono.Runtime") != null)
                 {
-                    System.Threading.Thread reader = new System.Threading.Thread(ReadLoop);
+                    serialPort.ReadTimeout = 100;
+                    reader = new System.Threading.Thread(ReadLoop);
                     reader.IsBackground = true;
                     reader.Start(serialPort.BaseStream);
                 }
@@ -42,6 +45,12 @@ namespace UARTControlPanel
         public static void Close()
         {
             serialPort.Close();
+            // The reader of the closed port ends first: left waiting, it would take the next
+            // connection's bytes and make that connection's reader fail.
+            if (reader != null)
+            {
+                reader.Join();
+            }
         }
 
         public static void SendData(String data)
@@ -94,7 +103,7 @@ namespace UARTControlPanel
             try
             {
                 int n;
-                while ((n = port.Read(buf, 0, buf.Length)) > 0)
+                while ((n = Read(port, buf)) > 0)
                 {
                     byte[] data = new byte[n];
                     Array.Copy(buf, data, n);
@@ -107,6 +116,23 @@ namespace UARTControlPanel
             catch (Exception)
             {
                 // The port was closed.
+            }
+        }
+
+        /// <summary>
+        /// Waits for bytes on the port, through the reads that time out while it is open.
+        /// </summary>
+        private static int Read(System.IO.Stream port, byte[] buf)
+        {
+            while (true)
+            {
+                try
+                {
+                    return port.Read(buf, 0, buf.Length);
+                }
+                catch (TimeoutException)
+                {
+                }
             }
         }
 

@@ -1141,8 +1141,11 @@ namespace UARTControlPanel
 					break;
 				case TargetState.DISCONNECT :
 					DisableControls(true);
-					// A command still being retried gets no reply now: no "No response" later.
+					// A command still being retried gets no reply now: no "No response" later. Nor are
+					// the status and values asked of a board that is gone (or of the next one).
 					cmdTimer.Stop();
+					statusWord.Stop();
+					getTimer.Stop();
 					tbRTSpeed.Text = "XXXX";
 					txtCurrent.Text= "XXXX";
 					tbSWBit0.Text = "X";

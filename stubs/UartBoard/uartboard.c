@@ -46,7 +46,7 @@ static const int RPM_PER_COUNT = 4;
 enum { FPWM = 20000, PWM_COUNT = 1200, VDC = 240, RAMP_STEP = 125 };	/* VDC in 0.1 V */
 static unsigned short mem[256];
 static int running, trapped, speed, ref, connected, xc864;
-static int master_fd, slave_fd;
+static int master_fd;
 static const char *link_path;
 
 static int request_length(unsigned char cmd)
@@ -95,8 +95,6 @@ static void handle(const unsigned char *q, int technique, int sensor, int contro
 	unsigned char r[8] = { q[0] };
 	switch (q[0]) {
 	case INIT:
-		/* A panel is listening now: what was pushed before it came is dropped. */
-		tcflush(slave_fd, TCIFLUSH);
 		connected = 1;
 		/* ramp: linear (1); trace mask: speed, Id, Iq */
 		r[1] = 1; r[2] = (unsigned char)technique; r[3] = (unsigned char)sensor;
@@ -184,8 +182,6 @@ int main(int argc, char **argv)
 		perror("uartboard: pty");
 		return 1;
 	}
-	/* The board keeps the line open itself, so that it stays up between panel connections. */
-	slave_fd = open(ptsname(master_fd), O_RDWR | O_NOCTTY);
 	unlink(link_path);
 	if (symlink(ptsname(master_fd), link_path)) {
 		perror("uartboard: link");
@@ -212,6 +208,17 @@ int main(int argc, char **argv)
 	for (;;) {
 		struct pollfd p = { master_fd, POLLIN, 0 };
 		int n = poll(&p, 1, 50);
+		/* The panel has closed the port: as on a serial line, what it left unread and what is
+		 * sent until its next INIT is lost. */
+		if (n > 0 && (p.revents & POLLHUP)) {
+			if (connected) {
+				int line = open(ptsname(master_fd), O_RDWR | O_NOCTTY);
+				tcflush(line, TCIFLUSH);
+				close(line);
+			}
+			connected = 0;
+			usleep(50000);
+		}
 		if (n > 0 && (p.revents & POLLIN)) {
 			int got = (int)read(master_fd, in + have, sizeof(in) - have);
 			if (got > 0)

@@ -4,7 +4,7 @@
  * this library simulates one. The board's RAM holds the firmware's parameters at the addresses
  * of its address table; a speed-control motor model (speed reference with ramp, speed, current,
  * duty cycle, over-current trap) runs in PWM periods as time passes: started, it ramps from the
- * Speed Start Ref. to the speed reference, which the Speed End Ref. sets when written, in the
+ * Speed Start Ref. to the speed reference, which the End Ref. sets when written and at Start, in the
  * Ramp Up Time; too steep a ramp draws more than KC and trips the trap; on/off, trap reset and the
  * status word (bit 0 on, bit 1 off, bit 5 CTrap, bit 6 over-current, as the panel labels them)
  * work as the panel reads them; trigger + graphik_start
@@ -303,6 +303,8 @@ int moncom_on_off_write(int h, uint16_t state)
 		return err;
 	/* a trapped drive doesn't start until the trap is reset */
 	running = state == START && !(rd16(A_STATUS) & SW_TRAP);
+	if (running)   /* the run goes to the End Ref., whatever Speed Reference was written before */
+		wr16(A_SPEED_REF, rd16(A_SPEED_END));
 	if (running && speed_cmd == 0)   /* the ramp starts at the start reference */
 		speed_cmd = rd16(A_SPEED_START) * rdf(A_K) / 32768.0;
 	step(0);
