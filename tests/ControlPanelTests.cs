@@ -228,6 +228,8 @@ namespace DAvE.Tests
 			File.WriteAllText(file, "not a parameter set\n");
 			ComboBox port = (ComboBox)Find("cbGenComPort");
 			port.SelectedItem = "COM1";
+			// Mono's file dialog opens on the Desktop folder and stops at a message where there is none.
+			Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
 			// Load Params: the file dialog (Mono's own form) is given the file, the message that
 			// tells why it failed is closed.
 			System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 300 };
