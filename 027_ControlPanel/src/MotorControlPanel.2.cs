@@ -1334,8 +1334,6 @@ namespace ControlPanel
                         IterateControls(this, false, curController.STParm, false);
                         IterateControls(this, true, curController.DYParm, false);
 
-                        Timer_RefreshUI();
-
                         break;
                     }
                 case TargetState.STOP:
@@ -1363,8 +1361,6 @@ namespace ControlPanel
 
                         IterateControls(this, true, curController.STParm, false);
                         IterateControls(this, true, curController.DYParm, false);
-
-                        Timer_RefreshUI();
 
                         break;
                     }
@@ -1444,6 +1440,10 @@ namespace ControlPanel
                         break;
                     }
             }
+
+            // The live values are read last: a trap they report is shown by its own notification.
+            if (state == TargetState.START || state == TargetState.STOP)
+                Timer_RefreshUI();
         }
 
         private void Controller_OnDirChange(DirEventArgs dirEvent)
