@@ -40,17 +40,25 @@ namespace DAvE.Tests
 
 		private Project NewProject(string name)
 		{
+			return NewProject(name, WorkspaceMgr.Instance.SearchKNode(XmlNetKb.NdisPath(kbRoot)));
+		}
+
+		/// <summary>A project of the node's device, with the generators its NDIS names, as 011 makes one.</summary>
+		private Project NewProject(string name, KTreeNode node)
+		{
+			string device = node.NDISFilePath;
+			string target = node.ndInfo.tgtPath;
+			Utility.Instance.FormAbsPath(ref device, ref target, true);
 			string handlerPath;
 			IKBS handler = WorkspaceMgr.Instance.LoadZENNEDEXHandler("XMLNET", out handlerPath);
-			handler.OpenZENNEDEX(XmlNetKb.DevicePath(kbRoot));
+			handler.OpenZENNEDEX(device);
 			Project p = new Project();
 			p.ProjectName = name;
 			p.ProjectType = "ZENNEDEX";
 			p.ProjectDir = Path.Combine(kbRoot, name) + Path.DirectorySeparatorChar;
-			p.NDISFilePath = XmlNetKb.NdisPath(kbRoot);
+			p.NDISFilePath = node.NDISFilePath;
 			Directory.CreateDirectory(p.ProjectDir);
-			p.prj = handler.CreateProject(p.ProjectDir, "Block", "");
-			KTreeNode node = WorkspaceMgr.Instance.SearchKNode(p.NDISFilePath);
+			p.prj = handler.CreateProject(p.ProjectDir, Path.GetFileNameWithoutExtension(node.NDISFilePath), "");
 			p.Generators = new IGenerator[node.ndInfo.zennedexInfo.genInfos.Length];
 			for (int i = 0; i < p.Generators.Length; i++)
 			{
@@ -106,6 +114,52 @@ namespace DAvE.Tests
 			prj.prj.SendEvent("ControlAlgoZENNEDEX", "CbCommutationType", "SelectedIndexChanged", "Sensorless (BEMF)");
 			Assert.Equal("", WorkspaceMgr.Instance.Generate(prj));
 			Assert.Equal(0, BuildSource(prj));
+		}
+
+		/// <summary>
+		/// The FendeBex variants, from their nodes in the installed K-tree: Generate writes the
+		/// device's header of CG-flagged values and a main.c that builds, and page values reach it.
+		/// </summary>
+		[Fact]
+		public void VariantsGenerateTheirHeaderFromThePagesAndCThatBuilds()
+		{
+			// The installed K-tree, as the program has it; the test's folder holds the projects.
+			XmlNetKb.DeleteRoot(kbRoot);
+			Directory.CreateDirectory(kbRoot);
+			KTree tree = WorkspaceMgr.Instance.kTreeRoot;
+
+			// A ".S" in the folder (as in a temporary folder's name) leaves the header a header.
+			Project foc = NewProject("foc.Sim", tree.SearchKTreeNode("FendeBexFoc"));
+			foc.prj.SendEvent("ControlAlgoZENNEDEX", "optUserPWM", "Click", "True");
+			foc.prj.SendEvent("ControlAlgoZENNEDEX", "txtPWMGenPWMFreq", "Change", "10");
+			Assert.Equal("", WorkspaceMgr.Instance.Generate(foc));
+			Assert.Contains("#define PULSE_PERIOD 1199", Output(foc, "FocConfig.h"));
+			Assert.Matches(@"<Compiler>Keil</Compiler>[\s\S]*Header Files</Name>\s*<File Name=""FocConfig.h""", Output(foc, "foc.Sim.dpr"));
+			Assert.Equal(0, BuildSource(foc));
+
+			Project foc878 = NewProject("foc878", tree.SearchKTreeNode("FendeBexFoc878"));
+			// The Motor page raises PIUpdate on each motor value; the device then computes the
+			// firmware constants, here Iq max 1 A in counts: 1 * 2^15 / N_I_dq 8.
+			foc878.prj.PutVar("MotorZENNEDEX.PIUpdate", "1");
+			Assert.Equal("", WorkspaceMgr.Instance.Generate(foc878));
+			Assert.Matches(@"#define MAX_CURRENT 4096\s", Output(foc878, "Foc878Config.h"));
+			Assert.Equal(0, BuildSource(foc878));
+
+			Project b023 = NewProject("b023", tree.SearchKTreeNode("FendeBexBlock023"));
+			Assert.Equal("", WorkspaceMgr.Instance.Generate(b023));
+			Assert.True(File.Exists(Path.Combine(b023.ProjectDir, "Source", "Hall.c")));
+			b023.prj.SendEvent("ControlAlgoZENNEDEX", "CbCommutationType", "Click", "Sensorless (BEMF)");
+			Assert.Equal("", WorkspaceMgr.Instance.Generate(b023));
+			Assert.False(File.Exists(Path.Combine(b023.ProjectDir, "Source", "Hall.c")));
+			Assert.True(File.Exists(Path.Combine(b023.ProjectDir, "Source", "Bemf.c")));
+			Assert.Contains("#define BEMF 1", Output(b023, "BlockConfig.h"));
+			Assert.Equal(0, BuildSource(b023));
+
+			Project b024 = NewProject("b024", tree.SearchKTreeNode("FendeBexBlock024"));
+			b024.prj.SendEvent("ControlPanelZENNEDEX", "OptControlPanelEn", "Click", "True");
+			Assert.Equal("", WorkspaceMgr.Instance.Generate(b024));
+			Assert.Contains("#define CONTROL_PANEL_ENABLE 1", Output(b024, "Block024Config.h"));
+			Assert.Equal(0, BuildSource(b024));
 		}
 
 		/// <summary>gcc on the C files of the generated IDE project, as MiniIDE's gcc makefile builds them.</summary>

@@ -303,6 +303,9 @@ namespace NormeMex
 			{                
                 CompilerXMLs = System.IO.Directory.GetFiles(IDECommon.Common.AppPath() + @"\Compiler", "*.xml");
                 TargetXMLs = System.IO.Directory.GetFiles(IDECommon.Common.AppPath() + @"\Target", "*.xml");
+                // In name order, as Windows lists a folder (Mono lists it in no set order), so the
+                // first compiler stays the same whichever compilers are added.
+                Array.Sort(CompilerXMLs, StringComparer.OrdinalIgnoreCase);
 
                 string name;
                 for (short i = 0; i < CompilerXMLs.Length; i++)

@@ -247,6 +247,7 @@ namespace FendeBex
 								SetInt("HALL", 1);
 								SetInt("BEMF", 0);
 								SetV("BC_HALL_Settings", true);
+								SetV("BC_BEMF_Settings", false);
 								SetInt("VCB", 0);
 								SetInt("SCB", 0);
 								SetInt("CCB", 0);
@@ -302,6 +303,7 @@ namespace FendeBex
 								SetInt("HALL", 0);
 								SetInt("BEMF", 1);
 								SetV("BC_BEMF_Settings", true);
+								SetV("BC_HALL_Settings", false);
 
 								SetInt("VCH", 0);
 								SetInt("SCH", 0);

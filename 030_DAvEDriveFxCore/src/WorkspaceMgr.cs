@@ -1203,9 +1203,9 @@ namespace DAvEDriveFxCore
 						foreach(object item in tmpHash.Values)
 						{
 							strVal = (string)item;
-							if(strVal.ToUpper().IndexOf(src) > -1)
+							if(Path.GetExtension(strVal).ToUpper() == src)
 								sourceFiles.Add((string)item);
-							else if(strVal.ToUpper().IndexOf(header) > -1)
+							else if(Path.GetExtension(strVal).ToUpper() == header)
 								hdrFiles.Add((string)item);
 						}
 
@@ -1551,9 +1551,9 @@ namespace DAvEDriveFxCore
 					foreach(object item in tmpHash.Values)
 					{
 						strVal = (string)item;
-						if(strVal.ToUpper().IndexOf(src) > -1 || strVal.ToUpper().IndexOf(assem) > -1)
+						if(Path.GetExtension(strVal).ToUpper() == src || Path.GetExtension(strVal).ToUpper() == assem)
 							sourceFiles.Add((string)item);
-						else if(strVal.ToUpper().IndexOf(header) > -1)
+						else if(Path.GetExtension(strVal).ToUpper() == header)
 							hdrFiles.Add((string)item);
 					}
 
