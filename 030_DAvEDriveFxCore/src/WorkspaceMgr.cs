@@ -1192,9 +1192,7 @@ namespace DAvEDriveFxCore
 
 						
 						// Output paths keep their case (file names are case-sensitive off Windows),
-						// so the test upper-cases the path. The match is a substring test anywhere in the path, and
-						// the source test runs first. A path such as "A.CPP" also counts as
-						// source.
+						// so the test upper-cases the file's extension. The source test runs first.
 						string src = ".c";
 						src = src.ToUpper();
 						string header = ".h";
