@@ -3,6 +3,7 @@ using System.Collections;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using DAvEDriveFxCore;
 using iDAvE;
 using Xunit;
@@ -130,6 +131,10 @@ namespace DAvE.Tests
 
 			// A ".S" in the folder (as in a temporary folder's name) leaves the header a header.
 			Project foc = NewProject("foc.Sim", tree.SearchKTreeNode("FendeBexFoc"));
+			// A new project holds what its pages compute: the default PWM's 15 kHz and Iq max 1 A.
+			string header = HeaderBeforeAndAfterThePagesOpen(foc, "Foc", "FocConfig.h");
+			Assert.Matches(@"#define GUI_PULSE_FREQUENCY 15000\s", header);
+			Assert.Matches(@"#define MAX_CURRENT 16384\s", header);
 			foc.prj.SendEvent("ControlAlgoZENNEDEX", "optUserPWM", "Click", "True");
 			foc.prj.SendEvent("ControlAlgoZENNEDEX", "txtPWMGenPWMFreq", "Change", "10");
 			Assert.Equal("", WorkspaceMgr.Instance.Generate(foc));
@@ -138,6 +143,8 @@ namespace DAvE.Tests
 			Assert.Equal(0, BuildSource(foc));
 
 			Project foc878 = NewProject("foc878", tree.SearchKTreeNode("FendeBexFoc878"));
+			// Iq min 0 is 0x0000 in 16 bits.
+			Assert.Contains("#define MIN_CURRENT_R_H 0x00", HeaderBeforeAndAfterThePagesOpen(foc878, "Foc878", "Foc878Config.h"));
 			// The Motor page raises PIUpdate on each motor value; the device then computes the
 			// firmware constants, here Iq max 1 A in counts: 1 * 2^15 / N_I_dq 8.
 			foc878.prj.PutVar("MotorZENNEDEX.PIUpdate", "1");
@@ -146,7 +153,9 @@ namespace DAvE.Tests
 			Assert.Equal(0, BuildSource(foc878));
 
 			Project b023 = NewProject("b023", tree.SearchKTreeNode("FendeBexBlock023"));
-			Assert.Equal("", WorkspaceMgr.Instance.Generate(b023));
+			header = HeaderBeforeAndAfterThePagesOpen(b023, "Block023", "BlockConfig.h");
+			Assert.Matches(@"#define VCH 1\s", header);
+			Assert.Matches(@"#define VOLTAGE_CTRL 1\s", header);
 			Assert.True(File.Exists(Path.Combine(b023.ProjectDir, "Source", "Hall.c")));
 			b023.prj.SendEvent("ControlAlgoZENNEDEX", "CbCommutationType", "Click", "Sensorless (BEMF)");
 			Assert.Equal("", WorkspaceMgr.Instance.Generate(b023));
@@ -156,10 +165,46 @@ namespace DAvE.Tests
 			Assert.Equal(0, BuildSource(b023));
 
 			Project b024 = NewProject("b024", tree.SearchKTreeNode("FendeBexBlock024"));
+			header = HeaderBeforeAndAfterThePagesOpen(b024, "Block024", "Block024Config.h");
+			Assert.Matches(@"#define HALL 1\s", header);
+			Assert.Matches(@"#define PULSE_PERIOD 1200\s", header);
 			b024.prj.SendEvent("ControlPanelZENNEDEX", "OptControlPanelEn", "Click", "True");
 			Assert.Equal("", WorkspaceMgr.Instance.Generate(b024));
 			Assert.Contains("#define CONTROL_PANEL_ENABLE 1", Output(b024, "Block024Config.h"));
 			Assert.Equal(0, BuildSource(b024));
+		}
+
+		/// <summary>
+		/// The header of a new project, generated before any page event. It holds only C values (no
+		/// True or False, no hex without 0x), and the generated C stays the same once each page of
+		/// the device is opened as the GUI opens it, with nothing changed.
+		/// </summary>
+		private string HeaderBeforeAndAfterThePagesOpen(Project p, string device, string header)
+		{
+			Assert.Equal("", WorkspaceMgr.Instance.Generate(p));
+			string fresh = GeneratedC(p);
+			Assert.DoesNotMatch(@"#define \w+ (True|False)\s|#define \w+_HEX (?!0x)", Output(p, header));
+			foreach (string ui in Directory.GetFiles(Path.Combine(XmlNetKb.AppDir, "KB", "Devices", device, "UI"), "*.xnui"))
+			{
+				string dialog = Path.GetFileNameWithoutExtension(ui);
+				p.prj.GetDialogDef(dialog);
+				foreach (Match page in Regex.Matches(File.ReadAllText(ui), "<TabPage Name=\"([^\"]*)\""))
+					p.prj.SendEvent(dialog, page.Groups[1].Value, "TabIndexChanged", "");
+			}
+			Assert.Equal("", WorkspaceMgr.Instance.Generate(p));
+			Assert.Equal(fresh, GeneratedC(p));
+			return Output(p, header);
+		}
+
+		private static string GeneratedC(Project p)
+		{
+			string[] files = Directory.GetFiles(Path.Combine(p.ProjectDir, "Source"));
+			Array.Sort(files);
+			string all = "";
+			foreach (string f in files)
+				if (f.EndsWith(".c") || f.EndsWith(".h"))
+					all += f + "\n" + File.ReadAllText(f);
+			return all;
 		}
 
 		/// <summary>gcc on the C files of the generated IDE project, as MiniIDE's gcc makefile builds them.</summary>

@@ -93,6 +93,8 @@ namespace DAvE.Tests
 		public void FocPutVarPICallRecomputesTimerAndSpeedNormalisation()
 		{
 			XMLNETKBSProject prj = Open("Foc");
+			// User PWM: the entered frequency and rates, not the default PWM's 15 kHz.
+			prj.SendEvent("ControlAlgoZENNEDEX", "optUserPWM", "Click", "True");
 			prj.PutVar("ControlAlgoZENNEDEX.PWMFrequencyVal", "20");
 			Assert.Equal(iDAvE.Validation.ValidationCode.OK, prj.PutVar("ControlAlgoZENNEDEX.PICall", "1").code);
 			// 24 MHz / (2 * 20 kHz) - 1, and 2^15*60 / (2^16 * 4 pole pairs * rate 10 * 1 / 20000).
@@ -104,6 +106,7 @@ namespace DAvE.Tests
 		public void FocMotorValuesReachTheControlAlgorithmThroughTheGlobalLinks()
 		{
 			XMLNETKBSProject prj = Open("Foc");
+			prj.SendEvent("ControlAlgoZENNEDEX", "optUserPWM", "Click", "True");
 			prj.PutVar("MotorZENNEDEX.NomSpeed", "2000");
 			Assert.Equal(2000, prj.GetVar("ControlAlgoZENNEDEX.NomSpeed"));
 			// The motor page's PIUpdate is the control algorithm's PICall.

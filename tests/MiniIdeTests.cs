@@ -233,6 +233,22 @@ namespace DAvE.Tests
 		}
 
 		[Fact]
+		public void BuildWithSdccCompilesEachSourceAndLinksTheRelFiles()
+		{
+			File.WriteAllText(dir + "demo/main.c", "#include \"demo.h\"\nconst char *greeting = GREETING;\nvoid main(void)\n{\n}\n");
+			File.WriteAllText(dir + "demo/demo.dpr", File.ReadAllText(dir + "demo/demo.dpr")
+				.Replace("<Compiler>gcc</Compiler>", "<Compiler>SDCC</Compiler>").Replace("<Var Name=\"CFlags\" Value=\"-Wall\" />", ""));
+			IDEWorkSpace.SingleInstance.OpenExistingWorkSpace("demo", dir + "demo.dws");
+			ide.Build();
+			WaitForBuild();
+
+			Assert.Contains("Build succeeded", LastMessage);
+			Assert.True(File.Exists(dir + "demo/demo.ihx"));
+			Assert.Contains("sdcc -mmcs51 -c \"$$f\"", File.ReadAllText(dir + "demo/demo_makefile"));
+			Assert.Contains("sdcc -mmcs51 -o demo.ihx $(REL)", File.ReadAllText(dir + "demo/demo_makefile"));
+		}
+
+		[Fact]
 		public void SettingsApplyStoresTheOptionAndTheMakefileUsesIt()
 		{
 			frmConfigDlg settings = new frmConfigDlg("gcc", "Host");

@@ -258,9 +258,9 @@ namespace FendeBex
 						SetV("DriveZENNEDEX", "MIN_CURRENT_H", "0x" + GetString("DriveZENNEDEX","MIN_CURRENT_HEX").Substring(0, 2) );
 
 						// The same two's complement encoding is used for the lower limit. Example:
-						// 50 gives 0xFFCE.
+						// 50 gives 0xFFCE, and 0 stays 0x0000 in 16 bits.
 						SetV("DriveZENNEDEX", "MIN_CURRENT_R", -GetInt("DriveZENNEDEX","MIN_CURRENT") );
-						SetV("DriveZENNEDEX", "MIN_CURRENT_R_Calc", (int)(Math.Pow(2,16) + GetInt("DriveZENNEDEX","MIN_CURRENT_R")));
+						SetV("DriveZENNEDEX", "MIN_CURRENT_R_Calc", (int)(Math.Pow(2,16) + GetInt("DriveZENNEDEX","MIN_CURRENT_R")) & 0xFFFF);
 						SetV("DriveZENNEDEX", "MIN_CURRENT_R_HEX", GetInt("DriveZENNEDEX","MIN_CURRENT_R_Calc").ToString("X4") );
 						SetV("DriveZENNEDEX", "MIN_CURRENT_R_L", "0x" + GetString("DriveZENNEDEX","MIN_CURRENT_R_HEX").Substring(2, 2) );
 						SetV("DriveZENNEDEX", "MIN_CURRENT_R_H", "0x" + GetString("DriveZENNEDEX","MIN_CURRENT_R_HEX").Substring(0, 2) );
