@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Common;
 
 namespace FendeBex
@@ -160,8 +161,8 @@ namespace FendeBex
             // Q15 of N_V_amplitude.
             instance.SetV("DriveZENNEDEX", "MAX_AMPLITUDE", (int)((Math.Pow(2, 15) * instance.GetFloat("DriveZENNEDEX", "DCLinkVoltageVal") * instance.GetInt("DriveZENNEDEX", "VampMaxVal")) / (instance.GetFloat("ControlAlgoZENNEDEX", "N_V_amplitude") * 100)));
             // This stores a text expression rather than a number. K_Scale is embedded using the
-            // current culture's number format.
-            instance.SetV("ControlAlgoZENNEDEX", "scale_c", ("(int)(float)(C*" + instance.GetDouble("ControlAlgoZENNEDEX", "K_Scale") + ")"));
+            // invariant culture's number format.
+            instance.SetV("ControlAlgoZENNEDEX", "scale_c", ("(int)(float)(C*" + instance.GetDouble("ControlAlgoZENNEDEX", "K_Scale").ToString(CultureInfo.InvariantCulture) + ")"));
             instance.SetV("ControlPanelZENNEDEX", "VFConstantDef", (60 * instance.GetFloat("DriveZENNEDEX", "DCLinkVoltageVal") / (instance.GetInt("ControlAlgoZENNEDEX", "NomSpeedVal") * instance.GetInt("ControlAlgoZENNEDEX", "PolePairsVal"))));
 
             float temp2;
