@@ -222,6 +222,10 @@ namespace FendeBex
             }
             // Exactly one passive-level flag is set, checked in this order; any combination that
             // does not match the first three, including both high, falls through to PSL11_dv.
+            SetV("PSL00_dv", false);
+            SetV("PSL01_dv", false);
+            SetV("PSL10_dv", false);
+            SetV("PSL11_dv", false);
             if((GetInt("PSHL") == 1) && (GetInt("PSLL") == 1))
                   SetV("PSL00_dv", true);
             else if((GetInt("PSHL") == 1) && (GetInt("PSLH") == 1))
@@ -238,8 +242,10 @@ namespace FendeBex
             else SetV("ENABLE_INVERTER", 0);
               
           // The previous pin is disabled before the current one is enabled. If OldPortPin equals
-          // EnInvPortPin, the same pin receives both flags.
+          // EnInvPortPin, the pin ends up enabled only.
           SetV("Disable" + GetString("OldPortPin"), 1);
+          SetV("Enable" + GetString("OldPortPin"), 0);
+          SetV("Disable" + GetString("EnInvPortPin"), 0);
           SetV("Enable" + GetString("EnInvPortPin"), 1);
                   
             RadioButton("OptAlwaysInv").Value     = (GetInt("AlwaysInv") == 1) ? true: false;
