@@ -112,20 +112,19 @@ namespace NormeMex
 		/// <summary>
 		/// Removes the project at CurrentProjectIndex, so that index must be set to a valid entry
 		/// before calling. Example: with three projects, removing index 1 while index 1 is active
-		/// resets the active index to 0; removing index 1 while index 2 is active leaves 2, and
-		/// since the count is now 2, it is stepped back to 1.
+		/// resets the active index to 0; removing index 1 while index 2 is active steps it back
+		/// to 1, since every later entry shifts down by one.
 		/// </summary>
 		public void RemoveProject()
 		{
-			// The count is decremented first, so the comparison below uses the new count. An
-			// active index equal to it now points one past the end.
+			// An active project after the removed one moves down one place with it.
 			projectCount--;
 			projects.RemoveAt(currentProjectIndex);
 			if (ActiveProjectIndex == currentProjectIndex)
 			{
 				ActiveProjectIndex = 0;
 			}
-			else if (ActiveProjectIndex == ProjectCount)
+			else if (ActiveProjectIndex > currentProjectIndex)
 			{
 				ActiveProjectIndex--;
 			}
