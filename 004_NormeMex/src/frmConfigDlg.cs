@@ -658,6 +658,7 @@ namespace NormeMex
 							{ // Processing ComboBox
 								ComboBox concCombo	= (ComboBox)ctrl;
 								NameValueCollection dataColl	= (NameValueCollection)concCombo.Tag;	
+								selectedValue					= ((IDEVar)(varMap[ctrl.Name])).varValue;
 
 								for(int dataCtr		= 0; dataCtr < dataColl.Count; dataCtr++)
 								{
