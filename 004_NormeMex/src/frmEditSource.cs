@@ -256,8 +256,8 @@ namespace NormeMex
         {
             try
             {
-                // The watcher is switched off first and not turned back on, since the window is
-                // going away; a write during the prompt is no longer reported.
+                // The watcher is switched off first and turned back on only if a failed save
+                // cancels the close; a write during the prompt is no longer reported.
                 this.fileWatcher.EnableRaisingEvents = false;
                 this.fileWatcher.Changed -= new FileSystemEventHandler(this.fileWatcher_Changed);
 
@@ -276,9 +276,16 @@ namespace NormeMex
             catch (UnauthorizedAccessException)
             {
                 MessageBox.Show(this.Text.Replace("*", "") + " is not authorized to save", "Mini IDE", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                e.Cancel = true;
+                this.fileWatcher.Changed += new FileSystemEventHandler(this.fileWatcher_Changed);
+                this.fileWatcher.EnableRaisingEvents = true;
             }
-            catch
+            catch (Exception exception)
             {
+                frmMainMDI.instance.compilerLog.LogMessage(exception.Message, true);
+                e.Cancel = true;
+                this.fileWatcher.Changed += new FileSystemEventHandler(this.fileWatcher_Changed);
+                this.fileWatcher.EnableRaisingEvents = true;
             }
         } //frmEditSource_Closing() end
 
