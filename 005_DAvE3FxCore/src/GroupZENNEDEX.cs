@@ -100,6 +100,7 @@ namespace DAvE3FxCore
 			if(this.mapsBuilt == false)
 				BuildMaps();
 
+			if(this.gvt.vars != null)
 			foreach(GlobVar var in this.gvt.vars)
 			{
 				if(var.type == "OUT")
