@@ -127,10 +127,10 @@ namespace DAvE3FxCore
 
 						bool prjFileRelative = bool.Parse(prjFileRelativeStr);
 
-						// Only the prefix is upper-cased here, so a mixed-case header path usually
-						// keeps its full form.
+						// Both sides are upper-cased, so the relative path comes out in upper
+						// case.
 						if(prjFileRelative)
-							prjVarMap.Add("FilePath", scriptFileInfo.FullName.Replace( WorkspaceMgr.Instance.CurActiveProject.ProjectDir.ToUpper() + @"SOURCE\".ToUpper(),""));
+							prjVarMap.Add("FilePath", scriptFileInfo.FullName.ToUpper().Replace( WorkspaceMgr.Instance.CurActiveProject.ProjectDir.ToUpper() + @"SOURCE\".ToUpper(),""));
 						else
 							prjVarMap.Add("FilePath", scriptFileInfo.FullName);
 
@@ -163,10 +163,11 @@ namespace DAvE3FxCore
 					else
 						curLoopCount = 0;
 
-					// count is never incremented in this loop, so every project gets the same
-					// LoopCount.
+					// count is incremented before use, so each project gets its own LoopCount.
 					foreach(ProjectFileInfo refPrj in prjFiles)
 					{
+						count++;
+
 						prjVarMap.Remove("ProjectName");
 						prjVarMap.Add("ProjectName", refPrj.name);
 
