@@ -172,8 +172,8 @@ namespace DAvE3FxCore
 
 						case "Section":
 						{
-							// A Section end tag is not an element, so it falls through without
-							// returning and parsing carries on in the same call.
+							// A Section end tag is not an element; returning ends the nested call
+							// that is filling the section's body.
 							if(reader.NodeType == XmlNodeType.Element)
 							{
 								reader.MoveToNextAttribute();
@@ -186,6 +186,8 @@ namespace DAvE3FxCore
 								ParseScript(sectionCmd.arrayScriptDefCmd);
 								paramArrayScriptDefCmd.Add(sectionCmd);
 							}
+							else
+								return;
 						}
 							break;
 
