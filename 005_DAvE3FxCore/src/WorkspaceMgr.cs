@@ -551,10 +551,10 @@ namespace DAvE3FxCore
 			iDAvE.IAddIn retAddin	= null;
 			
 			// Retrieve the Addin object if present in the hashtable of loaded addins
-			if ( addinsHashDB.ContainsKey (addinID) )
+			if ( addinsHashDB.ContainsKey (addinID.ToUpper ()) )
 			{
 				// Retrieve the AddinInfo object and from that the addin
-				AddinInfo	addinInfo	= (AddinInfo) addinsHashDB [addinID];
+				AddinInfo	addinInfo	= (AddinInfo) addinsHashDB [addinID.ToUpper ()];
 				retAddin				= addinInfo.addin;
 			}
 
@@ -900,6 +900,7 @@ namespace DAvE3FxCore
             try
             {
                 fileStream = GetFileStream(CurSlnPath + curSlnName + ".davws", true);
+                curWSSavedOnce = true;
                 xmlTxtWriter = new XmlTextWriter(fileStream, null);
 
                 xmlTxtWriter.Formatting = Formatting.Indented;
@@ -1032,7 +1033,7 @@ namespace DAvE3FxCore
 
 
 				// To hold the location of the main project
-				string relPath						= Instance.curActiveProject.ProjectDir + "Source\\Motor.dpr";
+				string relPath						= Instance.curActiveProject.ProjectDir + "Source\\" + Instance.curActiveProject.ProjectName + ".dpr";
 				relPath								= relPath.Replace (curSlnPath, @".\");
 
 				// Write the project name and relative path
@@ -1137,6 +1138,7 @@ namespace DAvE3FxCore
 			// Reset the indicators
 			isNewWS								= false;
 			isWSSavedOnce						= false;
+			curWSSavedOnce						= false;
 		}
 
 		/// <summary>
@@ -1898,7 +1900,7 @@ namespace DAvE3FxCore
 					    // Generators are matched to genInfos by position, so the i-th generator
 					    // receives the arguments of the i-th genInfo entry.
 					    retVal			                = gen.Generate (iafPrjName, srcDir, prjToGen, 
-							    										treeNode.ndInfo.zennedexInfo.genInfos [i].GetArgsList ());
+							    										treeNode.ndInfo.zennedexInfo.genInfos [i++].GetArgsList ());
 						
 						if ( retVal.retVal != iDAvE.RetStatus.SUCCESS )
 						{
@@ -2167,9 +2169,11 @@ namespace DAvE3FxCore
 					}
 					else
 					{
-						// A later sibling can overwrite a parent found in an earlier subtree,
-						// because the loop stops only on a direct child match.
+						// The loop stops as soon as a parent is found in a child's subtree.
 						retVal					= FindParentHelper (tmpPrj, tgtPrj);
+
+						if ( retVal != null )
+							break;
 					}
 				}
 			}
