@@ -202,8 +202,8 @@ namespace QuataRel
         dsxpLayoutElementBehaviourDockWindowItems = 0x20,
         dsxpLayoutElementBehaviourDocumentWindowDefaults = 0x40,
         dsxpLayoutElementBehaviourDocumentWindowItems = 0x80,
-        dsxpLayoutElementBehaviourPopupWindowDefaults = 0x40,
-        dsxpLayoutElementBehaviourPopupWindowItems = 0x80,
+        dsxpLayoutElementBehaviourPopupWindowDefaults = 0x100,
+        dsxpLayoutElementBehaviourPopupWindowItems = 0x200,
     }
 
     /// <summary>
