@@ -365,6 +365,8 @@ namespace IRTAB
 									// The source cell is cleared before the target is filled.
 									dataGridIRT[dragRow,dragCol] = string.Empty ;
 									dataGridIRT[hti.Row, hti.Column] = (string)e.Data.GetData(DataFormats.Text);
+									CurLevel = dragRow ; CurGroup = dragCol ;
+									oldLevel = CurLevel; oldGroup = CurGroup;
 									dndMouseDownRow = hti.Row ;
 									dndMouseDownCol = hti.Column ;
 
@@ -373,8 +375,7 @@ namespace IRTAB
 									CurLevel = hti.Row ;
 									CurGroup = hti.Column ;
 
-									// The old fields hold the position reported by the previous
-									// change, not a value read from the grid.
+									// The old fields hold the level and group of the source cell.
 									LGNData =  (string)e.Data.GetData(DataFormats.Text) + ItemSep + CurLevel + ItemSep + CurGroup + ItemSep + oldLevel + ItemSep + oldGroup ; 
 									oldLevel = CurLevel; oldGroup = CurGroup;
 									Changed(this, e);
@@ -412,9 +413,11 @@ namespace IRTAB
 						dataGridIRT.Refresh();
 						// Raw fields, not the properties, so level 0 and group 0 are reported
 						// without conversion.
+						CurLevel = dragRow ; CurGroup = dragCol ;
+						oldLevel = CurLevel; oldGroup = CurGroup;
 						curLevel = 0;
 						curGroup = 0;
-						LGNData =  (string)e.Data.GetData(DataFormats.Text) + ItemSep + curLevel + ItemSep + curGroup + ItemSep + oldLevel + ItemSep + curGroup ; 
+						LGNData =  (string)e.Data.GetData(DataFormats.Text) + ItemSep + curLevel + ItemSep + curGroup + ItemSep + oldLevel + ItemSep + oldGroup ; 
 						oldLevel = 0 ; oldGroup = 0;
 						Changed(this, e);
 					}
