@@ -114,7 +114,8 @@ namespace IRTAB
 				inout =0;
 			else 
 				inout =1;
-			InOutChanged(this, e);
+			if (InOutChanged != null)
+				InOutChanged(this, e);
 		}
 	}
 }
