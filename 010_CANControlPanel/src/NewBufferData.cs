@@ -37,6 +37,8 @@ namespace CANControlPanel
         /// </summary>
         public void AddData(DATA data)
         {
+            lock (LockObj)
+            {
             DataBuffer dBuffer = null;
             // The first sample creates the first buffer and sets the new-buffer flag the same way
             // a rollover does.
@@ -73,6 +75,7 @@ namespace CANControlPanel
                     isNewBufferAdded = true;
                     TraceManager.Instance.SetRec();
                 }
+            }
             }
         }
 
