@@ -315,10 +315,10 @@ namespace CANControlPanel.Strategies._16Bit.FOC
         {
             short msb = 0;
             // Swaps the two bytes of a 16-bit value, e.g. 0x1234 becomes 0x3412. The arithmetic
-            // right shift carries the sign, so a negative input with its high bit set fills the
-            // upper byte after the addition.
+            // right shift carries the sign, so its result is masked to the low byte before the
+            // addition.
             msb = (short)((resData << 8) & 0xFF00);
-            resData = (short)(msb + (resData >> 8));
+            resData = (short)(msb + ((resData >> 8) & 0xFF));
             return resData;
         }
 
