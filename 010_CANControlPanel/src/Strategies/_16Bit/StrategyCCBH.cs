@@ -137,9 +137,10 @@ namespace CANControlPanel.Strategies._16Bit
                 if (pointer < 3)
                 {
                     minValues[pointer] = 0;
-                    // CompareValue and PIout leave scaleAddr at its current value, so these slots
-                    // convert with whatever address the slot already held.
+                    // CompareValue and PIout use the direction address, so these slots
+                    // convert without scaling.
                     scaling[pointer] = 1;
+                    this.scaleAddr[pointer] = CCBHParamAddress.DIRECTION;
                     graphNames[pointer++] = "CompareValue";
                 }
 
@@ -148,6 +149,7 @@ namespace CANControlPanel.Strategies._16Bit
                 {
                     minValues[pointer] = 0;
                     scaling[pointer] = 1;
+                    this.scaleAddr[pointer] = CCBHParamAddress.DIRECTION;
                     graphNames[pointer++] = "PIout";
                 }
             TraceManager.Instance.InitGraphs(graphNames, minValues);
@@ -236,7 +238,7 @@ namespace CANControlPanel.Strategies._16Bit
                     reqData = (short)Math.Round(data * 32767);
                     break;
                 case CCBHParamAddress.PROP_GAIN:
-                    reqData = (short)(data / 0.001953125);
+                    reqData = (short)Math.Min(data / 0.001953125, short.MaxValue);
                     break;
                 case CCBHParamAddress.DIRECTION:
                     return (short)data;
