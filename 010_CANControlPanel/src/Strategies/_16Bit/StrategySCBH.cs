@@ -158,17 +158,19 @@ namespace CANControlPanel.Strategies._16Bit
             {
                 precision[graphCount] = 0;
                 this.scaling[graphCount] = 1.0f;
-                // Shown unscaled; scaleAddr for this slot keeps whatever address it held before.
+                // Shown unscaled; DIRECTION takes the raw default branch of GetUIValuesSCBH.
+                scaleAddr[graphCount] = SCBHParamAddress.DIRECTION;
                 graphName[graphCount++] = "CompareValue";
             }
 
-            // This bit adds no scaling or scale address, so its plot uses the values left in that
-            // slot.
+            // This bit is shown unscaled, like the compare value.
             isSet = (0x40 & data) == 0x40;
 
             if (isSet && graphCount < GraphConfig.NomOfGraphs)
             {
                 precision[graphCount] = 4;
+                this.scaling[graphCount] = 1.0f;
+                scaleAddr[graphCount] = SCBHParamAddress.DIRECTION;
                 graphName[graphCount++] = "PIout";
             }
             TraceManager.Instance.InitGraphs(graphName, precision);
@@ -270,7 +272,7 @@ namespace CANControlPanel.Strategies._16Bit
                     value = (short)((1 / (data)) * ctrl.Scale);
                     break;
                 case SCBHParamAddress.PROP_GAIN:
-                    value = (short)((data) / 0.001950);
+                    value = (short)Math.Min((data) / 0.001950, short.MaxValue);
                     break;
                 case SCBHParamAddress.INTEG_GAIN:
                     // 1.0 maps to 32767, the largest positive short, which is why this field's
