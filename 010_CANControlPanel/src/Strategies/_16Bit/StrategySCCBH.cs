@@ -178,7 +178,7 @@ namespace CANControlPanel.Strategies._16Bit
                 scaleAddr[i] = SCCBHParamAddress.DIRECTION;
                 tracenames[i++] = "CompareValue";
             }
-            // Bit 0x40 is tested twice, so when it is set it can fill two slots. The slots filled
+            // Bits 0x40 and 0x80 each fill one slot. The slots filled
             // here leave scaleAddr unchanged.
             if ((0x40 & data) == 0x40 && i < 3)
             {
@@ -186,7 +186,7 @@ namespace CANControlPanel.Strategies._16Bit
                 scaling[i] = 1.0f;
                 tracenames[i++] = "CompareValue";
             }
-            if ((0x40 & data) == 0x40 && i < 3)
+            if ((0x80 & data) == 0x80 && i < 3)
             {
                 tracecolor[i] = 4;
                 scaling[i] = 1.0f; 
@@ -336,8 +336,8 @@ namespace CANControlPanel.Strategies._16Bit
                 case SCCBHParamAddress.PROP_GAIN_CURRENT:
                     // 0.001953 is close to 2/1024, so a gain of 1.0 becomes about 512 counts and
                     // the upper limit of 64 becomes about 32770. That is just past Int16.MaxValue,
-                    // so the cast near the top of the range does not give a positive count.
-                    targetValue = (Int16)(data / 0.001953);
+                    // so the count is held at Int16.MaxValue near the top of the range.
+                    targetValue = (Int16)Math.Min(data / 0.001953, Int16.MaxValue);
                     break;
 
                 case SCCBHParamAddress.INTEG_GAIN_SPEED:
