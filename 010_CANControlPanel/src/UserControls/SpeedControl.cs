@@ -226,9 +226,9 @@ namespace CANControlPanel.UserControls
 				short[] setVals= new short[numOfParameters];
 				string uiData=this.txtSpeedRef.Text;
                 
-				// The AND-accumulation means errorFlag stays true only when every field failed to
-				// parse. A single good field clears it.
-				bool errorFlag=true;
+				// The OR-accumulation means errorFlag is set when any single field fails to
+				// parse.
+				bool errorFlag=false;
 				bool error=false;
 				float short_data=0;
 				
@@ -236,7 +236,7 @@ namespace CANControlPanel.UserControls
 
 				UIControl uiControl=null;
                 ParseString(uiData, out error, out short_data);
-				errorFlag &= error;
+				errorFlag |= error;
 				// The reference is sent as a magnitude carrying the sign of CurDirection. The sign
 				// typed in the box is ignored.
 				float uiVelDemand=Math.Abs(short_data);
@@ -255,14 +255,14 @@ namespace CANControlPanel.UserControls
 				// applies to the IQ and ID proportional gains. The readback path in
 				// CallBackFunction does not add the 1 back.
 				setVals[1]=(short)(this.GetValue(short_data,ParamAddress.SPEED_PROP_GAIN,true)-1);
-                errorFlag &= error;
+                errorFlag |= error;
 			    uiControl=this.txtSpeedPropGain.Tag as UIControl;
 				uiControl.Value=short_data;
 	
 				uiData=this.txtSpeegIntegGain.Text;
 				ParseString(uiData,out error, out short_data);
 				setVals[2]=this.GetValue(short_data,ParamAddress.SPEED_INT_GAIN,true);   
-				errorFlag &= error;
+				errorFlag |= error;
 				uiControl=this.txtSpeegIntegGain.Tag as UIControl;
 				uiControl.Value=short_data;
 
@@ -271,51 +271,55 @@ namespace CANControlPanel.UserControls
 				float rpm=this.GetScaling(ParamAddress.SPEED_SLEW_RATE) * short_data;
 				// The drive takes the slew rate as a 16-bit period word, 2^16 - 24e6/(rpm*32).
 				// Example: 1000 rpm/sec gives 65536 - 750 = 64786, which the short cast stores as
-				// -750. A zero entry divides by zero and yields infinity before the cast.
+				// -750. A zero entry is reported as a scan error and nothing is sent.
 				setVals[3]=(short)(Math.Pow(2.0,16)-(24.0*(Math.Pow(10,6))/(rpm*32.0f)));
-				errorFlag &= error;
+				if(rpm == 0)
+				{
+					error=true;
+				}
+				errorFlag |= error;
 				uiControl=this.txtSpeedSlewRate.Tag as UIControl;
 				uiControl.Value=short_data;
 	
 				uiData=this.txtIQPropGain.Text;
 				ParseString(uiData,out error,out short_data);
 				setVals[4]=(short)(this.GetValue(short_data,ParamAddress.IQ_PROP_GAIN,true)-1);  
-				errorFlag &= error;
+				errorFlag |= error;
 				uiControl=this.txtIQPropGain.Tag as UIControl;
 				uiControl.Value=short_data;
 				
 				uiData=this.txtIQIntegGain.Text;
 				ParseString(uiData,out error,out short_data);
 				setVals[5]=this.GetValue(short_data,ParamAddress.IQ_INT_GAIN,true);  
-				errorFlag &= error;
+				errorFlag |= error;
 				uiControl=this.txtIQIntegGain.Tag as UIControl;
 				uiControl.Value=short_data;
 	
 				uiData=this.txtIQStartUp.Text;
 				ParseString(uiData,out error, out short_data);
 				setVals[6]=this.GetValue(short_data,ParamAddress.IQ_STARTUP,true);   
-				errorFlag &= error;
+				errorFlag |= error;
 				uiControl=this.txtIQStartUp.Tag as UIControl;
 				uiControl.Value=short_data;
 	
 				uiData=this.txtIQVFConstant.Text;
 				ParseString(uiData,out error,out short_data);
 				setVals[7]=this.GetValue(short_data,ParamAddress.V_F_CONSTANT,true);  
-			    errorFlag &= error;
+			    errorFlag |= error;
 				uiControl=this.txtIQVFConstant.Tag as UIControl;
 				uiControl.Value=short_data;
 				
 				uiData=this.txtIDPropGain.Text;
 				ParseString(uiData,out error,out short_data);
 				setVals[8]=(short)(this.GetValue(short_data,ParamAddress.ID_PROP_GAIN,true)-1);  
-				errorFlag &= error;
+				errorFlag |= error;
 				uiControl=this.txtIDPropGain.Tag as UIControl;
 				uiControl.Value=short_data;
 
 				uiData=this.txtIDIntegGain.Text;
 				ParseString(uiData,out error,out short_data);
 				setVals[9]=this.GetValue(short_data,ParamAddress.ID_INT_GAIN,true); 
-				errorFlag &= error;
+				errorFlag |= error;
 				uiControl=this.txtIDIntegGain.Tag as UIControl;
 				uiControl.Value=short_data;
 	
@@ -792,7 +796,7 @@ namespace CANControlPanel.UserControls
 			// matching the signs 1 and -1.
 			if(data==0)
 			{
-				CurDirection  =Direction.FORWARD;
+				data=(short)Direction.FORWARD;
 			}
 			if( (short)CurDirection != data) 
 			{
