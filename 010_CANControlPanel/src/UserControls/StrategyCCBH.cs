@@ -782,14 +782,14 @@ namespace CANControlPanel.UserControls{
 				// address[i] as built in FrameSetInit, so the order of these steps has to follow
 				// that table.
 				Int16[] payload = new Int16[numOfParameters];
-				bool errorFlag = true;
+				bool errorFlag = false;
 				bool _errorFlag;
 				float short_data = 0;
 				UIControl control = null;
 
 				string data = txtCurrentRef.Text;
 				ParseString(data, out _errorFlag, out short_data);
-				errorFlag = errorFlag ? _errorFlag : false;
+				errorFlag = errorFlag || _errorFlag;
 				payload[0] = GetTargetValue(short_data, CCBHParamAddress.CURRENT_REF);
 
 				control = (UIControl)txtCurrentRef.Tag;
@@ -799,7 +799,7 @@ namespace CANControlPanel.UserControls{
 				data = txtpropGain.Text.Trim();
 				ParseString(data, out _errorFlag, out short_data);
 				payload[1] = GetTargetValue(short_data, CCBHParamAddress.PROP_GAIN);
-				errorFlag = errorFlag ? _errorFlag : false;
+				errorFlag = errorFlag || _errorFlag;
 				control = (UIControl)txtpropGain.Tag;
 				control.Value = short_data;
 
@@ -807,7 +807,7 @@ namespace CANControlPanel.UserControls{
 				data= txtIntegGain.Text.Trim();
 				ParseString(data, out _errorFlag, out short_data);
 				payload[2] = GetTargetValue(short_data, CCBHParamAddress.INTEG_GAIN);
-				errorFlag = errorFlag ? _errorFlag : false;
+				errorFlag = errorFlag || _errorFlag;
 				control = (UIControl)txtIntegGain.Tag;
 				control.Value = short_data;
 			
@@ -815,7 +815,7 @@ namespace CANControlPanel.UserControls{
 				data = tbRTSpeed.Text.Trim();
 				ParseString(data, out _errorFlag, out short_data);
 				payload[3] = GetTargetValue(short_data, CCBHParamAddress.SPEED_REFERENCE);
-				errorFlag = errorFlag ? _errorFlag : false;
+				errorFlag = errorFlag || _errorFlag;
 				// The direction word is 0x00 for forward and 0x08 for backward, matching
 				// DirectionChanged.
 				payload[4] = (short)((parentWin.RadioForward.Checked ? 0x00 : 0x08));
@@ -825,42 +825,42 @@ namespace CANControlPanel.UserControls{
 					data = sensorLessParams.TxtStartFreq.Text.Trim();
 					ParseString(data, out _errorFlag, out short_data);
 					payload[5] = GetTargetValue(short_data, CCBHParamAddress.START_FREQ);
-					errorFlag = errorFlag ? _errorFlag : false;
+					errorFlag = errorFlag || _errorFlag;
 					control = (UIControl)sensorLessParams.TxtStartFreq.Tag;
 					control.Value = short_data;
 
 					data = sensorLessParams.TxtBemfCheckFreq.Text.Trim();
 					ParseString(data, out _errorFlag, out short_data);
 					payload[6] = GetTargetValue(short_data, CCBHParamAddress.BEMF_CHECK_FREQ);
-					errorFlag = errorFlag ? _errorFlag : false;
+					errorFlag = errorFlag || _errorFlag;
 					control = (UIControl)sensorLessParams.TxtBemfCheckFreq.Tag;
 					control.Value = short_data;
 
 					data = sensorLessParams.TxtBemfEndFreq.Text.Trim();
 					ParseString(data, out _errorFlag, out short_data);
 					payload[7] = GetTargetValue(short_data, CCBHParamAddress.BEMF_END_FREQ);
-					errorFlag = errorFlag ? _errorFlag : false;
+					errorFlag = errorFlag || _errorFlag;
 					control = (UIControl)sensorLessParams.TxtBemfEndFreq.Tag;
 					control.Value = short_data;
 
 					data = sensorLessParams.TxtVoltageIncr.Text.Trim();
 					ParseString(data, out _errorFlag, out short_data);
 					payload[8] = GetTargetValue(short_data, CCBHParamAddress.VOLTAGE_INCR);
-					errorFlag = errorFlag ? _errorFlag : false;
+					errorFlag = errorFlag || _errorFlag;
 					control = (UIControl)sensorLessParams.TxtVoltageIncr.Tag;
 					control.Value = short_data;
 
 					data = sensorLessParams.TxtFreqIncr.Text.Trim();
 					ParseString(data, out _errorFlag, out short_data);
 					payload[9] = GetTargetValue(short_data, CCBHParamAddress.FREQ_INCR);
-					errorFlag = errorFlag ? _errorFlag : false;
+					errorFlag = errorFlag || _errorFlag;
 					control = (UIControl)sensorLessParams.TxtFreqIncr.Tag;
 					control.Value = short_data;
 
 					data = sensorLessParams.TxtStartDC.Text.Trim();
 					ParseString(data, out _errorFlag, out short_data);
 					payload[10] = GetTargetValue(short_data, CCBHParamAddress.START_DUTY_CYCLE);
-					errorFlag = errorFlag ? _errorFlag : false;
+					errorFlag = errorFlag || _errorFlag;
 					control = (UIControl)sensorLessParams.TxtStartDC.Tag;
 					control.Value = short_data;
 				}
@@ -1060,10 +1060,10 @@ namespace CANControlPanel.UserControls{
 				
 						case CCBHParamAddress.CURRENT_REF:
 							// Counts back to amps with iMax / 2^10 / 2^3 / currScale, the same
-							// factor GetScaleValue returns for CURRENT_REF. This case does not set
-							// GotIntact.
+							// factor GetScaleValue returns for CURRENT_REF.
 							control.Value = (float)(this.iMax / Math.Pow(2,10) / Math.Pow(2,3) / this.currScale * data);
 							((TextBox)control.SelfControl).Text = string.Format("{0:0.00000}",control.Value);
+							control.GotIntact = true;
 							break;
 						
 						case CCBHParamAddress.SPEED_REFERENCE:
@@ -1390,7 +1390,7 @@ namespace CANControlPanel.UserControls{
 			tbRTSpeed.Enabled = false;
 		}
 		/// <summary>
-		/// All registered controls must have reported back. An empty map counts as complete.
+		/// All registered controls in use must have reported back. An empty map counts as complete.
 		/// </summary>
 		private bool IsAllDataIntact()
 		{
@@ -1398,6 +1398,8 @@ namespace CANControlPanel.UserControls{
 
 			foreach(CCBHParamAddress param in hsControlMap.Keys)
 			{
+				if(sensorType != SensorType.SensorLess && param >= CCBHParamAddress.START_FREQ && param <= CCBHParamAddress.BEMF_END_FREQ)
+					continue;
 				UIControl control = (UIControl)hsControlMap[param];
 				
 				error &= control.GotIntact;
