@@ -193,7 +193,8 @@ namespace CANControlPanel.UserControls
                 sensorLessParams.TxtStartFreq.Clear();
                 sensorLessParams.TxtStartFreq.Enabled = true;
                 // Sensorless entries are registered even for Hall boards. DisableControls and
-                // IsAllDataIntact therefore also walk these hidden boxes.
+                // IsAllDataIntact therefore also walk these hidden boxes, and IsAllDataIntact skips
+                // them on Hall boards.
                 otcBase = new UIControl("", sensorLessParams.TxtStartFreq, sensorLessParams.lblStartFreq, 2, 3);
                 this.hsControlMap.Add(SCBHParamAddress.START_FREQ, otcBase);
                 sensorLessParams.TxtStartFreq.Tag = this.hsControlMap[SCBHParamAddress.START_FREQ]; ;
@@ -434,6 +435,9 @@ namespace CANControlPanel.UserControls
                     // Linear parameters are divided by the scale. With a scale of 4, an entry of
                     // 1000 rpm becomes 250.
                     return (short)(data / control.Scale);
+                case SCBHParamAddress.SPEED_REFERENCE:
+                    // The live speed box carries the direction sign, which is sent separately.
+                    return (short)(Math.Abs(data) / GetScaleValue(SCBHParamAddress.SPEED_REFERENCE));
                 case SCBHParamAddress.VOLTAGE_INCR:
                     // This parameter is stored as a reciprocal. With a scale of 200, an entry of 2
                     // becomes 100. An entry of 0 gives infinity before the cast.
@@ -712,7 +716,7 @@ namespace CANControlPanel.UserControls
             control = (UIControl)this.hsControlMap[SCBHParamAddress.SLEW_RATE];
             if (control != null)
             {
-                control.MinValue = 0;
+                control.MinValue = 4;
                 // The upper limit is fPWM times speedScale, capped at 30000. With fPWM 20000 and
                 // speedScale 2, the product is 40000, so the limit is 30000.
                 control.MaxValue = (float)((fPWM * speedScale) > 30000 ? 30000 : (fPWM * speedScale));
@@ -990,8 +994,8 @@ namespace CANControlPanel.UserControls
         }
 
         /// <summary>
-        /// True only once every mapped parameter has been received since the last reset. This
-        /// includes the sensorless entries, which are registered even on Hall boards.
+        /// True only once every mapped parameter has been received since the last reset. On Hall
+        /// boards the sensorless entries, which are registered but never received, are skipped.
         /// </summary>
         private bool IsAllDataIntact()
         {
@@ -1000,6 +1004,10 @@ namespace CANControlPanel.UserControls
             foreach (SCBHParamAddress p1 in hsControlMap.Keys)
             {
                 otcBase = (UIControl)this.hsControlMap[p1];
+                if (sensorType != SensorType.SensorLess && sensorLessParams.Contains((Control)otcBase.SelfControl))
+                {
+                    continue;
+                }
                 retVal = retVal && otcBase.GotIntact;
             }
             return retVal;
