@@ -321,7 +321,7 @@ namespace CANControlPanel.UserControls
                 System.Threading.Thread.Sleep(2000);
 
                 short[] dataArray = new short[numOfParameters];
-                bool invalidFlag = true;
+                bool invalidFlag = false;
 
                 bool errflag;
                 float parseVal = 0f;
@@ -329,7 +329,7 @@ namespace CANControlPanel.UserControls
                 string data = txtStartSpeed.Text;
 
                 ParseString(data, out errflag, out parseVal);
-                invalidFlag = invalidFlag ? errflag : false;
+                invalidFlag = invalidFlag || errflag;
                 dataArray[0] = GetTargetValue(parseVal, SCCBHParamAddress.START_SPEED);
                 ui = (UIControl)txtStartSpeed.Tag;
                 ui.Value = parseVal;
@@ -337,14 +337,14 @@ namespace CANControlPanel.UserControls
                 data = txtEndSpeed.Text.Trim();
                 ParseString(data, out errflag, out parseVal);
                 dataArray[1] = GetTargetValue(parseVal, SCCBHParamAddress.END_SPEED);
-                invalidFlag = invalidFlag ? errflag : false;
+                invalidFlag = invalidFlag || errflag;
                 ui = (UIControl)txtEndSpeed.Tag;
                 ui.Value = parseVal;
 
                 data = txtSlewRate.Text.Trim();
                 ParseString(data, out errflag, out parseVal);
                 dataArray[2] = GetTargetValue(parseVal, SCCBHParamAddress.SLEW_RATE);
-                invalidFlag = invalidFlag ? errflag : false;
+                invalidFlag = invalidFlag || errflag;
                 ui = (UIControl)txtSlewRate.Tag;
                 ui.Value = parseVal;
 
@@ -352,21 +352,21 @@ namespace CANControlPanel.UserControls
                 data = txtpropGainSpeed.Text.Trim();
                 ParseString(data, out errflag, out parseVal);
                 dataArray[3] = GetTargetValue(parseVal, SCCBHParamAddress.PROP_GAIN_SPEED);
-                invalidFlag = invalidFlag ? errflag : false;
+                invalidFlag = invalidFlag || errflag;
                 ui = (UIControl)txtpropGainSpeed.Tag;
                 ui.Value = parseVal;
 
                 data = txtIntegGainSpeed.Text.Trim();
                 ParseString(data, out errflag, out parseVal);
                 dataArray[4] = GetTargetValue(parseVal, SCCBHParamAddress.INTEG_GAIN_SPEED);
-                invalidFlag = invalidFlag ? errflag : false;
+                invalidFlag = invalidFlag || errflag;
                 ui = (UIControl)txtIntegGainSpeed.Tag;
                 ui.Value = parseVal;
 
                 data = txtPropGainCurrent.Text.Trim();
                 ParseString(data, out errflag, out parseVal);
                 dataArray[5] = GetTargetValue(parseVal, SCCBHParamAddress.PROP_GAIN_CURRENT);
-                invalidFlag = invalidFlag ? errflag : false;
+                invalidFlag = invalidFlag || errflag;
                 ui = (UIControl)txtPropGainCurrent.Tag;
                 ui.Value = parseVal;
 
@@ -374,14 +374,14 @@ namespace CANControlPanel.UserControls
                 data = txtIntegGainCurrent.Text.Trim();
                 ParseString(data, out errflag, out parseVal);
                 dataArray[6] = GetTargetValue(parseVal, SCCBHParamAddress.INTEG_GAIN_CURRENT);
-                invalidFlag = invalidFlag ? errflag : false;
+                invalidFlag = invalidFlag || errflag;
                 ui = (UIControl)txtIntegGainCurrent.Tag;
                 ui.Value = parseVal;
 
                 data = tbRTSpeed.Text.Trim();
                 ParseString(data, out errflag, out parseVal);
                 dataArray[7] = GetTargetValue(parseVal, SCCBHParamAddress.SPEED_REFERENCE);
-                invalidFlag = invalidFlag ? errflag : false;
+                invalidFlag = invalidFlag || errflag;
 
                 dataArray[8] = (short)((parentWin.RadioForward.Checked) ? 0x0000 : 0x0008);
 
@@ -393,28 +393,28 @@ namespace CANControlPanel.UserControls
                     data = sensorLessParams.TxtStartFreq.Text.Trim();
                     ParseString(data, out errflag, out parseVal);
                     dataArray[9] = GetTargetValue(parseVal, SCCBHParamAddress.START_FREQ);
-                    invalidFlag = invalidFlag ? errflag : false;
+                    invalidFlag = invalidFlag || errflag;
                     ui = (UIControl)sensorLessParams.TxtStartFreq.Tag;
                     ui.Value = parseVal;
 
                     data = sensorLessParams.TxtBemfCheckFreq.Text.Trim();
                     ParseString(data, out errflag, out parseVal);
                     dataArray[10] = GetTargetValue(parseVal, SCCBHParamAddress.BEMF_CHECK_FREQ);
-                    invalidFlag = invalidFlag ? errflag : false;
+                    invalidFlag = invalidFlag || errflag;
                     ui = (UIControl)sensorLessParams.TxtBemfCheckFreq.Tag;
                     ui.Value = parseVal;
 
                     data = sensorLessParams.TxtBemfEndFreq.Text.Trim();
                     ParseString(data, out errflag, out parseVal);
                     dataArray[11] = GetTargetValue(parseVal, SCCBHParamAddress.BEMF_END_FREQ);
-                    invalidFlag = invalidFlag ? errflag : false;
+                    invalidFlag = invalidFlag || errflag;
                     ui = (UIControl)sensorLessParams.TxtBemfEndFreq.Tag;
                     ui.Value = parseVal;
 
                     data = sensorLessParams.TxtVoltageIncr.Text.Trim();
                     ParseString(data, out errflag, out parseVal);
                     dataArray[12] = GetTargetValue(parseVal, SCCBHParamAddress.VOLTAGE_INCR);
-                    invalidFlag = invalidFlag ? errflag : false;
+                    invalidFlag = invalidFlag || errflag;
                     ui = (UIControl)sensorLessParams.TxtVoltageIncr.Tag;
                     ui.Value = parseVal;
 
@@ -422,14 +422,14 @@ namespace CANControlPanel.UserControls
                     data = sensorLessParams.TxtFreqIncr.Text.Trim();
                     ParseString(data, out errflag, out parseVal);
                     dataArray[13] = GetTargetValue(parseVal, SCCBHParamAddress.FREQ_INCR);
-                    invalidFlag = invalidFlag ? errflag : false;
+                    invalidFlag = invalidFlag || errflag;
                     ui = (UIControl)sensorLessParams.TxtFreqIncr.Tag;
                     ui.Value = parseVal;
 
                     data = sensorLessParams.TxtStartDC.Text.Trim();
                     ParseString(data, out errflag, out parseVal);
                     dataArray[14] = GetTargetValue(parseVal, SCCBHParamAddress.START_DUTY_CYCLE);
-                    invalidFlag = invalidFlag ? errflag : false;
+                    invalidFlag = invalidFlag || errflag;
                     ui = (UIControl)sensorLessParams.TxtStartDC.Tag;
                     ui.Value = parseVal;
                 }
@@ -465,6 +465,8 @@ namespace CANControlPanel.UserControls
                 case SCCBHParamAddress.BEMF_END_FREQ:
                 case SCCBHParamAddress.END_SPEED:
                     return (short)(data / ui.Scale);
+                case SCCBHParamAddress.SPEED_REFERENCE:
+                    return (short)(Math.Abs(data) / ui.Scale);
                 case SCCBHParamAddress.VOLTAGE_INCR:
                     return (short)((1 / data) * ui.Scale);
                 case SCCBHParamAddress.FREQ_INCR:
@@ -1622,7 +1624,7 @@ namespace CANControlPanel.UserControls
                     scaleAddr[graphCount] = SCCBHParamAddress.COMPARE_VALUE;
                     graphNames[graphCount++] = "CompareValue";
                 }
-            flag = (0x0040 & data) == 0x0040;
+            flag = (0x0080 & data) == 0x0080;
             if (flag)
                 if (graphCount < 3)
                 {
