@@ -754,7 +754,7 @@ namespace CANControlPanel.UserControls
                 // This blocks the UI thread for two seconds before reading the boxes.
                 System.Threading.Thread.Sleep(2000);
                 short[] dataToSend = new short[numOfParameters];
-                bool errorFlag = true;
+                bool errorFlag = false;
                 bool tempFlag;
 
                 float short_data = 0;
@@ -764,7 +764,7 @@ namespace CANControlPanel.UserControls
                 #region Start Voltage
                 string regVal = txtStartVoltage.Text;
                 ParseString(regVal, out tempFlag, out short_data);
-                errorFlag &= tempFlag;
+                errorFlag |= tempFlag;
                 // Only the start voltage is sent as an absolute value. The other fields rely on
                 // Data_Validation having already made negative entries positive.
                 float abs_data = Math.Abs(short_data);
@@ -777,7 +777,7 @@ namespace CANControlPanel.UserControls
                 regVal = txtEndVoltage.Text.Trim();
                 ParseString(regVal, out tempFlag, out short_data);
                 dataToSend[1] = GetTargetValue(short_data, VCBHParamAddress.END_VOLTAGE);
-                errorFlag &= tempFlag;
+                errorFlag |= tempFlag;
                 uiControl = txtEndVoltage.Tag as UIControl;
                 uiControl.Value = short_data;
                 #endregion
@@ -786,7 +786,7 @@ namespace CANControlPanel.UserControls
                 regVal = txtSlewRate.Text.Trim();
                 ParseString(regVal, out tempFlag, out short_data);
                 dataToSend[2] = GetTargetValue(short_data, VCBHParamAddress.SLEW_RATE);
-                errorFlag &= tempFlag;
+                errorFlag |= tempFlag;
                 uiControl = txtSlewRate.Tag as UIControl;
                 uiControl.Value = short_data;
                 #endregion
@@ -795,7 +795,7 @@ namespace CANControlPanel.UserControls
                 regVal = tbRTSpeed.Text.Trim();
                 ParseString(regVal, out tempFlag, out short_data);
                 dataToSend[3] = GetTargetValue(short_data, VCBHParamAddress.SPEED_REFERENCE);
-                errorFlag &= tempFlag;
+                errorFlag |= tempFlag;
                 // Direction uses the same encoding the read-back in CallBackFunction compares
                 // against: 0x00 for forward, 0x08 for backward.
                 dataToSend[4] = (short)(parentWin.RadioForward.Checked == true ? 0x00 : 0x08);
@@ -807,42 +807,42 @@ namespace CANControlPanel.UserControls
                     regVal = sensorLessParams.TxtStartFreq.Text.Trim();
                     ParseString(regVal, out tempFlag, out short_data);
                     dataToSend[5] = GetTargetValue(short_data, VCBHParamAddress.START_FREQ);
-                    errorFlag &= tempFlag;
+                    errorFlag |= tempFlag;
                     uiControl = sensorLessParams.TxtStartFreq.Tag as UIControl;
                     uiControl.Value = short_data;
 
                     regVal = sensorLessParams.TxtBemfCheckFreq.Text.Trim();
                     ParseString(regVal, out tempFlag, out short_data);
                     dataToSend[6] = GetTargetValue(short_data, VCBHParamAddress.BEMF_CHECK_FREQ);
-                    errorFlag &= tempFlag;
+                    errorFlag |= tempFlag;
                     uiControl = sensorLessParams.TxtBemfCheckFreq.Tag as UIControl;
                     uiControl.Value = short_data;
 
                     regVal = sensorLessParams.TxtBemfEndFreq.Text.Trim();
                     ParseString(regVal, out tempFlag, out short_data);
                     dataToSend[7] = GetTargetValue(short_data, VCBHParamAddress.BEMF_END_FREQ);
-                    errorFlag &= tempFlag;
+                    errorFlag |= tempFlag;
                     uiControl = sensorLessParams.TxtBemfEndFreq.Tag as UIControl;
                     uiControl.Value = short_data;
 
                     regVal = sensorLessParams.TxtVoltageIncr.Text.Trim();
                     ParseString(regVal, out tempFlag, out short_data);
                     dataToSend[8] = GetTargetValue(short_data, VCBHParamAddress.VOLTAGE_INCR);
-                    errorFlag &= tempFlag;
+                    errorFlag |= tempFlag;
                     uiControl = sensorLessParams.TxtVoltageIncr.Tag as UIControl;
                     uiControl.Value = short_data;
 
                     regVal = sensorLessParams.TxtFreqIncr.Text.Trim();
                     ParseString(regVal, out tempFlag, out short_data);
                     dataToSend[9] = GetTargetValue(short_data, VCBHParamAddress.FREQ_INCR);
-                    errorFlag &= tempFlag;
+                    errorFlag |= tempFlag;
                     uiControl = sensorLessParams.TxtFreqIncr.Tag as UIControl;
                     uiControl.Value = short_data;
 
                     regVal = sensorLessParams.TxtStartDC.Text.Trim();
                     ParseString(regVal, out tempFlag, out short_data);
                     dataToSend[10] = GetTargetValue(short_data, VCBHParamAddress.START_DUTY_CYCLE);
-                    errorFlag &= tempFlag;
+                    errorFlag |= tempFlag;
                     uiControl = sensorLessParams.TxtStartDC.Tag as UIControl;
                     uiControl.Value = short_data;                  
                 }
@@ -1081,6 +1081,7 @@ namespace CANControlPanel.UserControls
                             break;
                         case VCBHParamAddress.SPEED_REFERENCE:
                             (uiControl.SelfControl as TextBox).Text = data.ToString();
+                            uiControl.GotIntact = true;
                             break;
                         case VCBHParamAddress.START_VOLTAGE:
                         case VCBHParamAddress.END_VOLTAGE:
@@ -1413,8 +1414,8 @@ namespace CANControlPanel.UserControls
 
         #region Private Methods
         /// <summary>
-        /// True only when every mapped parameter has been read back since the last reset. The speed
-        /// entry's flag is never set by a read-back.
+        /// True only when every mapped parameter has been read back since the last reset. In
+        /// sensored mode the sensorless entries are not checked.
         /// </summary>
         private bool IsAllDataIntact()
         {
@@ -1423,9 +1424,29 @@ namespace CANControlPanel.UserControls
             foreach (VCBHParamAddress param in hsControlMap.Keys)
             {
                 uiControl = (UIControl)hsControlMap[param];
+                if (sensorType != SensorType.SensorLess && IsSensorLessParam(param))
+                {
+                    continue;
+                }
                 flag &= uiControl.GotIntact;
             }
             return flag;
+        }
+
+        private bool IsSensorLessParam(VCBHParamAddress param)
+        {
+            switch (param)
+            {
+                case VCBHParamAddress.START_FREQ:
+                case VCBHParamAddress.BEMF_CHECK_FREQ:
+                case VCBHParamAddress.BEMF_END_FREQ:
+                case VCBHParamAddress.VOLTAGE_INCR:
+                case VCBHParamAddress.FREQ_INCR:
+                case VCBHParamAddress.START_DUTY_CYCLE:
+                    return true;
+                default:
+                    return false;
+            }
         }
 
         private void ResetDataIntact(bool resetRange)
