@@ -126,10 +126,11 @@ namespace CANControlPanel.UserControls._16Bit
                 uiControl = SensorLessFrame.TxtStartDC.Tag as UIControl;
                 uiControl.Value = value;
 
+                retVal = isValidData;
             }
 
-            // Returns only the parse result of the last field, start duty cycle; isValidData
-            // gathers all fields but is not returned.
+            // Returns whether every parsed field was valid; isValidData gathers all fields
+            // in sensorless mode.
             return retVal;
         }
 
