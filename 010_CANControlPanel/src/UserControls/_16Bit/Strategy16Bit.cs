@@ -292,6 +292,9 @@ namespace CANControlPanel.UserControls._16Bit
                      // value.
                      return (float)(data * scale * GetDirectionSign());          
                     
+                case SensorLessParamAddress.CURRENT_REF:
+                    return data * scale;
+
                 default:
                     return data;
             }

@@ -259,11 +259,14 @@ namespace CANControlPanel.UserControls._16Bit
             {
                 case VCBHParamAddress.START_VOLTAGE:
                 case VCBHParamAddress.END_VOLTAGE:
-                    return (float)Math.Round(data * scale);
+                    return (float)Math.Round(data * scale, 1);
                 case VCBHParamAddress.SLEW_RATE:
                     // This is the inverse of the reciprocal encoding. A raw 192 with scale 384
                     // gives 2.
-                    return (float)Math.Round((1d / data) * scale);
+                    return (float)((1d / data) * scale);
+
+                case VCBHParamAddress.CURRENT_REF:
+                    return GetUIValues(data, scale, SensorLessParamAddress.CURRENT_REF);
 
                 default:
                     return data;
