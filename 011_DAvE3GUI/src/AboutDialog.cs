@@ -150,15 +150,15 @@ namespace DAvE3GUI
 					
 					// Controllers are keyed by the project's hash code.
 					ProjectCon pcon = (ProjectCon)WorkspaceMgr.Instance.prjControllers[prj.GetHashCode()];
-					if(pcon == null)
-						return;
-
-					// A referenced project's version is shown when one exists. Otherwise the
-					// project's own version is used.
-					if(pcon.refPrj != null)
-						aboutListView.Items[count].SubItems.Add(pcon.refPrj.prj.GetZENNEDEXVersion());
-					else
-						aboutListView.Items[count].SubItems.Add(prj.prj.GetZENNEDEXVersion());
+					if(pcon != null)
+					{
+						// A referenced project's version is shown when one exists. Otherwise the
+						// project's own version is used.
+						if(pcon.refPrj != null)
+							aboutListView.Items[count].SubItems.Add(pcon.refPrj.prj.GetZENNEDEXVersion());
+						else
+							aboutListView.Items[count].SubItems.Add(prj.prj.GetZENNEDEXVersion());
+					}
 					
 					count++;
 				}
