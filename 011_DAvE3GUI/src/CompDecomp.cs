@@ -172,9 +172,9 @@ namespace DAvE3GUI
             {
                 al.Add(iconPath);
                 int pos;
-                // The suffix goes before the first dot in the full path, e.g. C:\kb\icon.ico
-                // becomes C:\kb\iconHighlight.ico.
-                pos = iconPath.IndexOf(".");
+                // The suffix goes before the extension, as SelectionDialog looks for it, e.g.
+                // C:\kb\icon.ico becomes C:\kb\iconHighlight.ico.
+                pos = iconPath.LastIndexOf(".");
                 if (pos != -1)
                 {
                     iconPath = iconPath.Insert(pos, "Highlight");
@@ -186,7 +186,8 @@ namespace DAvE3GUI
                 }
             }
 
-            AddToList(path, al);
+            if (path != null)
+                AddToList(path, al);
 
             foreach (KTreeNode childKTreeNode in curKTreeNode.kTreeNodes.Values)
             {
