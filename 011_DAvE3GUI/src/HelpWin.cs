@@ -59,7 +59,8 @@ namespace DAvE3GUI
 		/// </summary>
 		protected override void Dispose( bool disposing )
 		{
-			_inst = null;
+			if(_inst == this)
+				_inst = null;
 			if( disposing )
 			{
 				if (components != null) 
