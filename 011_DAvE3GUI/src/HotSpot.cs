@@ -73,7 +73,7 @@ namespace DAvE3GUI
 		/// <param name="e">Mouse Event Args</param>
 		protected virtual void MouseMoveHdlr(object sender, MouseEventArgs e)
 		{
-			if(bInitialized)
+			if(bInitialized && this.Parent != null)
 			{
 				Point pt = new Point(e.X, e.Y);
 				// Events come from either the parent or the grandparent, each with its own client
