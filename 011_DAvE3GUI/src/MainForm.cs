@@ -235,7 +235,7 @@ namespace DAvE3GUI
                     // Child paths are built by plain concatenation, so newPrjDir must already end
                     // in a separator. SaveProjectAs follows the same convention when it appends
                     // the project name and "\\".
-                    this.CopyDir(currDir.FullName, newPrjDir + currDir.Name, oldPrjName, newPrjName, false);
+                    this.CopyDir(currDir.FullName, newPrjDir + currDir.Name + System.IO.Path.DirectorySeparatorChar, oldPrjName, newPrjName, false);
                 }
             }
         }
