@@ -699,6 +699,7 @@ namespace DAvE3GUI
                             if (parentIATPrj == null)
                             {
                                 WorkspaceMgr.Instance.ErrHandler.ShowError("DisplaySelDlg", "Display Selection Dialog", "Error in creating project.", Severity.Error);
+                                CloseProgressBar();
                                 throw new Exception("Error in creating project.");
                             }
 
