@@ -491,7 +491,7 @@ namespace DAvE3GUI
 									// project it replaces. The replacement below then swaps it
 									// into the parent.
 									WorkspaceMgr.Instance.SeltdPrjToSeltcnPrjMap.Add(newPrj.GetHashCode(), refPrj);
-    								DAvEDriveFxCore.Utility.Instance.ReplacePrj(ref pPrj, ref prj, ref newPrj);
+    								DAvEDriveFxCore.Utility.Instance.ReplacePrj(ref pPrj, ref refPrj, ref newPrj);
                     
 									// The project is saved before InitSync so the replacement is
 									// on disk even if the sync fails.
