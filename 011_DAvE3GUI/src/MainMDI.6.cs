@@ -301,6 +301,7 @@ namespace DAvE3GUI
             }
             catch
             {
+                throw;
             }
 
             // ExitThread ends the message loop on this thread, and Exit closes the remaining forms
