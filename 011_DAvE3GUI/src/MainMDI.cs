@@ -80,8 +80,12 @@ namespace DAvE3GUI
         private AppConfig appUIConfig;
         private object MiniIDEInstance;
         private string ideWSPath;
-        [DllImport("user32.dll", CallingConvention=CallingConvention.StdCall)]
-        public static extern void mouse_event(long dwFlags, long dx, long dy, long cButtons, long dwExtraInfo);
+        [DllImport("user32.dll", EntryPoint="mouse_event", CallingConvention=CallingConvention.StdCall)]
+        private static extern void MouseEventNative(uint dwFlags, int dx, int dy, uint cButtons, IntPtr dwExtraInfo);
+        public static void mouse_event(long dwFlags, long dx, long dy, long cButtons, long dwExtraInfo)
+        {
+            MouseEventNative(unchecked((uint) dwFlags), unchecked((int) dx), unchecked((int) dy), unchecked((uint) cButtons), (IntPtr) dwExtraInfo);
+        }
         public ResourceManager resources;
         private bool initSyncInProgress;
         private PictureBox buildAllpic;
