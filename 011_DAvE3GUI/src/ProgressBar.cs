@@ -216,8 +216,8 @@ namespace DAvE3GUI
 		#endregion
 
 		/// <summary>
-		/// This runs on a thread-pool thread, because System.Timers.Timer has no
-		/// SynchronizingObject set here. It therefore touches the controls and calls Close off the
+		/// This runs on the UI thread, because System.Timers.Timer has its
+		/// SynchronizingObject set to this form. It therefore touches the controls and calls Close on the
 		/// UI thread. The test of this against null is always false.
 		/// </summary>
 		private void PrgBarTmr_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
@@ -259,6 +259,7 @@ namespace DAvE3GUI
 		{
 			PrgBarTmr = new System.Timers.Timer(100);
 			PrgBarTmr.AutoReset = true;
+			PrgBarTmr.SynchronizingObject = this;
 			PrgBarTmr.Elapsed += new System.Timers.ElapsedEventHandler(this.PrgBarTmr_Elapsed);
 			PrgBar.Minimum = 1;			
 			PrgBar.Maximum = seconds * 100;
