@@ -801,11 +801,11 @@ namespace DAvE3GUI
                             string var = cmdstr1.Replace("SetVarRange", string.Empty).Trim();
                             string[] rangeCnds = this.prj.prj.GetRangeList(dlgname, var);
                             // The count is read only once. The list is fetched again after each
-                            // command because running it can change the conditions, but a new list
-                            // that is shorter than count would throw IndexOutOfRange. A false
+                            // command because running it can change the conditions, and the loop
+                            // also stops at the end of a new list that is shorter than count. A false
                             // result from a nested command does not stop the loop.
                             int count = rangeCnds.Length;
-                            for (int ii = 0; ii < count; ii++)
+                            for (int ii = 0; ii < count && ii < rangeCnds.Length; ii++)
                             {
                                 if (rangeCnds[ii] != string.Empty)
                                 {
@@ -1368,8 +1368,10 @@ namespace DAvE3GUI
 									curPrjPath = curPrjPath.Replace("(SELECTION)", "");
 									string newPath = curPrjPath + ConfigDir;
 									curPrjPath = newPath;
-									AssignNewPrjDetails(iafPrjName, prjName
-										,curPrjPath, ref kTreeNode, ref prj);
+									if (!AssignNewPrjDetails(iafPrjName, prjName
+										,curPrjPath, ref kTreeNode, ref prj)){
+										throw new Exception("Unable to create Project");
+									}
 									this.prj.configured = true;
 									pInfoZENNEDEX.CreatedProjects.Add(kTreeNode.NDISFilePath,this.prj);
 									WorkspaceMgr.Instance.prjControllers.Add(this.prj.GetHashCode(), this);
