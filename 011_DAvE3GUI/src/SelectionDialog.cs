@@ -184,6 +184,10 @@ namespace DAvE3GUI
                 try
                 {
                     unknownIconPath = (string)objRegSubKeyLocalMachine.GetValue(ValueName.ToUpper());
+                    if (unknownIconPath == null)
+                    {
+                        unknownIconPath = @"C:\UserData\user\Data\Workplace\DAvE30\DAvE30_ZENNEDEX\Applications\Images\Unknown.ico";
+                    }
                 }
                 catch
                 {
