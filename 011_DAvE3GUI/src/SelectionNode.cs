@@ -28,8 +28,8 @@ namespace DAvE3GUI
             this.icoPathNormal = icoPathNormal;
             this.icoPathHighlight = icoPathHighlight;
 
-            // Fallbacks: a missing normal icon uses the fixed Unknown.ico. A missing highlight
-            // icon reuses the normal path if that loaded, and otherwise uses Unknown.ico.
+            // Fallbacks: a missing normal icon uses the system question icon. A missing highlight
+            // icon reuses the normal path if that loaded, and otherwise uses the system question icon.
             bool isNormalBmpFound = false;
             try
             {
@@ -38,7 +38,7 @@ namespace DAvE3GUI
             }
             catch 
             {
-                bmpIcoPathNormal = new Bitmap(@"C:\UserData\jdoe\Data\Sample Workplace\DAvE30\DAvE30_ZENNEDEX\Applications\Images\Unknown.ico", false);
+                bmpIcoPathNormal = SystemIcons.Question.ToBitmap();
             }
 
             try
@@ -49,7 +49,7 @@ namespace DAvE3GUI
             {
                 if (!isNormalBmpFound) //if we could not load Normal Image
                 {
-                    bmpIcoPathHighlight = new Bitmap(@"C:\UserData\jdoe\Data\Sample Workplace\DAvE30\DAvE30_ZENNEDEX\Applications\Images\Unknown.ico", false);
+                    bmpIcoPathHighlight = SystemIcons.Question.ToBitmap();
                 }
                 else
                 {
@@ -64,6 +64,7 @@ namespace DAvE3GUI
             toolTip.ReshowDelay = 200;
             toolTip.ShowAlways = true;
             
+            Image = bmpIcoPathNormal;
             InitializeComponent();
         }
 
