@@ -658,9 +658,9 @@ namespace FendeBex
                     break;
                 case "btnDelfromDB":
                     rows = this.GetRows(BLDCMotorTable);
-                    // Length counts every cell of the two-dimensional array, not rows, so the
-                    // check compares the cell count with 1.
-                    if (rows.Length == 1)
+                    // GetLength(0) counts the rows of the two-dimensional array, so the check
+                    // compares the row count with 1.
+                    if (rows.GetLength(0) == 1)
                         MessageBox.Show("Motor Record cann't be deleted completely");
                     else
                     {
