@@ -128,7 +128,7 @@ namespace MEMTOOLSERVERLib
 		{
 			lock (this)
 			{
-				int count = m_aEventSinkHelpers.Count;
+				int count = (null == m_aEventSinkHelpers) ? 0 : m_aEventSinkHelpers.Count;
 				for ( int index = 0; index < count; index++ )
 				{
 					_DUDEMemtoolEvents_SinkHelper eventSinkHelper = (_DUDEMemtoolEvents_SinkHelper) m_aEventSinkHelpers[index];
@@ -179,7 +179,7 @@ namespace MEMTOOLSERVERLib
 		{
 			lock (this)
 			{
-				int count = m_aEventSinkHelpers.Count;
+				int count = (null == m_aEventSinkHelpers) ? 0 : m_aEventSinkHelpers.Count;
 				for ( int index = 0; index < count; index++ )
 				{
 					_DUDEMemtoolEvents_SinkHelper eventSinkHelper = (_DUDEMemtoolEvents_SinkHelper) m_aEventSinkHelpers[index];
@@ -220,7 +220,7 @@ namespace MEMTOOLSERVERLib
 		{
 			lock (this)
 			{
-				int count = m_aEventSinkHelpers.Count;
+				int count = (null == m_aEventSinkHelpers) ? 0 : m_aEventSinkHelpers.Count;
 				for ( int index = 0; index < count; index++ )
 				{
 					_DUDEMemtoolEvents_SinkHelper eventSinkHelper = (_DUDEMemtoolEvents_SinkHelper) m_aEventSinkHelpers[index];
@@ -261,7 +261,7 @@ namespace MEMTOOLSERVERLib
 		{
 			lock (this)
 			{
-				int count = m_aEventSinkHelpers.Count;
+				int count = (null == m_aEventSinkHelpers) ? 0 : m_aEventSinkHelpers.Count;
 				for ( int index = 0; index < count; index++ )
 				{
 					_DUDEMemtoolEvents_SinkHelper eventSinkHelper = (_DUDEMemtoolEvents_SinkHelper) m_aEventSinkHelpers[index];
@@ -302,7 +302,7 @@ namespace MEMTOOLSERVERLib
 		{
 			lock (this)
 			{
-				int count = m_aEventSinkHelpers.Count;
+				int count = (null == m_aEventSinkHelpers) ? 0 : m_aEventSinkHelpers.Count;
 				for ( int index = 0; index < count; index++ )
 				{
 					_DUDEMemtoolEvents_SinkHelper eventSinkHelper = (_DUDEMemtoolEvents_SinkHelper) m_aEventSinkHelpers[index];
@@ -419,7 +419,7 @@ namespace MEMTOOLSERVERLib
 		{
 			lock (this)
 			{
-				int count = m_aEventSinkHelpers.Count;
+				int count = (null == m_aEventSinkHelpers) ? 0 : m_aEventSinkHelpers.Count;
 				for ( int index = 0; index < count; index++ )
 				{
 					_DUDEFlashModEvents_SinkHelper eventSinkHelper = (_DUDEFlashModEvents_SinkHelper) m_aEventSinkHelpers[index];
@@ -462,7 +462,7 @@ namespace MEMTOOLSERVERLib
 		{
 			lock (this)
 			{
-				int count = m_aEventSinkHelpers.Count;
+				int count = (null == m_aEventSinkHelpers) ? 0 : m_aEventSinkHelpers.Count;
 				for ( int index = 0; index < count; index++ )
 				{
 					_DUDEFlashModEvents_SinkHelper eventSinkHelper = (_DUDEFlashModEvents_SinkHelper) m_aEventSinkHelpers[index];
