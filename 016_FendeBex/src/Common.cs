@@ -66,11 +66,6 @@ namespace FendeBex
 																		   // N_I_uvw and the later current scalings all build
 																		   // on it.
 																		   SetV("ControlAlgoZENNEDEX","IMAXFOC"				, (GetFloat("DriveZENNEDEX","VoutAmplifierVal") / GetFloat("DriveZENNEDEX","CurrentAmpGainVal")));
-			//---PI Controller Gains
-																		   SetV("ControlAlgoZENNEDEX","DEFAULT_SPEED_KP"		, "0x" + ((int)((GetFloat("ControlAlgoZENNEDEX","SpeedFOCPGVal")*512)-1)).ToString("X"));
-																		   // The integral gain is scaled by 32 and truncated.
-																		   // Example: 0.5 gives 16 = 0x10.
-																		   SetV("ControlAlgoZENNEDEX","DEFAULT_SPEED_KI"		, "0x" + ((int)((GetFloat("ControlAlgoZENNEDEX","SpeedFOCIGVal")*32))).ToString("X"));
 			//---6-Step
 																		   SetV("ControlAlgoZENNEDEX","N_I_uvw"				, (GetFloat("ControlAlgoZENNEDEX","IMAXFOC")*4));
 			//---Control
@@ -114,7 +109,7 @@ namespace FendeBex
 																		   SetV("ControlAlgoZENNEDEX","Current_I_Gain"		, (GetFloat("ControlAlgoZENNEDEX","PhaseResistanceVal")*GetFloat("ControlAlgoZENNEDEX","N_I_dq"))/(2*GetFloat("ControlAlgoZENNEDEX","N_V_dq")));
 																		   // Fixed-point forms, using the same 512 and 32
 																		   // scales as the speed gains. Unlike the speed gain
-																		   // at 45, no 1 is subtracted here.
+																		   // below, no 1 is subtracted here.
 																		   SetV("ControlAlgoZENNEDEX","Current_P_Hex"		, (int)(GetFloat("ControlAlgoZENNEDEX","Current_P_Gain")*512));
 																		   SetV("ControlAlgoZENNEDEX","Current_I_Hex"		, (int)(GetFloat("ControlAlgoZENNEDEX","Current_I_Gain")*32));
 																		   // The default gains are capped at 64. Values at or
@@ -162,6 +157,12 @@ namespace FendeBex
                 SetV("ControlAlgoZENNEDEX","DEFAULT_IQ_KP"		, "0x" + ((int)(512*GetFloat("ControlAlgoZENNEDEX","IqFOCPGVal")) - 1).ToString("X"));
                 SetV("ControlAlgoZENNEDEX","DEFAULT_IQ_KI"		, "0x" + ((int)(32*GetFloat("ControlAlgoZENNEDEX","IqFOCIGVal"))).ToString("X"));
              }
+
+			//---Speed PI hex gains, from the Val keys written above
+																		   SetV("ControlAlgoZENNEDEX","DEFAULT_SPEED_KP"		, "0x" + ((int)((GetFloat("ControlAlgoZENNEDEX","SpeedFOCPGVal")*512)-1)).ToString("X"));
+																		   // The integral gain is scaled by 32 and truncated.
+																		   // Example: 0.5 gives 16 = 0x10.
+																		   SetV("ControlAlgoZENNEDEX","DEFAULT_SPEED_KI"		, "0x" + ((int)((GetFloat("ControlAlgoZENNEDEX","SpeedFOCIGVal")*32))).ToString("X"));
 
 			//---FLUX_PT1 Filter
                 SetV("ControlAlgoZENNEDEX", "Res_Calc", (int)(Math.Pow(2,16) - GetFloat("ControlAlgoZENNEDEX","PhaseResistanceVal")* Math.Pow(2,15) * GetFloat("ControlAlgoZENNEDEX","N_I_ab")/(GetFloat("ControlAlgoZENNEDEX","N_V_ab")*16) ));			
@@ -278,7 +279,7 @@ namespace FendeBex
 
 						// Stores an expression text that embeds the numeric K_Scale value, not a
 						// number.
-						SetV("ControlAlgoZENNEDEX", "scale_c", "(int)(float)(C*" + GetDouble("ControlAlgoZENNEDEX", "K_Scale") + ")" );
+						SetV("ControlAlgoZENNEDEX", "scale_c", "(int)(float)(C*" + GetDouble("ControlAlgoZENNEDEX", "K_Scale").ToString(CultureInfo.InvariantCulture) + ")" );
 						// 2^19 / N_I_dq, rounded up. This is reused as the graph normalisation for
 						// currents and the Iq reference.
 						SetV("ControlAlgoZENNEDEX", "NORM_IQ_REF", (int)(System.Math.Ceiling(System.Math.Pow(2,19)/GetFloat("ControlAlgoZENNEDEX","N_I_dq"))) );
