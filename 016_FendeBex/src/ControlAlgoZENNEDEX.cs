@@ -419,7 +419,12 @@ namespace FendeBex
             // example, PWM 15, CCR 2, 4 pole pairs and nominal speed 3000 give 29,490,300,000 /
             // 1,572,864,000 ≈ 18.75, so the result is 18. It must follow the three *Val
             // assignments above, because it reads them.
-            SetV("OptimalSCR", (int)Math.Floor((Math.Pow(2.0, 15.0) - 1) * 1000 * 60 * GetFloat("PWMFrequencyVal") / (GetInt("CurrentControlRateVal") * GetInt("ControlAlgoZENNEDEX", "PolePairsVal") * GetInt("ControlAlgoZENNEDEX", "NomSpeedVal") * Math.Pow(2.0, 16.0))));
+            // A result that is not a finite number leaves the rate unlimited, and a rate below 1
+            // is raised to 1, the lowest value the rate field accepts.
+            double optimalSCR = Math.Floor((Math.Pow(2.0, 15.0) - 1) * 1000 * 60 * GetFloat("PWMFrequencyVal") / (GetInt("CurrentControlRateVal") * GetInt("ControlAlgoZENNEDEX", "PolePairsVal") * GetInt("ControlAlgoZENNEDEX", "NomSpeedVal") * Math.Pow(2.0, 16.0)));
+            if (double.IsNaN(optimalSCR) || double.IsInfinity(optimalSCR))
+                optimalSCR = GetInt("SpeedControlRateVal");
+            SetV("OptimalSCR", (int)Math.Max(1.0, optimalSCR));
             // This only ever lowers the speed control rate, never raises it. A value above
             // OptimalSCR, whether typed by the user or taken from the default of 3, is replaced
             // here before the code-generation value and the text box are written.
