@@ -251,22 +251,22 @@ namespace FendeBex
                         {
                             case "Channel 0":
                                 {
-                                    SetV("ADC_Ch0_Set", 3);
+                                    SetV("ADC_Ch0_Set", 2);
                                     break;
                                 }
                             case "Channel 1":
                                 {
-                                    SetV("ADC_Ch1_Set", 3);
+                                    SetV("ADC_Ch1_Set", 2);
                                     break;
                                 }
                             case "Channel 2":
                                 {
-                                    SetV("ADC_Ch2_Set", 3);
+                                    SetV("ADC_Ch2_Set", 2);
                                     break;
                                 }
                             case "Channel 3":
                                 {
-                                    SetV("ADC_Ch3_Set", 3);
+                                    SetV("ADC_Ch3_Set", 2);
                                     break;
                                 }
                         }
