@@ -693,7 +693,7 @@ namespace Common
 				rowVal[i] = newVal[i];
 			}
 			// Every successful change writes the whole set of tables to disk. Write errors are
-			// only printed to the console, so DB_SUCCESS does not prove the file was saved.
+			// passed on to the caller as exceptions.
 			SaveMasterTable();
 			return DBReturnCodes.DB_SUCCESS;
 		}
@@ -778,9 +778,10 @@ namespace Common
 			}
 			catch (Exception e)
 			{
-				// Exceptions are swallowed, so callers never learn that a save failed, and the
+				// Exceptions are logged and passed on, so callers learn that a save failed. The
 				// file may be left partly written.
 				Console.WriteLine("SaveMasteTable : " + e.Message);
+				throw;
 			}
 			finally
 			{
@@ -885,11 +886,11 @@ namespace Common
 		/// <returns></returns>
 		public static string GetNumInCurrentCulture(string value)
 		{
-			// Parses with the current UI culture, not CurrentCulture, and formats with the current
-			// culture through ToString(). Throws FormatException if the value is not valid in the
-			// UI culture. No rounding takes place despite the summary.
+			// Parses with the current culture and formats with the current culture through
+			// ToString(). Throws FormatException if the value is not valid in the current
+			// culture. No rounding takes place despite the summary.
 			return Double.Parse(value, NumberStyles.Number | NumberStyles.AllowDecimalPoint | NumberStyles.AllowThousands | NumberStyles.AllowExponent,
-				CultureInfo.CurrentUICulture.NumberFormat).ToString();
+				CultureInfo.CurrentCulture.NumberFormat).ToString();
 		}
 
 		/// <summary>
