@@ -6,7 +6,7 @@ using System.IO;
 namespace Common
 {
 	/// <summary>
-	/// Loads every table in Tables.xml at construction; callers get no signal if loading failed.
+	/// Loads every table in Tables.xml at construction; the constructor throws if loading fails.
 	/// </summary>
 	public class DataTable
 	{
@@ -77,8 +77,8 @@ namespace Common
                             fields.Add(rows);
                         }
                     }
-                    // A second table with the same name throws on Add and ends the load, leaving
-                    // earlier tables loaded and later ones missing.
+                    // A second table with the same name throws on Add and ends the load, so
+                    // construction fails.
                     Tables.Add(tableName, fields);
                     DefaultRows.Add(tableName, defaultRow.ToArray(typeof(string)));
                 }
@@ -86,9 +86,10 @@ namespace Common
             }
             catch (Exception e)
             {
-                // Any failure, including a missing file, is only written to the console; the
-                // object is still built with whatever tables were added before the error.
+                // Any failure, including a missing file, is written to the console and then
+                // passed on to the caller, so construction fails.
                 Console.WriteLine(e.Message);
+                throw;
             }
         }
 	}
