@@ -20,8 +20,11 @@ namespace Common.UIControls
     public override object Clone()
     {
       Picture ctrl = new Picture(); // create new Picture object
-      // Image, Color and BackColor are not copied, so a clone has them as empty strings.
+      // Image, Color and BackColor are copied after the base contents.
       ctrl = (Picture)Clone(ctrl);
+      ctrl.Image = Image;
+      ctrl.Color = Color;
+      ctrl.BackColor = BackColor;
       return ctrl; // return the object
     }
 
