@@ -7,6 +7,7 @@ namespace SMTLib
 	/// Exposes the COM events as add and remove methods. It is hidden from COM and implemented by
 	/// the event provider.
 	/// </summary>
+	[ComEventInterface(typeof(_DSMTFlashModEvents), typeof(_DSMTFlashModEvents_EventProvider))]
 	[TypeLibType(TypeLibTypeFlags.FHidden)]
 	[ComVisible(false)]
 	public interface _DSMTFlashModEvents_Event
