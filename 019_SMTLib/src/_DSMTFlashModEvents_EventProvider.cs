@@ -45,6 +45,8 @@ namespace SMTLib
 			try
 			{
 				// If no handler was ever added, the list is still null at this point.
+				if (m_aEventSinkHelpers == null)
+					return;
 				int count = m_aEventSinkHelpers.Count;
 				for (int index = 0; index < count; index = index + 1)
 				{
@@ -101,6 +103,8 @@ namespace SMTLib
 			Monitor.Enter(this);
 			try
 			{
+				if (m_aEventSinkHelpers == null)
+					return;
 				int count = m_aEventSinkHelpers.Count;
 				for (int index = 0; index < count; index = index + 1)
 				{
