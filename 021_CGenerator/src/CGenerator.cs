@@ -362,9 +362,9 @@ namespace CGenerator
 			try
 			{
 				FileInfo finfo 		= 	new FileInfo ( destn );
+				userMappedTable.Clear ();
 				if ( finfo.Exists )
 				{
-					userMappedTable.Clear ();
 					sr				=	new StreamReader ( destn );
 					GetModifiedSections ( sr );
 				}
@@ -706,7 +706,11 @@ namespace CGenerator
 					if ( CurrLogic == LOGIC.NO )
 					{
 						if ( ParentLogic != LOGIC.NO )
+						{
 							currLogic		=	LOGIC.YES;
+							ifdefStack.Pop ();
+							ifdefStack.Push ( currLogic );
+						}
 						else
 							currLogic		=	LOGIC.NO;
 					}
