@@ -50,6 +50,7 @@ namespace SPGKBSHdlr
                 catch
                 {
                     result.Text = "Overflow";
+                    return;
                 }
                 result.Text = to.ToString();
             }
@@ -76,6 +77,7 @@ namespace SPGKBSHdlr
                 catch
                 {
                     result.Text = "Overflow";
+                    return;
                 }
                 result.Text = to.ToString();
             }
@@ -108,6 +110,7 @@ namespace SPGKBSHdlr
                 catch
                 {
                     result.Text = "Invalid";
+                    return;
                 }
                 result.Text = to;
             }
@@ -334,7 +337,7 @@ namespace SPGKBSHdlr
                 catch
                 {
                     result.Text = "Invalid";
-
+                    return;
                 }
                 result.Text = from;
             }
@@ -409,6 +412,7 @@ namespace SPGKBSHdlr
                 catch
                 {
                     result.Number =0;
+                    return;
                 }
                 result.Number = to;
             }
