@@ -252,7 +252,7 @@ namespace SPGKBSHdlr
                 return;
             try
             {
-                if (spgExcel != null)
+                if (disposing && spgExcel != null)
                 {
                     spgExcel.Workbooks.WorkbookSet.Remove(Decimal2Hex.Decimal2HexSingleton);
                     spgExcel.Workbooks.WorkbookSet.Remove(Hex2Decimal.Hex2DecimalSingleton);
