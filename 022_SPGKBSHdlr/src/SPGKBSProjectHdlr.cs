@@ -574,8 +574,8 @@ namespace SPGKBSHdlr
 		}
 
 		/// <summary>
-		/// Compares the first column of two arrays as strings from index 1 up to Length. Any
-		/// exception, such as bounds that do not fit this indexing, counts as equal.
+		/// Compares the first column of two arrays as strings, row by row from each array's lower
+		/// bounds. Any exception, such as bounds that do not fit this indexing, counts as equal.
 		/// </summary>
 		public bool ArrayCompare(System.Array ar1, System.Array ar2)
 		{
@@ -585,9 +585,9 @@ namespace SPGKBSHdlr
 					return false;
 				if (ar1.Length != ar2.Length)
 					return false;
-				for (int i = 1; i <= ar1.Length; i++)
+				for (int i = 0; i < ar1.GetLength(0); i++)
 				{
-					if (ar1.GetValue(i,1).ToString() != ar2.GetValue(i,1).ToString())
+					if (ar1.GetValue(ar1.GetLowerBound(0)+i,ar1.GetLowerBound(1)).ToString() != ar2.GetValue(ar2.GetLowerBound(0)+i,ar2.GetLowerBound(1)).ToString())
 						return false;
 				}
 			}
@@ -808,8 +808,8 @@ namespace SPGKBSHdlr
 		/// </summary>
 		private System.Array ConvertToSystemArray(SpreadsheetGear.IRange rng)
 		{
-			System.Array newArr = System.Array.CreateInstance(System.Type.GetType("System.Object"),rng.Count,1);
-			for(int i=0;i<rng.Count;i++)
+			System.Array newArr = System.Array.CreateInstance(System.Type.GetType("System.Object"),rng.Rows.Count,1);
+			for(int i=0;i<rng.Rows.Count;i++)
 			{
 				object tempObj = rng[i,0] == null ? "" : rng[i,0].Value;
 				newArr.SetValue(tempObj,i,0);
@@ -1572,14 +1572,16 @@ namespace SPGKBSHdlr
 			for(int i=0;i<rngSource.Rows.Count;i++)
 			{
 				IRange rngDest = this.spgBook.Worksheets[SPGKBSProjectHdlr.DataSheetName].Cells[destTableName]; 
-				// Reads of an empty cell have a null Value, so a blank key or cell in the source
-				// throws here and stops the import part way through.
+				// An empty spare row (blank key) is skipped, and a blank cell is read as an empty
+				// string.
+				if ((rngSource[i,0]).Value == null)
+					continue;
 				keyName = ((rngSource[i,0]).Value).ToString();
 				valArr = new string[rngSource.Columns.Count];
 
 				for(int j=0;j<rngDest.Columns.Count;j++)
 				{
-					valArr[j] =((rngSource[i,j]).Value).ToString();
+					valArr[j] = ((rngSource[i,j]).Value == null) ? String.Empty : ((rngSource[i,j]).Value).ToString();
 				}
 				this.SetDBData(rngDest,keyName,valArr,true);
 			}
@@ -1600,9 +1602,8 @@ namespace SPGKBSHdlr
 			{
 				for(int j =0; j < rng.Columns.Count;j++)
 				{
-					// A blank cell has a null Value, so ToString throws here. Every cell of the
-					// table must hold a value.
-					arrVal[i,j] = ((rng.Cells[i,j].Value).ToString()); 
+					// A blank cell has a null Value and is read as an empty string.
+					arrVal[i,j] = (rng.Cells[i,j].Value == null) ? String.Empty : ((rng.Cells[i,j].Value).ToString()); 
 				}
 			}
 			return arrVal;
