@@ -583,7 +583,7 @@ namespace ControlPanel
                 uint mantissa = value & 0x007FFFFF;
 
                 int sig = sign == 0 ? 1 : -1;
-                valueRet = (float)(sig * (1.0f + mantissa / (float)(1 << 23)) * Math.Pow(2, (int)exponent - 127));
+                valueRet = BitConverter.ToSingle(BitConverter.GetBytes(value), 0);
             }
         }	// end of function ComFloatRead
 
