@@ -1660,9 +1660,9 @@ namespace ControlPanel
 			this.ctrlAlgoType = CtrlAlgoType.UNKNOWN ;
 			ctrlRegVal        = 0xFF ;
 			
-			// stRParam is not cleared here, unlike the other lists, so it keeps growing with names
-			// across reconnects.
+			// All parameter lists are cleared here, so names do not pile up across reconnects.
 			this.rtParam.Clear();
+			this.stRParam.Clear();
 			this.stParam.Clear();
 			this.dyParam.Clear();
 			this.gpParam.Clear();
@@ -1761,7 +1761,7 @@ namespace ControlPanel
 							// from the target, and any difference from the saved value aborts the
 							// connect, because every scale factor is derived from them.
 							bool constFlag = IsOfType(pt.Type, ParamType.CONST);
-							if(constFlag)
+							if(constFlag && pt.Code != PARAMINDEX.NOT_REQ_FROM_TGT)
 							{
 								pt.TargetVal = moncomObj.GetParamValue(pt);
 								if(loadParam is float)
