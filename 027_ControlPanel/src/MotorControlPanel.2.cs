@@ -1552,6 +1552,12 @@ namespace ControlPanel
                     return false;
                 }
 
+                if (cbVar1.SelectedItem == null)
+                {
+                    ShowMessage("Select Graph Parameter", true);
+                    return false;
+                }
+
                 // When neither the automatic nor the manual option is checked, no trigger fields
                 // are written, but the graph data is still reloaded.
                 if(rbAutomatic.Checked)
