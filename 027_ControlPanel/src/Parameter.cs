@@ -286,7 +286,7 @@ namespace ControlPanel
             set
             {
                 // check for null
-                if (TargetVal != null)
+                if (TargetVal != null && value != null)
                 {
                     // check for string
                     if (value is string)
