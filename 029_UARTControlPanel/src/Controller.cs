@@ -118,10 +118,13 @@ namespace UARTControlPanel
                 if (showResetMesg)
                 {
                     resetResult = MotorControlPanel.ResetMessage();
-                    // Cancel returns true without reporting a state change, and the port opened
-                    // above stays open.
+                    // Cancel closes the port opened above and returns true without reporting a
+                    // state change.
                     if (resetResult == DialogResult.Cancel)
+                    {
+                        SerialCom.Close();
                         return true;
+                    }
                 }
                 // When no prompt is shown, resetResult keeps its default of Yes, so true is
                 // passed.
@@ -129,6 +132,7 @@ namespace UARTControlPanel
                 if (!ret)
                 {
                     errorMessage = CANCommAPI.GetErrorMessage();
+                    SerialCom.Close();
                     throw new Exception(errorMessage);
                 }
                 cTrap = CTrapHandled.YES;
