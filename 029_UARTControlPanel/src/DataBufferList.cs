@@ -42,7 +42,7 @@ namespace UARTControlPanel
 		}
 	
 		/// <summary>
-		/// Does not take LockObj, so it can run while GetReadingBuffer trims the list on another
+		/// Takes LockObj, so it cannot run while GetReadingBuffer trims the list on another
 		/// thread.
 		/// </summary>
 		public void AddData(DATA data)
@@ -51,6 +51,8 @@ namespace UARTControlPanel
 			DataBuffer buffer = null;
 			DataBuffer newBuffer =null;
 
+			lock(LockObj)
+			{
 			if (bufferList.Count == 0)
 			{
 				buffer = new DataBuffer();
@@ -90,6 +92,7 @@ namespace UARTControlPanel
 					TraceManager.Instance.SetRec();
 				}//else
 			}//else
+			}//lock
 
 		}//func AddData
 
