@@ -34,9 +34,14 @@ namespace UARTControlPanel.Downloader
                 return false;
             }
 
-            // Waits at most 80 seconds; if the tool is still running, reading ExitCode throws
-            // InvalidOperationException.
-            p.WaitForExit(80000);
+            // Waits at most 80 seconds; if the tool is still running, it is stopped and the
+            // download fails.
+            if (!p.WaitForExit(80000))
+            {
+                try { p.Kill(); } catch (InvalidOperationException) { } catch (System.ComponentModel.Win32Exception) { }
+                errorMesg = "Download failed ";
+                return false;
+            }
 
             if(p.ExitCode == 0)
             {
@@ -73,7 +78,12 @@ namespace UARTControlPanel.Downloader
                 return false;
             }
 
-            p.WaitForExit(80000);
+            if (!p.WaitForExit(80000))
+            {
+                try { p.Kill(); } catch (InvalidOperationException) { } catch (System.ComponentModel.Win32Exception) { }
+                errorMesg = "Download failed ";
+                return false;
+            }
 
             if (p.ExitCode == 0)
             {
