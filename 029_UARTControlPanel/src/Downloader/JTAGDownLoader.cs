@@ -9,10 +9,10 @@ namespace UARTControlPanel.Downloader
 		/// </summary>
 		public bool Download(string imagePath ,string targetName , string portName ,out string errorMesg  )
 		{
-			CANCommAPI.DownloadToTgt(imagePath,1);
+			bool ret = CANCommAPI.DownloadToTgt(imagePath,1);
 
 			errorMesg = CANCommAPI.GetErrorMessage();
-			return true;
+			return ret;
 		}
 
 		public bool Reset(string imagePath ,string targetName , string portName,out string errMesg)
