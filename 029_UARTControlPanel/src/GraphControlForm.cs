@@ -379,9 +379,9 @@ namespace UARTControlPanel
 				}
 			}
 			
-			if (tmpIndex > GraphConfig.MaxZoomIndex)
+			if (tmpIndex < GraphConfig.MaxZoomIndex)
 				tmpIndex = GraphConfig.MaxZoomIndex;
-			else if (tmpIndex < GraphConfig.MinZoomIndex)
+			else if (tmpIndex > GraphConfig.MinZoomIndex)
 				tmpIndex = GraphConfig.MinZoomIndex;
 
 
@@ -414,11 +414,11 @@ namespace UARTControlPanel
 			
 			// Only the button at the reached limit is disabled. Both are enabled again once value
 			// lies strictly between the limits.
-			if(value >= GraphConfig.MaxZoomIndex)	//Check for Zoom In
+			if(value <= GraphConfig.MaxZoomIndex)	//Check for Zoom In
 			{
 				btnZoomPlus.Enabled = false;
 			}
-			else if(value <= GraphConfig.MinZoomIndex)	//Check for Zoom Out
+			else if(value >= GraphConfig.MinZoomIndex)	//Check for Zoom Out
 			{
 				btnZoomMinus.Enabled = false;
 			}
