@@ -355,12 +355,13 @@ namespace UARTControlPanel
 					Parameter param = (Parameter)parameters[key];
 					bytes[0] = (byte)COMMANDS.SET;
 					bytes[1] = param.Addr;
+					errorFlag = false;
 					switch(key)
 					{
 						case CCBHParamAddress.VOLTAGE_INCR:
 							ParseString(sensorLessParams.TxtVoltageIncr.Text.Trim(),out errorFlag,out data);
-							// errorFlag is ignored. An empty or non-numeric box leaves data at 0,
-							// which is then sent and stored in param.Value.
+							// An empty or non-numeric box sets errorFlag, and that parameter is
+							// then neither sent nor stored in param.Value.
 							tempValue = GetTargetValue(data,CCBHParamAddress.VOLTAGE_INCR,param.Scale);
 							break;
 						case CCBHParamAddress.FREQ_INCR:
@@ -399,6 +400,8 @@ namespace UARTControlPanel
 							tempValue = GetTargetValue(data,CCBHParamAddress.START_DUTY_CYCLE,param.Scale);
 							break;
 					}
+					if(errorFlag)
+						continue;
 					param.Value = data;
 					// DIRECTION has no case in the switch above, so data keeps whatever the
 					// previous key parsed and that value is stored in param.Value. Only the wire
@@ -454,8 +457,8 @@ namespace UARTControlPanel
 						return  (short)(scale/data);
 				case CCBHParamAddress.PROP_GAIN:
 					// Proportional gain resolution is 1/512 (0.001953125). Example: 1.0 sends 512,
-					// and the limit of 64 sends 32768, which wraps to -32768.
-					return (short)(data/0.001953125f);
+					// and the limit of 64 is capped at 32767.
+					return (short)Math.Min(data/0.001953125f, short.MaxValue);
 				case CCBHParamAddress.INTEG_GAIN:
 					// Integral gain is Q15: 1.0 maps to 32767 and 0.5 to 16384.
 					return (short)(Math.Round(data*32767));
@@ -1353,14 +1356,13 @@ namespace UARTControlPanel
 		/// <param name="flag"></param>
 		private void DisableControls(bool flag)
 		{
-			// Only disabling acts. A false argument neither re-enables the boxes nor restores
-			// their text.
+			// A false argument re-enables the boxes; their text is kept.
 			if(flag)
 			{
 				txtCurrentRef.Text = txtpropGain.Text = txtIntegGain.Text = "XXXX";
-				txtCurrentRef.Enabled = txtpropGain.Enabled = txtIntegGain.Enabled = !flag;
-				sensorLessParams.DisableControls(flag);
 			}
+			txtCurrentRef.Enabled = txtpropGain.Enabled = txtIntegGain.Enabled = !flag;
+			sensorLessParams.DisableControls(flag);
 		}
 		/// <summary>
 		/// Parses the string to data
@@ -1455,6 +1457,7 @@ namespace UARTControlPanel
 			{
 				offSets[totalGraphSelected] = 0;
 				scaling[totalGraphSelected] = GetScaleValue(CCBHParamAddress.START_DUTY_CYCLE);//granularity
+				scaleAddr[totalGraphSelected] = CCBHParamAddress.START_DUTY_CYCLE;
 				graphNames[totalGraphSelected++] = "PIout";
 			}
 
