@@ -1004,8 +1004,8 @@ namespace UARTControlPanel
                 case SCBHParamAddress.PROP_GAIN:
                     // Proportional gain is a fixed-point count in steps of 1/512 (0.001953125),
                     // the same constant as GetScaleValue(PROP_GAIN). For example, 1.5 becomes 768,
-                    // and the maximum of 64 becomes 32768, which wraps the Int16 cast to -32768.
-                    return (Int16)(data / 0.001953125f);
+                    // and the maximum of 64 is limited to the largest Int16 count, 32767.
+                    return (Int16)Math.Min(data / 0.001953125f, Int16.MaxValue);
                 case SCBHParamAddress.INTEG_GAIN:
                     // Integral gain is sent as a fraction of 32767, so 0.5 becomes 16383 and the
                     // maximum of 1 becomes 32767. AssingGetValues divides by 32767.0 on read-back
@@ -1246,9 +1246,9 @@ namespace UARTControlPanel
             param = (Parameter)parameters[SCBHParamAddress.SLEW_RATE];
             if (param != null)
             {
-                param.MinValue = 0;
-                // The slew-rate maximum is fPWM * speedScale, capped at 30000. This also lowers
-                // the minimum from 4 to 0.
+                param.MinValue = (float)Math.Ceiling(GetScaleValue(SCBHParamAddress.SLEW_RATE) / Int16.MaxValue);
+                // The slew-rate maximum is fPWM * speedScale, capped at 30000. The minimum is
+                // the smallest rate whose raw count fits in an Int16.
                 param.MaxValue = (fPWM * speedScale > 30000) ? 30000 : ((float)(fPWM * speedScale));
                 
             }
