@@ -575,8 +575,9 @@ namespace UARTControlPanel
 					buffer[0] = (byte)COMMANDS.SET;
 					buffer[1] = datastruct.Addr;
 
-					// An unparsable or empty box leaves val at 0. That value is then converted and
-					// sent like any other.
+					// An unparsable or empty box sets errorFlag, and that parameter is then not
+					// sent.
+					errorFlag = false;
 					switch(param)
 					{
 						case SCBHParamAddress.SLEW_RATE : 	
@@ -628,6 +629,8 @@ namespace UARTControlPanel
 						default : break;
 
 					}
+					if(errorFlag)
+						continue;
 					// Value is updated for every key, including DIRECTION, which keeps the val
 					// left over from the previous iteration.
 					datastruct.Value = val;
@@ -700,11 +703,11 @@ namespace UARTControlPanel
 												  {
 													  return (short)(scale/data);
 												  }
-				case SCBHParamAddress.SLEW_RATE : return (short)((1.0f/data)*scale);
+				case SCBHParamAddress.SLEW_RATE : return (short)Math.Min((1.0f/data)*scale, short.MaxValue);
 
 				// The step is 128/65536 ≈ 0.00195, so a gain of 1.0 gives 512 and the maximum of
-				// 64 gives 32768.
-				case SCBHParamAddress.PROP_GAIN :return (short)(data/(128.0f/65536.0f));
+				// 64 is held at 32767.
+				case SCBHParamAddress.PROP_GAIN :return (short)Math.Min(data/(128.0f/65536.0f), short.MaxValue);
 
 				// This is a Q15 fraction: 0.5 gives 16383, and 1.0 gives 32767.
 				case SCBHParamAddress.INTEG_GAIN : return (short)(data*32767);
@@ -1566,7 +1569,6 @@ namespace UARTControlPanel
 			{
 				scales[graphCount] = 4;
 				scaleAddr[graphCount] = SCBHParamAddress.DIRECTION;
-				ID[graphCount++] = "CompareValue";
 				ID[graphCount++] = "PIout";
 			}
 
