@@ -573,8 +573,8 @@ namespace UARTControlPanel
                 case SCCBHParamAddress.PROP_GAIN_SPEED:
                     // The proportional gains use a fixed step of 1/512 (0.001953125). For example,
                     // 1.5 is sent as 768, and the 64.0 maximum would be 32768, one past
-                    // short.MaxValue.
-                    return (short)(data / 0.001953125);
+                    // short.MaxValue, so the word is capped at short.MaxValue.
+                    return (short)Math.Min(data / 0.001953125, short.MaxValue);
                 case SCCBHParamAddress.INTEG_GAIN_SPEED:
                 case SCCBHParamAddress.INTEG_GAIN_CURRENT:
                     // The integral gains are Q15 fractions of 32767. For example, 0.5 gives
@@ -807,7 +807,7 @@ namespace UARTControlPanel
             param = (Parameter)parameters[SCCBHParamAddress.SLEW_RATE];
             if (param != null)
             {
-                param.MinValue = 0;
+                param.MinValue = 4.0f;
                 // The slew-rate limit is fPWM times speedScale, capped at 30000. For example,
                 // 20000 × 2 = 40000 is capped to 30000.
                 param.MaxValue = (float)((fPWM * speedScale) > 30000 ? 30000 : (fPWM *speedScale));
