@@ -430,6 +430,7 @@ namespace UARTControlPanel
 
 					dataBuffer[0]								= (byte) COMMANDS.SET;
 					dataBuffer[1]								= curParam.Addr;
+					errorFlag									= false;
 
 					switch( param )
 					{
@@ -504,6 +505,12 @@ namespace UARTControlPanel
 							targetValue							= GetTargetValue( data, VCBHParamAddress.START_DUTY_CYCLE, curParam.Scale );
 						}
 							break;
+					}
+
+					// A box that is empty or not numeric is not sent, and its stored value is kept.
+					if( errorFlag )
+					{
+						continue;
 					}
 
 					curParam.Value						= data;
