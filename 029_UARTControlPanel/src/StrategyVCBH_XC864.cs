@@ -67,6 +67,7 @@ namespace UARTControlPanel
 		const int NomOfGraphs = 3;
 		bool cmdServiced = false;
 		int cmdReqCount = 0;
+		int getReqCount = 0;
 		COMMANDS curCommand = COMMANDS.INIT;
 		System.Windows.Forms.Timer cmdTimer = new System.Windows.Forms.Timer();
 		enum VCBHParamAddress : byte
@@ -134,9 +135,9 @@ namespace UARTControlPanel
 			getTimer.Tick += new System.EventHandler(getTimer_Tick);
 		}
 		/// <summary>
-		/// Polls until every parameter has been answered. Direction is marked as done first, so it
-		/// is never re-requested here. Each missing one is asked for again with a 100 ms sleep on
-		/// the UI thread.
+		/// Polls until every parameter has been answered or CommandTryCount rounds have passed.
+		/// Direction is marked as done first, so it is never re-requested here. Each missing one is
+		/// asked for again with a 100 ms sleep on the UI thread.
 		/// </summary>
 		private void getTimer_Tick(object sender, System.EventArgs e)
 		{
@@ -153,7 +154,7 @@ namespace UARTControlPanel
 				}
 			}
 
-			if ( allDone)
+			if ( allDone || ++getReqCount >= CommandTryCount)
 			{
 				getTimer.Stop();
 			}
@@ -309,6 +310,7 @@ namespace UARTControlPanel
 				param.DataIntact = false;
 			}
 
+			getReqCount = 0;
 			byte[] getBuf = new byte[4];
 			foreach(Parameter param in parameters.Values)
 			{			
