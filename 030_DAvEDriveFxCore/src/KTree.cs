@@ -66,7 +66,7 @@ namespace DAvEDriveFxCore
 			tNode.NDISFilePath = ndisFilePath;
 			tNode.parent = this;
 			
-			if(tNode.ndInfo.tgtPath.Trim() != "")
+			if(tNode.ndInfo.tgtPath != null && tNode.ndInfo.tgtPath.Trim() != "")
 			{
 				if(tNode.ndInfo.IsSelection() || tNode.ndInfo.IsGroup())
 				{
