@@ -84,7 +84,10 @@ namespace DAvEDriveFxCore
 					nodeTextReader.Close ();
 				}				
 			}		
-			catch{}		
+			catch
+			{
+				WorkspaceMgr.Instance.ErrHandler.ShowError ("Generate Project File","Generate Project File","Error in reading the project file template.",Severity.Error);
+			}		
 		}
 
 		/// <summary>
@@ -159,11 +162,10 @@ namespace DAvEDriveFxCore
 								SectionCmd sectCmd = new SectionCmd (secName,secCondLine);
 								ParseScript (sectCmd.arrayScriptDefCmd);
 								paramArrayScriptDefCmd.Add (sectCmd);
+								continue;
 							}
-							// A Section end tag falls through to continue without returning, so
-							// commands after a Section's closing tag are added to the Section's
-							// list.
-							continue;
+							// A Section end tag ends the nested call for that Section's block.
+							return;
 						case "VarInfo":
 							// Six positional attributes; the two flags must parse as booleans or
 							// the whole parse stops through the catch below.
