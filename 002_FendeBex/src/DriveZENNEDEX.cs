@@ -641,6 +641,10 @@ namespace FendeBex
 
             // The first matching pair wins. Example: PSHL = 1 and PSLL = 1 sets only PSL00_dv. Any
             // combination not listed falls through to PSL11_dv.
+            SetV("PSL00_dv", false);
+            SetV("PSL01_dv", false);
+            SetV("PSL10_dv", false);
+            SetV("PSL11_dv", false);
             if ((GetInt("PSHL") == 1) && (GetInt("PSLL") == 1))
                 SetV("PSL00_dv", true);
             else if ((GetInt("PSHL") == 1) && (GetInt("PSLH") == 1))
@@ -693,6 +697,8 @@ namespace FendeBex
             // Releases the previously selected pin and claims the current one. This depends on
             // OldPortPin being saved before EnInvPortPin is overwritten.
             SetV("Disable" + GetString("OldPortPin"), 1);
+            SetV("Enable" + GetString("OldPortPin"), 0);
+            SetV("Disable" + GetString("EnInvPortPin"), 0);
             SetV("Enable" + GetString("EnInvPortPin"), 1);
             SetV("PortPinOFF", "RESET_" + GetString("EnInvPortPin"));
             SetV("PortPinON", "SET_" + GetString("EnInvPortPin"));
