@@ -168,6 +168,16 @@ namespace DAvE.Tests
 		}
 
 		[Fact]
+		public void Foc878UserSpeedGainReachesItsHexGainAtOnce()
+		{
+			XMLNETKBSProject prj = Open("Foc878");
+			prj.SendEvent("ControlAlgoZENNEDEX", "optUserPI", "Click", "True");
+			prj.SendEvent("ControlAlgoZENNEDEX", "txtSpeedFOCPGain", "Change", "2");
+			// 2 * 512 - 1, from this update's gain, not the previous one.
+			Assert.Equal("0x3FF", prj.GetVar("ControlAlgoZENNEDEX.DEFAULT_SPEED_KP"));
+		}
+
+		[Fact]
 		public void Foc878FunctionSpeedGainBoxSelectsItsFunction()
 		{
 			XMLNETKBSProject prj = Open("Foc878");
