@@ -2322,6 +2322,10 @@ namespace NormeMex
                     e.Cancel = true;
                     return;
                 }
+                // An editor whose save failed has cancelled the close and stays open with its
+                // edits, so the workspace stays open too.
+                if (e.Cancel)
+                    return;
                 saveIdeOptionals();
                 // When hosted by another application, the workspace is left open for the host;
                 // only the window layout is saved.
