@@ -107,6 +107,16 @@ namespace DAvE.Tests
 		}
 
 		[Fact]
+		public void ConditionalInsideATakenElseKeepsItsOwnElse()
+		{
+			File.AppendAllText(Path.Combine(kbRoot, "Devices", "Block", "CGen", "Templates", "main.c"),
+				"#if DAVECG_ControlAlgoZENNEDEX.BEMF\n#define SENSOR \"back-EMF\"\n#else\n" +
+				"#if DAVECG_ControlAlgoZENNEDEX.SPEED_CTRL\n#define LOOP \"speed\"\n#else\n#define LOOP \"voltage\"\n#endif\n#endif\n");
+			Assert.Equal("", WorkspaceMgr.Instance.Generate(prj));
+			Assert.Contains("#define LOOP \"voltage\"", Output(prj, "main.c"));
+		}
+
+		[Fact]
 		public void NewProjectGeneratesCThatBuildsInHallAndSensorlessMode()
 		{
 			Assert.Equal("", WorkspaceMgr.Instance.Generate(prj));
