@@ -148,6 +148,18 @@ namespace DAvE.Tests
 		}
 
 		[Fact]
+		public void RemovingAProjectBeforeTheActiveOneKeepsThatProjectActive()
+		{
+			IDEWorkSpace ws = IDEWorkSpace.SingleInstance;
+			ws.AddNewProject("two", dir + "demo/two.dpr", "gcc", "Host");
+			ws.AddNewProject("three", dir + "demo/three.dpr", "gcc", "Host");
+			ws.ActiveProjectIndex = 1;
+			ws.CurrentProjectIndex = 0;
+			ws.RemoveProject();
+			Assert.Equal("two", ws.ActiveProject.ProjectName);
+		}
+
+		[Fact]
 		public void AddedFileIsCreatedAndKeptInTheProjectFile()
 		{
 			IDEFileManager files = Active.fileManager;
