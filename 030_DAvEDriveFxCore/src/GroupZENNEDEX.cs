@@ -113,6 +113,7 @@ namespace DAvEDriveFxCore
 				this.BuildMaps();
 			}
 
+			if(gvt.vars != null)
 			foreach(GlobVar gVar in gvt.vars)
 			{
 				if(gVar.type == "OUT")
