@@ -768,6 +768,7 @@ namespace DAvEDriveFxCore
 			try 
 			{
 				fs = GetFileStream(CurSlnPath + CurSlnName + ".davws", true);
+				curWSSavedOnce = true;
 				XmlTextWriter wspaceXmlWr = new XmlTextWriter(fs, null);
 				wspaceXmlWr.Formatting = Formatting.Indented;
 				wspaceXmlWr.Indentation = 10;
@@ -855,10 +856,10 @@ namespace DAvEDriveFxCore
 				w.WriteStartDocument();
 				w.WriteStartElement("Workspace");
 				w.WriteStartElement("Project");
-				// The IDE workspace always points at "Source\Motor.dpr" under the active project,
-				// made relative by replacing the workspace path with ".\". A null active project
-				// ends in the catch, which returns "".
-				string	relTgtFldrName	= curActiveProject.ProjectDir + @"Source\Motor.dpr";
+				// The IDE workspace points at the active project's "Source\<name>.dpr", made
+				// relative by replacing the workspace path with ".\". A null active project ends in
+				// the catch, which returns "".
+				string	relTgtFldrName	= curActiveProject.ProjectDir + @"Source\" + curActiveProject.ProjectName + ".dpr";
 				relTgtFldrName		= relTgtFldrName.Replace(curSlnPath, ".\\");
 				w.WriteAttributeString("Name",	curActiveProject.ProjectName);
 				w.WriteAttributeString("Path",	relTgtFldrName);
@@ -935,6 +936,7 @@ namespace DAvEDriveFxCore
 			prjInfos.Clear();
 			isNewWS				= false;
 			isWSSavedOnce		= false;
+			curWSSavedOnce		= false;
 		}
 		
 		/// <summary>
