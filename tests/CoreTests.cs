@@ -55,6 +55,18 @@ namespace DAvE.Tests
 		}
 
 		[Fact]
+		public void KTreeTakesALeafWithoutTargetPath()
+		{
+			File.WriteAllText(dir + "root.ndis", "<NDIS Name=\"Root\" Type=\"SELECTION\"><TargetPath>.\\Sel\\</TargetPath></NDIS>");
+			File.WriteAllText(dir + "Sel/motor.ndis", "<NDIS Name=\"Motor\" Type=\"ZENNEDEX\"><ZENNEDEX Type=\"XMLNET\" Key=\"k\" Version=\"1.0\"/></NDIS>");
+
+			KTree tree = new KTree();
+			tree.FormKTree(dir + "root.ndis");
+
+			Assert.Same(tree.SearchKTreeNode("root"), tree.SearchKTreeNode("motor").parent);
+		}
+
+		[Fact]
 		public void RelativeTargetPathsResolveAgainstTheNdisFolder()
 		{
 			string root = "/kb/sub/child.ndis";
@@ -119,6 +131,29 @@ namespace DAvE.Tests
 
 			// A workspace that never opened its file closes too.
 			mgr.CloseWorkspace(false);
+		}
+
+		[Fact]
+		public void SaveWorkspaceOfANewWorkspaceWritesItWhole()
+		{
+			WorkspaceMgr mgr = WorkspaceMgr.Instance;
+			// A workspace just made, not yet saved in this session.
+			mgr.CloseWorkspace(false);
+			mgr.prjOrder.Clear();
+			mgr.CurSlnPath = dir;
+			mgr.CurSlnName = "Ws";
+			Project prj = NewProject("CoreP2", dir + "CoreP2");
+			Directory.CreateDirectory(prj.ProjectDir);
+			mgr.AddProject("CoreP2", ref prj);
+			mgr.prjOrder.Add("CoreP2");
+
+			mgr.SaveWorkspace();
+			mgr.CloseWorkspace(false);
+
+			XmlDocument ws = new XmlDocument();
+			ws.Load(dir + "Ws.davws");
+			Assert.Equal("CoreP2", ((XmlElement)ws.SelectSingleNode("/DAvEWorkspace/Projects/ProjectInfo")).GetAttribute("Name"));
+			Assert.True(File.Exists(dir + "CoreP2/CoreP2.davprj"));
 		}
 	}
 }
