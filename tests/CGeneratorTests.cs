@@ -249,6 +249,22 @@ namespace DAvE.Tests
 		}
 
 		[Fact]
+		public void CommandsAfterASectionStayOutsideIt()
+		{
+			string tmpl = Path.Combine(kbRoot, "Section_Template.xml");
+			File.WriteAllText(tmpl, "<UserTemplate><PrjFileTemplate><Section Name=\"S\" Include=\"False\"><Print Text=\"in\" Modify=\"\" Indent=\"\"/></Section>"
+				+ "<Print Text=\"after\" Modify=\"\" Indent=\"\"/></PrjFileTemplate></UserTemplate>");
+			ScriptDef def = new ScriptDef(tmpl);
+
+			MemoryStream mem = new MemoryStream();
+			StreamWriter w = new StreamWriter(mem);
+			foreach (ScriptDefCmd cmd in def.arrayScriptDefCmd)
+				cmd.proc(w);
+			w.Flush();
+			Assert.Equal("after" + w.NewLine, System.Text.Encoding.UTF8.GetString(mem.ToArray()));
+		}
+
+		[Fact]
 		public void EachGeneratorGetsItsOwnArgumentsAndAMissingManifestIsReported()
 		{
 			string ndis = File.ReadAllText(XmlNetKb.NdisPath(kbRoot)).Replace("</Generators>",
