@@ -35,8 +35,8 @@ namespace DAvE3FxCore
 
 
 		/// <summary>
-		/// Any failure while loading or parsing is swallowed here, leaving the lists that were not
-		/// reached null.
+		/// A failure while loading or parsing is reported here; the lists that were not reached
+		/// stay null.
 		/// </summary>
 		public ScriptDef(string prjTmplFile)
 		{
@@ -98,7 +98,7 @@ namespace DAvE3FxCore
 			}
 			catch
 			{
-
+				WorkspaceMgr.Instance.ErrHandler.ShowError("Generate Project File", "Generate Project File", "Error in reading the project file template.", Severity.Fatal);
 			}
 		}
 
