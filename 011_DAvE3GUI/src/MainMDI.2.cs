@@ -564,9 +564,9 @@ namespace DAvE3GUI
                                 // project it replaced.
                                 WorkspaceMgr.Instance.SeltdPrjToSeltcnPrjMap.Add(selTreePrj.GetHashCode(), refTreePrj);
                                 // The selection project is swapped into the top-level project in
-                                // place of the current one, so later saves and searches see the
+                                // place of the referenced one, so later saves and searches see the
                                 // selected component instead of the selection node.
-                                Utility.Instance.ReplacePrj(ref topPrj, ref prj, ref selTreePrj);
+                                Utility.Instance.ReplacePrj(ref topPrj, ref refTreePrj, ref selTreePrj);
                                 WorkspaceMgr.Instance.SaveProject(refIATPrj.ProjectName);
                                 ShowProgressBar();
                                 try
