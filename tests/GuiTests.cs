@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -252,6 +253,39 @@ namespace DAvE.Tests
 
 			string copied = File.ReadAllText(Path.Combine(dir + "New", "P2.davprj"));
 			Assert.Contains("<ProjectName>P2</ProjectName>", copied);
+		}
+
+		[Fact]
+		public void ComponentWhoseIconIsMissingIsStillOffered()
+		{
+			KTreeNode node = new KTreeNode();
+			node.NDISFilePath = dir + "Motor.ndis";
+			node.ndInfo.name = "Motor";
+			node.ndInfo.icon = "Missing.png";
+			Hashtable nodes = new Hashtable();
+			nodes.Add(node.NDISFilePath, node);
+
+			SelectionDialog dlg = new SelectionDialog(ref nodes);
+
+			Assert.Equal(1, ((Hashtable)typeof(SelectionDialog).GetField("selNodeTable", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg)).Count);
+			dlg.Dispose();
+		}
+
+		[Fact]
+		public void ComponentWhoseHandlerFailsIsNotMarkedConfigured()
+		{
+			File.WriteAllText(dir + "root.ndis", "<NDIS Name=\"Root\" Type=\"SELECTION\"><TargetPath>P1\\</TargetPath></NDIS>");
+			File.WriteAllText(dir + "P1" + Path.DirectorySeparatorChar + "None.ndis", "<NDIS Name=\"None\" Type=\"ZENNEDEX\"><TargetPath>.\\None.xml</TargetPath><ZENNEDEX Type=\"None\" Version=\"1.0\" /></NDIS>");
+			WorkspaceMgr.Instance.RootNDISPath = dir + "root.ndis";
+			WorkspaceMgr.Instance.kTreeRoot = new KTree();
+			WorkspaceMgr.Instance.kTreeRoot.FormKTree(WorkspaceMgr.Instance.RootNDISPath);
+			KTreeNode node = WorkspaceMgr.Instance.SearchKNode(dir + "P1" + Path.DirectorySeparatorChar + "None.ndis");
+			WorkspaceMgr.Instance.prjInfos.Add("Gui", new ProjectInfo());
+
+			Project prj = new ProjectCon().CreateProject("Gui", "None", dir, ref node, true);
+
+			WorkspaceMgr.Instance.prjInfos.Remove("Gui");
+			Assert.False(prj.configured);
 		}
 
 		private static void XmlTextWriterNone(Project prj)
