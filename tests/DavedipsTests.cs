@@ -180,7 +180,7 @@ namespace DAvE.Tests
 			Drop(irtab, list, new DataObject(DataFormats.Text, "T0"), grid.GetCellBounds(0, 2));
 			close.Dispose();
 
-			Assert.Equal(new[] { "T0~3~1~0~-1", "ADC~1~0~3~-1", "T0~0~0~1~0" }, changes);
+			Assert.Equal(new[] { "T0~3~1~2~1", "ADC~1~0~3~-1", "T0~0~0~3~1" }, changes);
 			DataTable table = (DataTable)grid.DataSource;
 			Assert.Equal(new object[] { "Level 3", "", "" }, table.Rows[0].ItemArray);
 			Assert.Equal(new object[] { "Level 1", "ADC", "" }, table.Rows[2].ItemArray);
