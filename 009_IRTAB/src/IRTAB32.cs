@@ -378,7 +378,8 @@ namespace IRTAB
 									// The old fields hold the level and group of the source cell.
 									LGNData =  (string)e.Data.GetData(DataFormats.Text) + ItemSep + CurLevel + ItemSep + CurGroup + ItemSep + oldLevel + ItemSep + oldGroup ; 
 									oldLevel = CurLevel; oldGroup = CurGroup;
-									Changed(this, e);
+									if (Changed != null)
+										Changed(this, e);
 								}
 							}
 							else if (e.Data.GetData(typeof(ListViewItem)) is ListViewItem)
@@ -394,7 +395,8 @@ namespace IRTAB
 								// non-interrupting list.
 								LGNData =  lvw.Text + ItemSep + CurLevel + ItemSep  + CurGroup + ItemSep + oldLevel + ItemSep + "-1"  ; 
 								oldLevel = CurLevel; oldGroup = CurGroup;
-								Changed(this, e);
+								if (Changed != null)
+									Changed(this, e);
 							}
 						}
 					}
@@ -419,7 +421,8 @@ namespace IRTAB
 						curGroup = 0;
 						LGNData =  (string)e.Data.GetData(DataFormats.Text) + ItemSep + curLevel + ItemSep + curGroup + ItemSep + oldLevel + ItemSep + oldGroup ; 
 						oldLevel = 0 ; oldGroup = 0;
-						Changed(this, e);
+						if (Changed != null)
+							Changed(this, e);
 					}
 					((DataTable)dataGridIRT.DataSource).AcceptChanges();
 				}
