@@ -33,7 +33,8 @@ namespace NormeMex
 		/// </summary>
 		protected override void Dispose( bool disposing )
 		{
-			_inst = null;
+			if(_inst == this)
+				_inst = null;
 			if( disposing )
 			{
 				if (components != null) 
