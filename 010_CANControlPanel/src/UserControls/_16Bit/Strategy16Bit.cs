@@ -370,7 +370,7 @@ namespace CANControlPanel.UserControls._16Bit
         {
             Int16 tempRes = 0;
             tempRes = (Int16)((resData << 8) & 0xFF00);
-            resData = (short)(tempRes + (resData >> 8));
+            resData = (short)(tempRes + ((resData >> 8) & 0xFF));
             return resData;
         }
 
