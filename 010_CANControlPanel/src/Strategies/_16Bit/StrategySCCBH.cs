@@ -178,18 +178,19 @@ namespace CANControlPanel.Strategies._16Bit
                 scaleAddr[i] = SCCBHParamAddress.DIRECTION;
                 tracenames[i++] = "CompareValue";
             }
-            // Bits 0x40 and 0x80 each fill one slot. The slots filled
-            // here leave scaleAddr unchanged.
+            // Bits 0x40 and 0x80 each fill one slot, shown unscaled like the compare value.
             if ((0x40 & data) == 0x40 && i < 3)
             {
                 tracecolor[i] = 4;
                 scaling[i] = 1.0f;
+                scaleAddr[i] = SCCBHParamAddress.DIRECTION;
                 tracenames[i++] = "CompareValue";
             }
             if ((0x80 & data) == 0x80 && i < 3)
             {
                 tracecolor[i] = 4;
                 scaling[i] = 1.0f; 
+                scaleAddr[i] = SCCBHParamAddress.DIRECTION;
                 tracenames[i++] = "PIoutSpeed";
             }
             TraceManager.Instance.InitGraphs(tracenames, tracecolor);
