@@ -460,7 +460,7 @@ namespace CANControlPanel.UserControls
                     return (short)((1 / data) * control.Scale);
                 case SCBHParamAddress.PROP_GAIN:
                     // The gain is sent in steps of 1/512. An entry of 1.5 becomes 768.
-                    return (short)(data / 0.001953125f);
+                    return (short)Math.Min(data / 0.001953125f, short.MaxValue);
 
                 case SCBHParamAddress.INTEG_GAIN:
                     // The integral gain is a Q15 fraction. An entry of 0.5 becomes 16383.
