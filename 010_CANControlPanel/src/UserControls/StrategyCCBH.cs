@@ -750,7 +750,7 @@ namespace CANControlPanel.UserControls{
 					
 				// Proportional gain has a step of 1/512, e.g. 1.5 gives 768.
 				case CCBHParamAddress.PROP_GAIN:
-					return (short)(data / 0.001953125f);
+					return (short)Math.Min(data / 0.001953125f, short.MaxValue);
 					
 				// Integral gain is a fraction of 32767, e.g. 0.5 gives 16384 after rounding.
 				case CCBHParamAddress.INTEG_GAIN:
