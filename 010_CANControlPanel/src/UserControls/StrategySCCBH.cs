@@ -478,7 +478,7 @@ namespace CANControlPanel.UserControls
                     return (short)((1 / data) * ui.Scale);
                 case SCCBHParamAddress.PROP_GAIN_CURRENT:
                 case SCCBHParamAddress.PROP_GAIN_SPEED:
-                    return (short)((data) / 0.001953125f);
+                    return (short)Math.Min((data) / 0.001953125f, short.MaxValue);
                 case SCCBHParamAddress.INTEG_GAIN_SPEED:
                 case SCCBHParamAddress.INTEG_GAIN_CURRENT:
                     return (short)Math.Round((data * 0x7fff));
