@@ -755,6 +755,9 @@ namespace CANControlPanel.UserControls{
 				// Integral gain is a fraction of 32767, e.g. 0.5 gives 16384 after rounding.
 				case CCBHParamAddress.INTEG_GAIN:
 					return (short)Math.Round(data * 32767);
+				// The live speed box carries the direction sign, which is sent separately.
+				case CCBHParamAddress.SPEED_REFERENCE:
+					return (short)(Math.Abs(data) / GetScaleValue(CCBHParamAddress.SPEED_REFERENCE));
 				default:
 					return 0;
 			}
