@@ -906,6 +906,9 @@ namespace CANControlPanel.UserControls
                     }                        
                 case VCBHParamAddress.SLEW_RATE:
                     return (short)((1.0f / data) * uiControl.Scale);
+                case VCBHParamAddress.SPEED_REFERENCE:
+                    // The live speed box carries the direction sign, which is sent separately.
+                    return (short)(Math.Abs(data) / GetScaleValue(VCBHParamAddress.SPEED_REFERENCE));
                 default:
                     break;
             }
