@@ -190,6 +190,18 @@ namespace DAvE.Tests
         }
 
         [Fact]
+        public void SetThenGet_XE164KeepsTheLargestGainPositive()
+        {
+            p.Connect("SC,SENSORLESS,XE164");
+            // 64 is the field's maximum: its count is held at 32767 instead of wrapping negative.
+            p.Ui(() => p.Find("txtpropGain").Text = "64");
+            p.Click("btnSetParam");
+            p.Ui(() => p.Find("txtpropGain").Text = "");
+            p.Click("btnGetParam");
+            Assert.True(p.WaitFor(() => p.Find("txtpropGain").Text == "63.896"), p.Text("txtpropGain"));
+        }
+
+        [Fact]
         public void StartStop_RunsTheMotorToTheEndSpeed()
         {
             p.Connect("SC,HALL,XC886");
