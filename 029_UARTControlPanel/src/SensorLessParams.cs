@@ -332,16 +332,16 @@ namespace UARTControlPanel
 		}
 
 		/// <summary>
-		/// Only true has an effect. Passing false neither re-enables the boxes nor restores their
-		/// text.
+		/// True blanks the boxes with "XXXX" and disables them; false enables them again and keeps
+		/// their text.
 		/// </summary>
 		internal void DisableControls(bool flag)
 		{
 			if(flag)
 			{
 				TxtStartFreq.Text = TxtBemfCheckFreq.Text = TxtBemfEndFreq.Text = TxtVoltageIncr.Text = TxtFreqIncr.Text = TxtStartDC.Text = "XXXX";
-				TxtStartFreq.Enabled = TxtBemfCheckFreq.Enabled = TxtBemfEndFreq.Enabled = TxtVoltageIncr.Enabled = TxtFreqIncr.Enabled = TxtStartDC.Enabled = !flag;
 			}
+			TxtStartFreq.Enabled = TxtBemfCheckFreq.Enabled = TxtBemfEndFreq.Enabled = TxtVoltageIncr.Enabled = TxtFreqIncr.Enabled = TxtStartDC.Enabled = !flag;
 		}
 		
         internal void ChangeFreqIncUnit(string rampStr)
