@@ -891,6 +891,7 @@ namespace UARTControlPanel
                 Parameter param = (Parameter)parameters[addr];
                 dataBuf[0] = (byte)COMMANDS.SET;
                 dataBuf[1] = param.Addr;
+                errFlag = false;
                 switch (addr)
                 {
                     case SCBHParamAddress.SLEW_RATE:
@@ -948,8 +949,9 @@ namespace UARTControlPanel
                    
                 }
                 // For DIRECTION, data still holds the previous case's parsed value, because it is
-                // not reset. errFlag from ParseString is not checked, so an unparseable entry
-                // sends 0 as the converted value.
+                // not reset. An empty or unparseable entry sets errFlag and is not sent.
+                if (errFlag)
+                    continue;
                 param.Value = data;
                 // valHi takes the low byte and valLo takes the high byte. They go out as
                 // dataBuf[2] = high byte and dataBuf[3] = low byte, the same big-endian order
