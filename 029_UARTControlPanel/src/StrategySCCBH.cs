@@ -430,12 +430,13 @@ namespace UARTControlPanel
                     Parameter param = (Parameter)parameters[item];
                     buf[0] = (byte)COMMANDS.SET;
                     buf[1] = param.Addr;
+                    parseFlag = false;
 
                     switch (item)
                     {
                         case SCCBHParamAddress.SLEW_RATE:
-                            // If the text does not parse, sdata stays 0 and that value is
-                            // converted and sent.
+                            // If the text does not parse, parseFlag is set and nothing is sent
+                            // for this parameter.
                             ParseString(txtSlewRate.Text.Trim(), out parseFlag, out sdata);
                             // param.Scale is assigned only in AssingGetValues, when the GET reply
                             // for this address arrives. Until then the conversion divides by
@@ -492,6 +493,8 @@ namespace UARTControlPanel
                             break;                       
                          
                     }
+                    if (parseFlag)
+                        continue;
 
                     // The entered value is cached so Data_Validation can restore it after a
                     // rejected edit.
