@@ -354,6 +354,7 @@ namespace UARTControlPanel
 					Parameter paramValue = (Parameter) parameters[paramName];
 					setBuf[0] = (byte) COMMANDS.SET;
 					setBuf[1] = paramValue.Addr;
+					errorFlag = false;
 					switch(paramName)
 					{
 						case VCBHParamAddress.SLEW_RATE:
@@ -396,6 +397,8 @@ namespace UARTControlPanel
 							break;
 
 					}
+					if (errorFlag)
+						continue;
 					
 					// Make sure the value is stored as is, so that the validation on the values entered is correct
 					paramValue.Value = data;
