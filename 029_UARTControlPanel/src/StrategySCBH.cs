@@ -630,7 +630,7 @@ namespace UARTControlPanel
         {
             // The timer is stopped during the scan and restarted only if some parameter has still
             // not been confirmed by a GET reply. This re-requests every 100 ms until all replies
-            // have arrived.
+            // have arrived or 75 rounds have passed.
             this.getTimer.Stop();
 
             bool flag = true;
@@ -644,7 +644,7 @@ namespace UARTControlPanel
                     flag = false;
                 }
             }
-            if (flag)
+            if (flag || ++cmdReqCount >= 75)
             {
                 this.getTimer.Stop();
             }
@@ -846,6 +846,7 @@ namespace UARTControlPanel
             }
 
             // Any GET that received no reply is retried by getTimer_Tick.
+            cmdReqCount = 0;
             getTimer.Start();
 
 
