@@ -128,7 +128,7 @@ namespace UARTControlPanel
         {
             // The timer is stopped first so a slow pass, with a 100 ms sleep per missing
             // parameter, cannot overlap itself. It restarts only while some parameter still lacks
-            // a GET reply, so it retries until every reply has arrived.
+            // a GET reply, so it retries until every reply has arrived or 75 rounds have passed.
             getTimer.Stop();
             bool stopVal = true;
             foreach(Parameter param in parameters.Values)
@@ -139,7 +139,7 @@ namespace UARTControlPanel
                     stopVal = false;
                 }
             }
-            if(stopVal)
+            if(stopVal || ++cmdReqCount >= 75)
                 getTimer.Stop();
             else
                 getTimer.Start();
@@ -325,6 +325,7 @@ namespace UARTControlPanel
 				SerialCom.SendData(bytes);
 				Thread.Sleep(100);
 			}
+            cmdReqCount = 0;
             getTimer.Start();
 			return null;
 		}
