@@ -185,7 +185,7 @@ namespace UARTControlPanel
                 }
             }
 
-            if (full == true)
+            if (full == true || ++cmdReqCount >= 75)
             {
                 getTimer.Stop();
             }
@@ -385,6 +385,7 @@ namespace UARTControlPanel
             }
 
             // getTimer takes over from here and re-requests any address that did not answer.
+            cmdReqCount = 0;
             getTimer.Start();
 
             return null;
