@@ -171,9 +171,9 @@ namespace UARTControlPanel
 
 		#region get and set through timer
 		/// <summary>
-		/// Re-arms itself until every parameter has answered a GET. It stops at entry because each
-		/// GetParam blocks for 100 ms, so a tick must not fire again while the loop is still
-		/// sending.
+		/// Re-arms itself until every parameter has answered a GET, for at most 75 rounds. It stops
+		/// at entry because each GetParam blocks for 100 ms, so a tick must not fire again while the
+		/// loop is still sending.
 		/// </summary>
 		private void getTimer_Tick(object sender, System.EventArgs e)
 		{
@@ -190,7 +190,7 @@ namespace UARTControlPanel
 				}
 			}
 
-			if( flagComplete )
+			if( flagComplete || ++cmdReqCount >= 75 )
 			{
 				getTimer.Stop();
 			}
@@ -392,6 +392,7 @@ namespace UARTControlPanel
 				Thread.Sleep( 100 );
 			}
 
+			cmdReqCount	= 0;
 			getTimer.Start();
 			
 			return null;
