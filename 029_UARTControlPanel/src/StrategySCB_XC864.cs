@@ -141,6 +141,7 @@ namespace UARTControlPanel
 		byte[] ctrlInfo = null;
 		bool cmdServiced = false;
 		int cmdReqCount = 0;
+		int getReqCount = 0;
 		COMMANDS curCommand = COMMANDS.INIT;
 		System.Windows.Forms.Timer cmdTimer = new System.Windows.Forms.Timer();
 
@@ -299,8 +300,8 @@ namespace UARTControlPanel
 			#endregion
 
             // The timer restarts only while some parameter is still not intact. Polling therefore
-            // ends once every reply has been assigned.
-            if (flag)
+            // ends once every reply has been assigned, or after CommandTryCount rounds.
+            if (flag || ++getReqCount >= CommandTryCount)
 			{
 				getTimer.Stop();
 			}
@@ -533,6 +534,7 @@ namespace UARTControlPanel
 				Thread.Sleep(100);
 			}
 		
+			getReqCount = 0;
 			getTimer.Start();
 			return null;
 		}
