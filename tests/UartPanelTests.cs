@@ -139,6 +139,38 @@ namespace DAvE.Tests
 		}
 
 		[Fact]
+		public void SetSendsNoValueForAnEmptyBox()
+		{
+			((ComboBox)Field(panel, "cbComPort")).Text = port;
+			Click("btnConnect");
+			Control strategy = ((GroupBox)Field(panel, "grpStrgyContainer")).Controls[0];
+			// After NORM2 the strategy reads every value by itself; then the link is let go quiet.
+			Assert.True(WaitFor(() => ((Hashtable)Field(strategy, "parameters")).Values.Cast<object>().All(p => (bool)Field(p, "DataIntact"))));
+			DateTime quiet = DateTime.Now.AddSeconds(1);
+			WaitFor(() => DateTime.Now > quiet);
+			TextBox endSpeed = (TextBox)Field(strategy, "txtEndSpeed");
+			Assert.Equal("3000", endSpeed.Text);
+
+			endSpeed.Text = "";
+			Click("btnSetParam");
+			Click("btnGetParam");
+			Assert.True(WaitFor(() => endSpeed.Text != ""));
+			Assert.Equal("3000", endSpeed.Text);
+			Click("btnConnect");
+		}
+
+		[Fact]
+		public void TheGraphZoomsInAStep()
+		{
+			Form graph = (Form)Field(panel, "graphWindow");
+			graph.Show();
+			Button zoomIn = (Button)Field(graph, "btnZoomPlus");
+			zoomIn.PerformClick();
+			Assert.Equal("111 %", ((Label)Field(graph, "lblZoomIndex")).Text);
+			Assert.True(zoomIn.Enabled && ((Button)Field(graph, "btnZoomMinus")).Enabled);
+		}
+
+		[Fact]
 		public void ExitAfterAMessageBoxDisconnectsAndHidesThePanel()
 		{
 			((ComboBox)Field(panel, "cbComPort")).Text = port;
