@@ -689,7 +689,7 @@ namespace CANControlPanel.UserControls
             ui = (UIControl)hsControlMap[SCCBHParamAddress.SLEW_RATE];
             if (ui != null)
             {
-                ui.MinValue = 0f;
+                ui.MinValue = 4f;
                 ui.MaxValue = (float)((fPWM * speedScale) > 30000 ? 30000 : fPWM * speedScale);
             }
             ui = (UIControl)hsControlMap[SCCBHParamAddress.START_FREQ];
