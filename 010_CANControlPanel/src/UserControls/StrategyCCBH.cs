@@ -1694,8 +1694,8 @@ namespace CANControlPanel.UserControls{
 				names[numOfgraphs++] = CCBHGraphIds.DutyCycle.ToString();
 			}
 			
-			// CompareValue and PIout do not set scaleAddr, so that slot keeps whatever address it
-			// held before.
+			// CompareValue does not set scaleAddr, so that slot keeps whatever address it held
+			// before.
 			flag = ( 0x08 & data) == 0x08;
 			if(flag && numOfgraphs < NomOfGraphs)
 			{
@@ -1709,6 +1709,7 @@ namespace CANControlPanel.UserControls{
 			{
 				mins[numOfgraphs] = 0;	
 				scaling[numOfgraphs] = GetScaleValue(CCBHParamAddress.START_DUTY_CYCLE);
+				scaleAddr[numOfgraphs] = CCBHParamAddress.START_DUTY_CYCLE;
 				names[numOfgraphs++] = "PIout";
 			}
 				
