@@ -12,7 +12,7 @@ namespace DAvE.Tests
 {
 	/// <summary>
 	/// C generation of a Block device project through WorkspaceMgr.Generate, as the GUI's Generate
-	/// and Generate All call it; the generator is loaded from Generators\CGenerator.dll as 011 does.
+	/// and Generate All call it; the generator is loaded from Generators\CGenerator.dll as DAvE3GUI does.
 	/// </summary>
 	[Collection("XmlNet")]
 	public class CGeneratorTests : IDisposable
@@ -44,7 +44,7 @@ namespace DAvE.Tests
 			return NewProject(name, WorkspaceMgr.Instance.SearchKNode(XmlNetKb.NdisPath(kbRoot)));
 		}
 
-		/// <summary>A project of the node's device, with the generators its NDIS names, as 011 makes one.</summary>
+		/// <summary>A project of the node's device, with the generators its NDIS names, as DAvE3GUI makes one.</summary>
 		private Project NewProject(string name, KTreeNode node)
 		{
 			string device = node.NDISFilePath;

@@ -9,7 +9,7 @@ using Xunit;
 namespace DAvE.Tests
 {
 	/// <summary>
-	/// The RS232 motor control panel (027) as the program joins it: the add-in opened with its
+	/// The RS232 motor control panel (ControlPanel) as the program joins it: the add-in opened with its
 	/// configuration (IAddIn.Open, as the core's BuildAddinsTree does), its Controller driving the
 	/// simulated board (stubs/moncom). The save/stop prompts of Connect/DisConnect are dialogs, so the
 	/// tests hand the controller quiet load/save functions, except where a saved set is loaded.

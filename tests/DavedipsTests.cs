@@ -14,7 +14,7 @@ using Xunit;
 namespace DAvE.Tests
 {
 	/// <summary>
-	/// The DAVEDIPS project type: 028's handler, loaded from the KB root's Handlers folder and
+	/// The DAVEDIPS project type: DAVEDIPSKBSHdlr's handler, loaded from the KB root's Handlers folder and
 	/// opened on the NDIS entry kb/DAVEDIPS as the main program does, over the engine stand-in;
 	/// its dialogs are built by the program's DialogBuilder, which loads the IRTAB controls.
 	/// </summary>

@@ -7,7 +7,7 @@ using Xunit;
 namespace DAvE.Tests
 {
 	/// <summary>
-	/// Flash download through 014's MemToolClass as the control panel calls it (LoadConfiguration,
+	/// Flash download through MemProgram4's MemToolClass as the control panel calls it (LoadConfiguration,
 	/// GetSupportedTargets, Download with its events), with the stand-in programming server
 	/// (stubs/MemToolServer) writing the board's flash image.
 	/// </summary>

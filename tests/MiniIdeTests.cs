@@ -330,7 +330,7 @@ namespace DAvE.Tests
 		[Fact]
 		public void MainProgramFindsTheIdeByItsRegistryValueAndBuildsThroughIt()
 		{
-			// As 011 MainMDI/MainForm do: INSTALLDIR + "\\MiniIDE.exe", the hosted constructor, then
+			// As DAvE3GUI MainMDI/MainForm do: INSTALLDIR + "\\MiniIDE.exe", the hosted constructor, then
 			// BuildAll and CloseSettingsWin by name.
 			RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Pelrebex Technologies\MiniIDE".ToUpper());
 			Assembly program = Assembly.LoadFrom((string)key.GetValue("INSTALLDIR") + "\\MiniIDE.exe");

@@ -11,7 +11,7 @@ using Xunit;
 namespace DAvE.Tests
 {
 	/// <summary>
-	/// The SPG project type (022): its handler loaded from the KB root's Handlers folder and driven
+	/// The SPG project type (SPGKBSHdlr): its handler loaded from the KB root's Handlers folder and driven
 	/// through IKBS, IKBSProject and IDatabase as the main program drives it, on the sample
 	/// knowledge base kb/SPG/SPGSample.xls (copied, since table rows are written back to it).
 	/// In the collection of the other tests that drive the WorkspaceMgr singleton.

@@ -13,7 +13,7 @@ using Xunit;
 namespace DAvE.Tests
 {
 	/// <summary>
-	/// The UART motor control panel (029) as the program joins it: the add-in loaded from its KB
+	/// The UART motor control panel (UARTControlPanel) as the program joins it: the add-in loaded from its KB
 	/// folder and opened (as the core's BuildAddinsTree does), its panel connected over a serial
 	/// port to the simulated board (stubs/UartBoard) on a pty. The test host runs with the pty shim
 	/// preloaded (LD_PRELOAD, see the README), as the program does.

@@ -10,7 +10,7 @@ using Xunit;
 namespace DAvE.Tests
 {
 	/// <summary>
-	/// The XMLNET project type on the Block device, driven as 011 ProjectCon drives it: the handler
+	/// The XMLNET project type on the Block device, driven as DAvE3GUI ProjectCon drives it: the handler
 	/// loaded by WorkspaceMgr.LoadZENNEDEXHandler, the device opened from the NDIS TargetPath, then
 	/// the project's dialogs, variables, motor table and project file.
 	/// </summary>
@@ -27,7 +27,7 @@ namespace DAvE.Tests
 			handler = WorkspaceMgr.Instance.LoadZENNEDEXHandler("XMLNET", out handlerPath);
 			Assert.True(handler.OpenZENNEDEX(XmlNetKb.DevicePath(kbRoot)));
 			string projDir = Path.Combine(kbRoot, "Prj") + Path.DirectorySeparatorChar;
-			// 011 creates the project directory before it creates the project.
+			// DAvE3GUI creates the project directory before it creates the project.
 			Directory.CreateDirectory(projDir);
 			prj = handler.CreateProject(projDir, "Block", "");
 		}
@@ -237,7 +237,7 @@ namespace DAvE.Tests
 			return Path.Combine(root, "Components", "Application", "Block.ndis");
 		}
 
-		/// <summary>The device DLL as 011 resolves the NDIS TargetPath.</summary>
+		/// <summary>The device DLL as DAvE3GUI resolves the NDIS TargetPath.</summary>
 		internal static string DevicePath(string root)
 		{
 			KTreeNode node = WorkspaceMgr.Instance.SearchKNode(NdisPath(root));

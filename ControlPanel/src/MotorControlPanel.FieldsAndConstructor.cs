@@ -9,7 +9,7 @@ namespace ControlPanel
 {
 	/// <summary>
 	/// The rest of the motor control form: the controls that InitializeComponent (MotorControlPanel.cs)
-	/// creates, the state the event handlers (.2, .3) share, the constructor and the configuration.
+	/// creates, the state the event handlers (Target, GraphAndOptions) share, the constructor and the configuration.
 	/// </summary>
 	public partial class MotorControlPanel : Form
 	{

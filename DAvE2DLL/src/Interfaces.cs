@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 namespace DAvE2DLL
 {
 	// The interfaces, event interfaces and delegates of the type library that the coclasses in
-	// DAvE2DLL.cs, DAvE2DLL.2.cs and PeripheralsClass.cs implement, with the members those
+	// DAvE2DLL.cs, DVGridAndDVIRTabClasses.cs and PeripheralsClass.cs implement, with the members those
 	// coclasses declare.
 
 	[TypeLibType((short)4304)]

@@ -291,7 +291,7 @@ namespace NTGRAPHLib {
         YXStep = 7,
         Bars = 8,
         Stick = 9,
-        // The name 029's graph uses for the plain line.
+        // The name UARTControlPanel's graph uses for the plain line.
         LINETYPE_LINE = Solid,
     }
     /// <summary>

@@ -1,6 +1,6 @@
 /*
  * Stand-in for CANComm.dll, the Windows DLL through which the CAN motor control panel
- * (010_CANControlPanel) reaches its drive board over a CAN interface ("DRIVEMONITOR").
+ * (CANControlPanel) reaches its drive board over a CAN interface ("DRIVEMONITOR").
  * Built as libCANComm.so; CANControlPanel.dll.config maps "CANComm.dll" to it, so the panel's
  * DllImport lines stay as they are.
  *

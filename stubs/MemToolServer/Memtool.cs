@@ -1,7 +1,7 @@
 // Stand-in for the flash-programming COM server (coclasses UDEMemtool / UDEFlashMod of
-// 015_MEMTOOLSERVERLib) that 014_MemProgram4 drives to program the board's flash over its RS232
+// MEMTOOLSERVERLib) that MemProgram4 drives to program the board's flash over its RS232
 // bootstrap loader. COM servers can't run on Mono and the server isn't here, so this managed class
-// implements 015's interfaces (the members 014 calls) and programs a simulated flash: the target
+// implements MEMTOOLSERVERLib's interfaces (the members MemProgram4 calls) and programs a simulated flash: the target
 // .cfg given to Init describes the flash (start, sector size, number of sectors) and names the
 // image file that holds the board's flash; sectors are erased to 0xFF, the Intel HEX file's records
 // are parsed and checked, and ProgramSections writes their bytes into the image.

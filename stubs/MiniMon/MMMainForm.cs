@@ -1,4 +1,4 @@
-// Stand-in for the MiniMon debugger window (MiniMonGUI.exe) that MiniIDE (004) loads by reflection:
+// Stand-in for the MiniMon debugger window (MiniMonGUI.exe) that MiniIDE (NormeMex) loads by reflection:
 // MiniMon.MMMainForm, OpenProject(project file, size, location) and the stopMMDebugging event
 // raised when debugging ends. It shows the MiniMon project (.mmprj) and runs its program, the
 // target being the machine itself, with the program's output in the window.

@@ -1,4 +1,4 @@
-/* Stand-in for MiniMonCL.exe, the command-line monitor of the MiniMon debugger that MiniIDE (004)
+/* Stand-in for MiniMonCL.exe, the command-line monitor of the MiniMon debugger that MiniIDE (NormeMex)
    runs for Run and DownLoad with a command file on stdin. The target is the machine itself:
      load <file>      the program to work on
      run [arguments]  runs it; its output follows, then its exit code

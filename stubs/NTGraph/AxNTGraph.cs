@@ -3,8 +3,8 @@
 // managed Control that draws the plot itself with GDI+: elements (traces) with their line colour,
 // width, line type and name, PlotXY/PlotY, SetRange, grid, axis tick labels in the printf formats
 // the callers give, caption and axis labels, ClearGraph/AddElement. Only the members that
-// 027_ControlPanel, 010_CANControlPanel and 029_UARTControlPanel call are here. It is compiled into
-// 017's assembly AxNTGRAPHLib.dll beside 017's event classes and multicaster.
+// ControlPanel, CANControlPanel and UARTControlPanel call are here. It is compiled into
+// AxNTGRAPHLib's assembly AxNTGRAPHLib.dll beside AxNTGRAPHLib's event classes and multicaster.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

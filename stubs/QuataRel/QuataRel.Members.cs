@@ -1,5 +1,5 @@
-// Stand-in members of the docking ActiveX suite's type library that its AxHost wrappers (020)
-// call and the interop declarations of 007 don't hold: the properties of the studio, the
+// Stand-in members of the docking ActiveX suite's type library that its AxHost wrappers (AxQuataRel)
+// call and the interop declarations of QuataRel don't hold: the properties of the studio, the
 // customize lists and the hot-key edit, and their coclasses' extern slots.
 using System.Runtime.CompilerServices;
 

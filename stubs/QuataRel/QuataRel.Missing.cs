@@ -1,5 +1,5 @@
 // Stand-in declarations for the command-bar and docking ActiveX suite's type library: the
-// interfaces, coclasses, enums and struct that the interop files of 007 name and don't hold.
+// interfaces, coclasses, enums and struct that the interop files of QuataRel name and don't hold.
 // The COM server is not here, so they carry only what the interop and its AxHost wrappers call.
 namespace QuataRel
 {

@@ -1,5 +1,5 @@
 /*
- * Stand-in for XC800_FLOAD.exe, the flash loader that the UART panel's serial download (029
+ * Stand-in for XC800_FLOAD.exe, the flash loader that the UART panel's serial download (UARTControlPanel
  * FloadDownloader) runs as ".\Fload\XC800_FLOAD.exe -C port -BR baud -f image -d 0 -m FLASH ...".
  * The real loader programs the board's flash through its boot loader on that port. Here the
  * board's flash is the file "<port>.flash" beside the simulated board's port: the Intel HEX

@@ -1,5 +1,5 @@
 /*
- * Stand-in for the motor board behind the UART control panel (029): a simulated board on a
+ * Stand-in for the motor board behind the UART control panel (UARTControlPanel): a simulated board on a
  * pseudo-terminal that speaks the panel's serial protocol. Each request starts with its command
  * byte and has a fixed length; replies echo the command byte and carry big-endian words.
  *   INIT 0x0A (7)      -> [0A ramp technique sensor controller maskH maskL]

@@ -1,6 +1,6 @@
 /*
  * Stand-in for moncom.dll, the RS232 monitor-protocol library of the motor control board that
- * 027_ControlPanel calls through P/Invoke (ControlMonitor.cs). No board or serial link is here:
+ * ControlPanel calls through P/Invoke (ControlMonitor.cs). No board or serial link is here:
  * this library simulates one. The board's RAM holds the firmware's parameters at the addresses
  * of its address table; a speed-control motor model (speed reference with ramp, speed, current,
  * duty cycle, over-current trap) runs in PWM periods as time passes: started, it ramps from the
@@ -9,9 +9,9 @@
  * status word (bit 0 on, bit 1 off, bit 5 CTrap, bit 6 over-current, as the panel labels them)
  * work as the panel reads them; trigger + graphik_start
  * record three variables, 200 samples each, every "dehnung" PWM periods.
- * Built by 027_ControlPanel.csproj (gcc) as libmoncom.so and mapped by ControlPanel.dll.config.
+ * Built by ControlPanel.csproj (gcc) as libmoncom.so and mapped by ControlPanel.dll.config.
  * MONCOM_STECKERCODE (hex) chooses another firmware code word (default 0x0003: speed control,
- * Hall sensor, BTS board, block commutation, Keil, numbers as in MotorControlPanel.4.cs).
+ * Hall sensor, BTS board, block commutation, Keil, numbers as in MotorControlPanel.FieldsAndConstructor.cs).
  */
 #include <math.h>
 #include <stdint.h>

@@ -1,6 +1,6 @@
 // Stand-in for the outside configuration engine, the COM server "DAvE2DLL.DAvEInterOp" (a VB6
-// DLL that is not in the checkout, and COM does not run on Mono). It implements 025's interop
-// interface with the members that 028_DAVEDIPSKBSHdlr calls, and does their work from a product
+// DLL that is not in the checkout, and COM does not run on Mono). It implements DAvE2DLL's interop
+// interface with the members that DAVEDIPSKBSHdlr calls, and does their work from a product
 // definition: <dataPath>\<product>.dip (XML) names the variables with their defaults and groups,
 // the modules, the dialogs with their controls and menus, and the files that Generate writes from
 // templates. The project (.dav) holds the variable values.
@@ -583,7 +583,7 @@ namespace DAvE2DLLServer
 
 		#endregion
 
-		#region Members 028 does not call
+		#region Members DAVEDIPSKBSHdlr does not call
 
 		public void ChkglbOutVarValues() { throw new NotSupportedException(); }
 		public object CloseZENNEDEX() { throw new NotSupportedException(); }

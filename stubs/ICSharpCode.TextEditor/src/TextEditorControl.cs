@@ -1,5 +1,5 @@
 // Stand-in for the ICSharpCode.TextEditor control (not served by any package registry here).
-// Only the members the IDE's editor window (004 frmEditSource) calls, over a WinForms TextBox:
+// Only the members the IDE's editor window (NormeMex frmEditSource) calls, over a WinForms TextBox:
 // text, caret line/column, selection, undo/redo, clipboard keys, save. No highlighting, folding
 // or rulers: those settings are kept and not drawn.
 using System;

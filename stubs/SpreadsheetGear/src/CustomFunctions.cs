@@ -1,6 +1,6 @@
 // Stand-in for SpreadsheetGear.CustomFunctions (commercial .NET spreadsheet engine): a function
 // class that a program registers on a workbook set, and that formulas then call by name. Only the
-// members that 022_SPGKBSHdlr uses; each function is run by NPOI's formula evaluator.
+// members that SPGKBSHdlr uses; each function is run by NPOI's formula evaluator.
 using System;
 using NPOI.SS.Formula;
 using NPOI.SS.Formula.Eval;

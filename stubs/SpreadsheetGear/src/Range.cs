@@ -1,5 +1,5 @@
 // Stand-in for SpreadsheetGear's IRange (commercial .NET spreadsheet engine), the members that
-// 022_SPGKBSHdlr calls, over NPOI's HSSF cells: values, formulas (computed with the workbook
+// SPGKBSHdlr calls, over NPOI's HSSF cells: values, formulas (computed with the workbook
 // set's custom functions), sub-ranges, and inserting or deleting rows of cells.
 using System;
 using NPOI.HSSF.UserModel;

@@ -1,5 +1,5 @@
 // Stand-in for SpreadsheetGear (commercial .NET spreadsheet engine): workbook sets, workbooks and
-// worksheets, with only the members that 022_SPGKBSHdlr calls. NPOI (HSSF, .xls) reads, computes
+// worksheets, with only the members that SPGKBSHdlr calls. NPOI (HSSF, .xls) reads, computes
 // and writes the workbooks; custom functions added to a set are found by the set's formulas.
 using System;
 using System.Collections.Generic;
