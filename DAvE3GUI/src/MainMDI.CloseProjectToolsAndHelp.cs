@@ -182,7 +182,6 @@ namespace DAvE3GUI
             int three;
             DirectoryInfo currentDirInfo;
             string tempPath;
-            string tempPath2;
             bool res;
             try
             {
