@@ -179,7 +179,7 @@ namespace DAvE3GUI
         /// </summary>
         private bool DirDeletionPossible(string paraPrjDir)
         {
-            int three;
+            int suffix;
             DirectoryInfo currentDirInfo;
             string tempPath;
             bool res;
@@ -187,7 +187,7 @@ namespace DAvE3GUI
             {
                 // Starts at -1 because the loop condition pre-increments, so the first suffix
                 // probed is 0.
-                three = -1;
+                suffix = -1;
                 currentDirInfo = Directory.GetParent(paraPrjDir);
                 // Drops the last character of the path, which is expected to be the trailing
                 // separator. For example, "C:\Work\Prj\" gives "C:\Work\Prj", and the loop then
@@ -198,12 +198,12 @@ namespace DAvE3GUI
                 do
                 {
                     tempPath1 = tempPath;
-                } while (Directory.Exists(tempPath1 + ++three));
-                Directory.Move(tempPath, tempPath + three);
+                } while (Directory.Exists(tempPath1 + ++suffix));
+                Directory.Move(tempPath, tempPath + suffix);
 
                 // Directory.GetParent on a path ending in a separator returns that same directory,
                 // so this second Move restores the original name.
-                Directory.Move(tempPath + three, currentDirInfo.FullName);
+                Directory.Move(tempPath + suffix, currentDirInfo.FullName);
                 res = true;
             }
             catch (Exception)
