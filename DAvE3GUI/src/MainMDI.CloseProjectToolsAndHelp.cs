@@ -194,11 +194,9 @@ namespace DAvE3GUI
                 // probes "C:\Work\Prj0", "C:\Work\Prj1" and so on until a name does not exist.
                 tempPath = paraPrjDir.Trim().Substring(0, paraPrjDir.Length - 1);
 
-                string tempPath1;
                 do
                 {
-                    tempPath1 = tempPath;
-                } while (Directory.Exists(tempPath1 + ++suffix));
+                } while (Directory.Exists(tempPath + ++suffix));
                 Directory.Move(tempPath, tempPath + suffix);
 
                 // Directory.GetParent on a path ending in a separator returns that same directory,
