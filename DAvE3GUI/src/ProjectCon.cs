@@ -1662,7 +1662,7 @@ namespace DAvE3GUI
             {
                 if (this.prj.projects != null)
                 {
-                    string partOfPath = "", subPath = "", basePath = "";
+                    string partOfPath = "", basePath = "";
 
                     //Find Out the Base Path for Subprojects to be ...
                     //removed from NDIS Paths of subprojects of 
