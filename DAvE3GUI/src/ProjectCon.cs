@@ -1813,8 +1813,7 @@ namespace DAvE3GUI
 
             catch (Exception ex)
             {
-                Exception ex2 = new Exception("Unable to open sub projects of - \"" + parentPrj.ProjectName + "\"");
-                throw ex2;
+                throw new Exception("Unable to open sub projects of - \"" + parentPrj.ProjectName + "\"");
             }
         }
 
