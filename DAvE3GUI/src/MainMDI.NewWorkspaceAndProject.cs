@@ -93,7 +93,7 @@ namespace DAvE3GUI
                 //Closing the splash screen
                 IAFMain.SplashScreen.CloseSplashScreen();
             }
-            catch (Exception excep)
+            catch (Exception)
             {
             }
         }
@@ -383,7 +383,7 @@ namespace DAvE3GUI
                         {
                             Directory.Delete(prjDir, true);
                         }
-                        catch (Exception excp)
+                        catch (Exception)
                         {
                             throw new Exception("Unable to delete directory \"" + prjDir + "\"");
                         }

@@ -261,7 +261,7 @@ namespace DAvE3GUI
 						{
 							Directory.Delete(prjDir,true);
 						}
-						catch(Exception exp)
+						catch(Exception)
 						{
 							throw new Exception("Unable to delete directory \"" + prjDir + "\"");
 						}	
@@ -590,7 +590,7 @@ namespace DAvE3GUI
 										}
 									}
 								}
-								catch(Exception exp)
+								catch(Exception)
 								{
 									try
 									{
@@ -820,7 +820,7 @@ namespace DAvE3GUI
 										}
 									}
 								}
-								catch(Exception exp)
+								catch(Exception)
 								{
 									try
 									{

@@ -1811,7 +1811,7 @@ namespace DAvE3GUI
                 }
             }
 
-            catch (Exception ex)
+            catch (Exception)
             {
                 throw new Exception("Unable to open sub projects of - \"" + parentPrj.ProjectName + "\"");
             }
