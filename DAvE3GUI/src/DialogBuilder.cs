@@ -550,7 +550,7 @@ namespace DAvE3GUI
 													Image im = null;
 													FileStream fs = File.OpenRead(filename);
 													byte[] imgData = new byte[fs.Length];
-													fs.Read(imgData,0,(int)imgData.Length);
+													fs.Read(imgData,0,imgData.Length);
 													fs.Close();
 													MemoryStream memStrm = new MemoryStream(imgData);
 													im = Bitmap.FromStream(memStrm);
@@ -587,7 +587,7 @@ namespace DAvE3GUI
 
 														FileStream fs = File.OpenRead(filename);
 														byte[] imgData = new byte[fs.Length];
-														fs.Read(imgData,0,(int)imgData.Length);
+														fs.Read(imgData,0,imgData.Length);
 														fs.Close();
 														MemoryStream memStrm = new MemoryStream(imgData);
 														Image im = Bitmap.FromStream(memStrm);
