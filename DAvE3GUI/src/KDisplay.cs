@@ -118,7 +118,7 @@ namespace DAvE3GUI
 		{
 			InitializeComponent();
 			TreeVW.MouseMove += new MouseEventHandler(this.TreeVW_MouseMove);
-			WorkspaceMgr wmgr =  WorkspaceMgr.Instance as WorkspaceMgr;
+			WorkspaceMgr wmgr =  WorkspaceMgr.Instance;
 			wmgr.FormKTree();//this is very important, it initializes the tree ..
 			BuildTree(wmgr.GetRootNode().kTreeNodes);
 			TreeVW.ExpandAll();
