@@ -247,7 +247,7 @@ namespace DAvE3GUI
         private void CloseCfgDlgs(Project rootPrj)
         {
             ProjectCon pc = null;
-            pc = (ProjectCon)WorkspaceMgr.Instance.prjControllers[((Project)rootPrj).GetHashCode()];
+            pc = (ProjectCon)WorkspaceMgr.Instance.prjControllers[rootPrj.GetHashCode()];
             if (pc != null)
                 pc.CloseDialogs();
 
@@ -903,7 +903,7 @@ namespace DAvE3GUI
                         if (parentPrj == null)
                             throw new Exception("Unable to display module dialog. [Details:- Unable to find the Project to which this module belongs to.]");
 
-                        pc = (ProjectCon)WorkspaceMgr.Instance.prjControllers[((Project)parentPrj).GetHashCode()];
+                        pc = (ProjectCon)WorkspaceMgr.Instance.prjControllers[parentPrj.GetHashCode()];
                         if (pc == null)
                             throw new Exception("Unable to display module dialog.");
                         // Every dialog listed for the module is opened through the controller of

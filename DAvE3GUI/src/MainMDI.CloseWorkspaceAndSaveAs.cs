@@ -776,9 +776,9 @@ namespace DAvE3GUI
                     if (WorkspaceMgr.Instance.CurActiveProject.IsConfigured())
                     {
                         DAvEPrjTreeNode node = new DAvEPrjTreeNode();
-                        node.tag = ((Project)WorkspaceMgr.Instance.CurActiveProject).projects[0];
+                        node.tag = WorkspaceMgr.Instance.CurActiveProject.projects[0];
                         node.type = NodeTypes.ProjectNode;
-                        node.parentPrj = ((Project)WorkspaceMgr.Instance.CurActiveProject);
+                        node.parentPrj = WorkspaceMgr.Instance.CurActiveProject;
                         DispDAvEPrjTreeNode(ref node);
                     }
                 }
