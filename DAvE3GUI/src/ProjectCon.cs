@@ -585,7 +585,7 @@ namespace DAvE3GUI
                             // The key variable must exist; a null value throws
                             // NullReferenceException here, which is not a DbException and so goes
                             // out of ProcessCmd to the caller.
-                            string key = ((object)this.prj.prj.GetVar(cmd[2])).ToString();
+                            string key = this.prj.prj.GetVar(cmd[2]).ToString();
                             db = this.prj.prj as IDatabase;
                             if (db != null)
                             {
