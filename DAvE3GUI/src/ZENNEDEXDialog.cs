@@ -535,7 +535,7 @@ namespace DAvE3GUI
 			       if(h != null)
 			       {
 			           h(this.Name, ctrl.Name, con.source, "CheckChanged", 
-                                   ((CheckBox)ctrl).Checked ? "True" : "False");
+                                   ctrl.Checked ? "True" : "False");
 			       }
 
                    this.Cursor = Cursors.Arrow;
@@ -577,7 +577,7 @@ namespace DAvE3GUI
                      // A false answer from the host resends the previously unchecked radio's
                      // source with "True", so the earlier choice is restored.
                      if (h(this.Name, ctrl.Name, con.source, "RadioChanged",
-                                      ((RadioButton)ctrl).Checked ? "True" : "False") == false)
+                                      ctrl.Checked ? "True" : "False") == false)
                      {
                          if (prevControl == "RadioButton")
                          { // true signals no special processing
@@ -588,10 +588,10 @@ namespace DAvE3GUI
                      
                     // Unchecking records this radio's source so a later refusal can restore it.
                     // Checking clears the record.
-                    if (((RadioButton)ctrl).Checked == false) //Only nessesary if UNDO
+                    if (ctrl.Checked == false) //Only nessesary if UNDO
                      {  // this saves the last tag so it may be reactivated later
                          prevControl = "RadioButton";
-                         prevSetVar = ((ControlTag)(((Control)ctrl).Tag)).source;
+                         prevSetVar = ((ControlTag)(ctrl.Tag)).source;
                      }
                      else
                      { // this informs the app to nolonger consider the prev options 
