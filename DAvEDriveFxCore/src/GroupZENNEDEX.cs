@@ -345,7 +345,7 @@ namespace DAvEDriveFxCore
 
 									// Dialog refresh runs only after a write that succeeded, and
 									// only for modules found in BuildMaps.
-									iDAvE.Project prj = (iDAvE.Project)this.ikbsPrjToPrjMap[((iDAvE.IKBSProject)sinkIKBS).GetHashCode()];
+									iDAvE.Project prj = (iDAvE.Project)this.ikbsPrjToPrjMap[sinkIKBS.GetHashCode()];
 
 									if (this.updateZENNEDEXDlgsDelegate != null && prj != null)
 									{
