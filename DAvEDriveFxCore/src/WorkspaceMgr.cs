@@ -1433,7 +1433,7 @@ namespace DAvEDriveFxCore
 			{
 				try
 				{
-					string	retValStr	= ((object)ikbsPrj.GetVar(scriptDef.varNameInZENNEDEX)).ToString();
+					string	retValStr	= ikbsPrj.GetVar(scriptDef.varNameInZENNEDEX).ToString();
 					// reqValue holds alternatives separated by '|'. Each is trimmed and compared
 					// ignoring case, so a value "a | B" matches a ZENNEDEX value of "b". A missing ZENNEDEX
 					// or variable gives false.
@@ -1859,7 +1859,7 @@ namespace DAvEDriveFxCore
 			{
 				try
 				{
-					string	retVal		= ((object)ikbsPrj.GetVar(varNameInZENNEDEX)).ToString();
+					string	retVal		= ikbsPrj.GetVar(varNameInZENNEDEX).ToString();
 					return(retVal);
 				}
 				catch
