@@ -494,7 +494,7 @@ namespace DAvE3FxCore
 
 			foreach (ImageInfo tmpImgInfo in imageDataBase.imageInfo)
 			{
-				imgInfo						= tmpImgInfo as ImageInfo;
+				imgInfo						= tmpImgInfo;
 				// Image IDs are stored in upper case and GetImagePath upper-cases its argument, so
 				// lookups ignore case; a duplicate ID makes Add throw.
 				imageHashDB.Add (imgInfo.ID.ToUpper (), imgInfo.Path);
@@ -574,7 +574,7 @@ namespace DAvE3FxCore
 			foreach (AddinInfo tmpAddin in addinsDataBase.addinInfo)
 			{
 				// Retrieve the AddinInfo object for easy access
-				addinInfo   = tmpAddin as AddinInfo;
+				addinInfo   = tmpAddin;
 
 				// Close the addin now
 				addinInfo.addin.Close (true);
@@ -609,7 +609,7 @@ namespace DAvE3FxCore
 			foreach (AddinInfo tmpAddin in addinsDataBase.addinInfo)
 			{
 				// Retrieve the AddinInfo object for easy access
-				addinInfo				= tmpAddin as AddinInfo;
+				addinInfo				= tmpAddin;
 
 				// Load the addin
 				addinInfo.addin			= LoadAddin (addinInfo);
