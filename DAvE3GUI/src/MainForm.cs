@@ -556,7 +556,7 @@ namespace DAvE3GUI
 			mruCount = 0;
 			// At most 5 entries are read, from registry values MruKeyName0 to MruKeyName4. Missing
 			// or empty values are skipped, so gaps in the numbering shrink the list.
-			for (int lp=0; lp<5; lp++)
+			for (int lp=0; lp<MaxMruCount; lp++)
 			{
 				tmp = Utility.Instance.RegistryR(Utility.Instance.AppRegPath, MruKeyName+lp.ToString());
 				if (tmp != null && tmp != string.Empty)
@@ -589,7 +589,7 @@ namespace DAvE3GUI
 
 			// The workspace is matched ignoring case and surrounding spaces. A match is swapped
 			// into slot 0, and the method returns without adding anything.
-			for (int lp = 0; lp < mruList.Count && lp<5; lp++)
+			for (int lp = 0; lp < mruList.Count && lp<MaxMruCount; lp++)
 			{
 				if (paraWs.ToUpper().Trim() == ((string)mruList[lp]).ToUpper().Trim())
 				{
@@ -606,7 +606,7 @@ namespace DAvE3GUI
 				// For a new workspace, the list grows by one, earlier entries shift down one slot,
 				// and the new path goes into slot 0.
 				mruList.Add(null);
-				for (int lp1 = mruList.Count-1, lp2 = 0; lp1 > 0 && lp2<5; lp1--, lp2++)
+				for (int lp1 = mruList.Count-1, lp2 = 0; lp1 > 0 && lp2<MaxMruCount; lp1--, lp2++)
 				{
 					mruList[lp1] = mruList[lp1-1];
 				}
