@@ -210,9 +210,9 @@ namespace DAvE3GUI
                 int pX = base.Location.X;
                 int pY = base.Location.Y;
                 SetCursorPos(pX, pY);
-                mouse_event(8L, (long) pX, (long) pY, 0L, 0L);
+                mouse_event(MOUSEEVENTF_RIGHTDOWN, (long) pX, (long) pY, 0L, 0L);
                 SetCursorPos(x, y);
-                mouse_event(0x10L, (long) x, (long) y, 0L, 0L);
+                mouse_event(MOUSEEVENTF_RIGHTUP, (long) x, (long) y, 0L, 0L);
             }
             catch (Exception exception)
             {
