@@ -138,7 +138,7 @@ namespace DAvE3GUI
 			this.newWsMenuItem.Name = "newWsMenuItem";
 			this.newWsMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.W)));
 			this.newWsMenuItem.Size = new System.Drawing.Size(180, 22);
-			this.newWsMenuItem.Text = MruKeyName;
+			this.newWsMenuItem.Text = "Workspace";
 			this.newWsMenuItem.Click += new System.EventHandler(this.FrontEndOperations);
 			// 
 			// newProjectMenuItem
@@ -165,7 +165,7 @@ namespace DAvE3GUI
 			this.openWsMenuItem.Name = "openWsMenuItem";
 			this.openWsMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.O)));
 			this.openWsMenuItem.Size = new System.Drawing.Size(178, 22);
-			this.openWsMenuItem.Text = MruKeyName;
+			this.openWsMenuItem.Text = "Workspace";
 			this.openWsMenuItem.Click += new System.EventHandler(this.FrontEndOperations);
 			// 
 			// openProjectMenuItem
@@ -192,7 +192,7 @@ namespace DAvE3GUI
 			this.saveWsMenuItem.Name = "saveWsMenuItem";
 			this.saveWsMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.S)));
 			this.saveWsMenuItem.Size = new System.Drawing.Size(176, 22);
-			this.saveWsMenuItem.Text = MruKeyName;
+			this.saveWsMenuItem.Text = "Workspace";
 			this.saveWsMenuItem.Click += new System.EventHandler(this.FrontEndOperations);
 			// 
 			// saveProjectMenuItem
@@ -218,7 +218,7 @@ namespace DAvE3GUI
 			this.closeWsMenuItem.Name = "closeWsMenuItem";
 			this.closeWsMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Q)));
 			this.closeWsMenuItem.Size = new System.Drawing.Size(191, 22);
-			this.closeWsMenuItem.Text = MruKeyName;
+			this.closeWsMenuItem.Text = "Workspace";
 			this.closeWsMenuItem.Click += new System.EventHandler(this.FrontEndOperations);
 			// 
 			// closeProjectMenuItem
