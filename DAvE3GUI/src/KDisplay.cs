@@ -463,12 +463,12 @@ namespace DAvE3GUI
 			foreach (XmlNode cat in categories)
 			{
 				Console.WriteLine (cat.Name) ;
-				xyz (cat[NodeStep],null);
+				AddStepNode (cat[NodeStep],null);
 			}
 			
 		}
 		
-		private void xyz(XmlNode step, XmlNode parentStep)
+		private void AddStepNode(XmlNode step, XmlNode parentStep)
 		{
 			string name = GetAttrValue(step,AttrName);
 			string expand = GetAttrValue(step,AttrExpand);
