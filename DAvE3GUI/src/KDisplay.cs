@@ -455,7 +455,7 @@ namespace DAvE3GUI
 			
 		}
 		#endregion
-		private void LoadX()
+		private void LoadCategories()
 		{
 			XmlDocument xDoc = new XmlDocument();
 			xDoc.Load(@"C:\Program Files\Pelrebex Technologies\DAvE Drive\KnowledgeBase\Categories.xml");
