@@ -21,9 +21,9 @@ namespace DAvE3FxCore
 		public bool include;
 		public ArrayList arrayScriptDefCmd;
 			
-		public SectionCmd(string paremSectionName, string paramInclude)
+		public SectionCmd(string paramSectionName, string paramInclude)
 		{
-			sectionName = paremSectionName;
+			sectionName = paramSectionName;
 			// Throws FormatException unless the value is "True" or "False".
 			include = bool.Parse(paramInclude);
 			arrayScriptDefCmd = new ArrayList();

@@ -9,9 +9,9 @@ namespace DAvEDriveFxCore
 		public bool include;
 		public ArrayList arrayScriptDefCmd;
 
-		public SectionCmd(string paremSectionName, string paramInclude)
+		public SectionCmd(string paramSectionName, string paramInclude)
 		{
-			sectionName = paremSectionName;
+			sectionName = paramSectionName;
 			// bool.Parse accepts only "True" or "False", ignoring case, and throws on anything
 			// else.
 			include = bool.Parse(paramInclude);
