@@ -605,7 +605,6 @@ namespace SPGKBSHdlr
 		/// </summary>
 		private string FrameXMLFile(string dialogName, object dlgDef)
 		{
-			StringBuilder tempDlgSB = null;
 			StringBuilder dlgDefSB = null;
 			System.Array oldDef = this.guiDef[dialogName] as System.Array;
 			System.Array ar = dlgDef as System.Array;
