@@ -91,7 +91,7 @@ namespace CGenerator
 			{
 				for ( int i = 0; i < iManifest.HdrBlkLen; i ++ )
 				{
-					HeaderBlock		hBlock		=	(HeaderBlock) iManifest.GetHdrBlock ( i );
+					HeaderBlock		hBlock		=	iManifest.GetHdrBlock ( i );
 					string			varGroup	=	hBlock.VarGroup;
 					string			destnFile	=	outputPath;
 					string			pathFile	=	hBlock.File ;
@@ -252,14 +252,14 @@ namespace CGenerator
 				swDoc = new StreamWriter ( outputDocPath );
 				for ( int i = 0; i < iManifest.CodeBlkLen; i ++ )
 				{
-					CodeBlock cBlock = (CodeBlock) iManifest.GetCodeBlock ( i );
+					CodeBlock cBlock = iManifest.GetCodeBlock ( i );
 					object	  flag	 = refToPrj.prj.GetVar ( cBlock.FlagVar );
 					bool	  retVal = (bool) flag;
 					if ( retVal == true )
 					{
 						for ( int j = 0; j < cBlock.CopyFilesLen; j ++ )
 						{
-							CopyFile	cfile	=	(CopyFile) cBlock.GetCopyBlock ( j );
+							CopyFile	cfile	=	cBlock.GetCopyBlock ( j );
 							if (cfile.Command != null && cfile.Command == DEFINE.DEL)
 								continue;
 
@@ -297,7 +297,7 @@ namespace CGenerator
 						{
 							for ( int k = 0; k < cBlock.DeleteTFilesLen; k ++ )
 							{
-								DeleteFile		toBeDeleted		=	(DeleteFile) cBlock.GetDeleteTBlock ( k );
+								DeleteFile		toBeDeleted		=	cBlock.GetDeleteTBlock ( k );
 								string			delFile			=	toBeDeleted.Output;
 								string			destPath		=	outputPath;
 								FormAbsPath ( ref destPath, ref delFile, true );
@@ -313,7 +313,7 @@ namespace CGenerator
 					{
 						for ( int j = 0; j < cBlock.CopyFilesLen; j ++ )
 						{
-							CopyFile	cfile	=	(CopyFile) cBlock.GetCopyBlock ( j );
+							CopyFile	cfile	=	cBlock.GetCopyBlock ( j );
 							string		destn	=	cfile.Destn;
 							string		destPath=	outputPath;
 							FormAbsPath ( ref destPath, ref destn, true );
@@ -329,7 +329,7 @@ namespace CGenerator
 						{
 							for ( int k = 0; k < cBlock.DeleteFFilesLen; k ++ )
 							{
-								DeleteFile		toBeDeleted		=	(DeleteFile) cBlock.GetDeleteFBlock ( k );
+								DeleteFile		toBeDeleted		=	cBlock.GetDeleteFBlock ( k );
 								string			delFile			=	toBeDeleted.Output;
 								string			destPath		= 	outputPath;
                                 FormAbsPath(ref destPath, ref delFile, true);
