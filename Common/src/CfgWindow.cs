@@ -471,7 +471,7 @@ namespace Common
 					int min1 = (int)min;
 					// The bounds are checked only after the input parses, so bad input is reported
 					// as non-numeric even when the bounds are also wrong.
-					if ((int)max1 < (int)min1)
+					if (max1 < min1)
 						throw new ApplicationException("Maximum value is less than Minimum value: " + varName);
 
 					retVal = (varVal >= min1 && varVal <= max1);
