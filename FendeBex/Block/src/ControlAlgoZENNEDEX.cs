@@ -685,7 +685,7 @@ namespace FendeBex
             }
             else if ((4800 / (double)(GetInt("ControlAlgoZENNEDEX", "T13Count")) < (GetInt("ControlAlgoZENNEDEX", "NomSpeedVal") / 30000.0)))
             {
-                SetV("ControlAlgoZENNEDEX", "SpeedRes", (double)(GetInt("ControlAlgoZENNEDEX", "NomSpeedVal") / 30000.0));
+                SetV("ControlAlgoZENNEDEX", "SpeedRes", GetInt("ControlAlgoZENNEDEX", "NomSpeedVal") / 30000.0);
             }
             else
             {
