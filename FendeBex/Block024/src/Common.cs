@@ -58,7 +58,7 @@ namespace FendeBex
                 }
                 else
                 {
-                    base.SetV("ControlPanelZENNEDEX", "FIMax", (float) (2000f * base.GetFloat("ControlAlgoZENNEDEX", "PWMFrequencyVal")));
+                    base.SetV("ControlPanelZENNEDEX", "FIMax", 2000f * base.GetFloat("ControlAlgoZENNEDEX", "PWMFrequencyVal"));
                 }
             }
             // This repeats the ramp test above. Both branches must stay keyed on the same "Linear"
