@@ -271,7 +271,7 @@ namespace FendeBex
 
 						// VampMaxVal is a percentage. The product is formed before the integer
 						// division by 100. Example: 30000 and 95 give 28500.
-						SetV("DriveZENNEDEX", "MAX_AMPLITUDE", (int)(GetInt("DriveZENNEDEX", "MAX_VOLTAGE") * GetInt("DriveZENNEDEX", "VampMaxVal") / 100) );
+						SetV("DriveZENNEDEX", "MAX_AMPLITUDE", GetInt("DriveZENNEDEX", "MAX_VOLTAGE") * GetInt("DriveZENNEDEX", "VampMaxVal") / 100 );
 						SetV("DriveZENNEDEX", "MAX_AMPLITUDE_HEX", GetInt("DriveZENNEDEX","MAX_AMPLITUDE").ToString("X4") );
 						SetV("DriveZENNEDEX", "MAX_AMPLITUDE_L", "0x" + GetString("DriveZENNEDEX","MAX_AMPLITUDE_HEX").Substring(2,2) );
 						SetV("DriveZENNEDEX", "MAX_AMPLITUDE_H", "0x" + GetString("DriveZENNEDEX","MAX_AMPLITUDE_HEX").Substring(0,2) );
@@ -291,7 +291,7 @@ namespace FendeBex
 						// delay. Example: rate 1, T12 1000 and delay 20 give 1000·1/2 + 20 = 520.
 						// Integer arithmetic truncates odd products.
 						int iTrigger = 4*GetInt("ControlAlgoZENNEDEX","CURRENT_CONTROL_RATE") - 3;
-						    iTrigger                                                  = (int)( GetInt("ControlAlgoZENNEDEX","T12_PERIODE") * iTrigger / 2 ) + GetInt("DriveZENNEDEX","DriverDelay");
+						    iTrigger                                                  = ( GetInt("ControlAlgoZENNEDEX","T12_PERIODE") * iTrigger / 2 ) + GetInt("DriveZENNEDEX","DriverDelay");
 						
                         SetV("DriveZENNEDEX", "AD_TRIGGER_CM_HEX", iTrigger.ToString("X4") );
 						SetV("DriveZENNEDEX", "AD_TRIGGER_CM", "0x" +  GetString("DriveZENNEDEX","AD_TRIGGER_CM_HEX") );
@@ -301,7 +301,7 @@ namespace FendeBex
 						
             // ADC Trigger Settings
 						iTrigger = 4*GetInt("ControlAlgoZENNEDEX","CURRENT_CONTROL_RATE") - 1;
-						    iTrigger = (int)( GetInt("ControlAlgoZENNEDEX","T12_PERIODE") * iTrigger / 2 ) + GetInt("DriveZENNEDEX","DriverDelay");
+						    iTrigger = ( GetInt("ControlAlgoZENNEDEX","T12_PERIODE") * iTrigger / 2 ) + GetInt("DriveZENNEDEX","DriverDelay");
 
 
 						SetV("DriveZENNEDEX", "AD_TRIGGER_PM_HEX", iTrigger.ToString("X4") );
