@@ -1527,32 +1527,32 @@ namespace SPGKBSHdlr
 
 		public bool SetColumn(string tableName, int columnNumber, string keyName, object val)
 		{
-			IRange rng = (IRange)this.spgBook.Worksheets[SPGKBSProjectHdlr.DataSheetName].Cells[tableName];
+			IRange rng = this.spgBook.Worksheets[SPGKBSProjectHdlr.DataSheetName].Cells[tableName];
 			int record  = this.FindRecord(rng, keyName);
 			if (record == -1)
 				return false;
 
-			this.SetValue((IRange)rng[record,columnNumber], val); 
+			this.SetValue(rng[record,columnNumber], val); 
 			return true;
 		}
 
 		public bool SetDBColumn(string tableName, int columnNumber, string keyName, object val)
 		{
 			SpreadsheetGear.IWorkbook LogBook = SpreadsheetGear.Factory.GetWorkbook(this.zennedexPath);
-			IRange rng1 = (IRange)LogBook.Worksheets[SPGKBSProjectHdlr.DataSheetName].Cells[tableName];
+			IRange rng1 = LogBook.Worksheets[SPGKBSProjectHdlr.DataSheetName].Cells[tableName];
 			int record1  = this.FindRecord(rng1, keyName);
 			if (record1 == -1)
 				return false;
 
-			IRange rng2 = (IRange)this.spgBook.Worksheets[SPGKBSProjectHdlr.DataSheetName].Cells[tableName];
+			IRange rng2 = this.spgBook.Worksheets[SPGKBSProjectHdlr.DataSheetName].Cells[tableName];
 			// Both copies must contain the key before either is written, so a key present in only
 			// one copy changes nothing.
 			int record2 = this.FindRecord(rng2, keyName);
 			if (record2 == -1)
 				return false;
 			
-			this.SetValue((IRange)rng2[record2,columnNumber], val);
-			this.SetValue((IRange)rng1[record1,columnNumber], val);
+			this.SetValue(rng2[record2,columnNumber], val);
+			this.SetValue(rng1[record1,columnNumber], val);
 			LogBook.Save();
 			return true;
 		}
@@ -1594,7 +1594,7 @@ namespace SPGKBSHdlr
 
 		public string[,] GetDBRows(string tableName)
 		{
-			IRange rng = (IRange)this.spgBook.Worksheets[SPGKBSProjectHdlr.DataSheetName].Cells[tableName];
+			IRange rng = this.spgBook.Worksheets[SPGKBSProjectHdlr.DataSheetName].Cells[tableName];
             
 			string[,] arrVal = new string[rng.Rows.Count,rng.Columns.Count];
 			for(int i=0; i < rng.Rows.Count; i++)
@@ -1637,14 +1637,14 @@ namespace SPGKBSHdlr
 
 				for(int i=0;i < dataArray.Length;i++)
 				{
-					this.SetValue((IRange)newRow[0,i],dataArray[i]);
+					this.SetValue(newRow[0,i],dataArray[i]);
 				}
 			}
 			else if ((index != -1) && (index <= rng.Rows.Count) && (dataArray.Length <= rng.Columns.Count))
 			{
 				for(int i=0; i<dataArray.Length;i++)
 				{
-					this.SetValue((IRange)rng[index,i], dataArray[i]);
+					this.SetValue(rng[index,i], dataArray[i]);
 				}
 			}
 			else
