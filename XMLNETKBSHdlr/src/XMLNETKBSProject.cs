@@ -1271,7 +1271,7 @@ namespace XMLNETKBSHdlr
                 {
                     index = 0;
                     writer.WriteStartElement("Row");
-                    foreach(string rowVal in (string[])rowList2)
+                    foreach(string rowVal in rowList2)
                     {
                         if(index == 0)
                         {
