@@ -258,28 +258,28 @@ namespace FendeBex
             base.SetV("ControlAlgoZENNEDEX", "DELAY_TIME_OUT", (int) ((0.5f * ((float) Math.Pow(10.0, 6.0))) / base.GetFloat("ControlAlgoZENNEDEX", "PWMTime")));
             // Each gph flag is expected to be 0 or 1 and sets one bit of the graph list. A larger
             // value spills into the neighbouring bits.
-            int num = 0;
+            int graphList = 0;
             // Voltage mode is tested first, then speed, then current. Anything else uses the
             // speed-plus-current bits.
             if (base.GetInt("ControlAlgoZENNEDEX", "VOLTAGE_CTRL") == 1)
             {
-                num = base.GetInt("ControlPanelZENNEDEX", "gphVC1") + (2 * base.GetInt("ControlPanelZENNEDEX", "gphVC2")) + (4 * base.GetInt("ControlPanelZENNEDEX", "gphVC3")) + (8 * base.GetInt("ControlPanelZENNEDEX", "gphVC4")) + (0x10 * base.GetInt("ControlPanelZENNEDEX", "gphVC5")) + (0x20 * base.GetInt("ControlPanelZENNEDEX", "gphVC6"));
-                base.SetV("ControlAlgoZENNEDEX", "GRAPH_LIST", num);
+                graphList = base.GetInt("ControlPanelZENNEDEX", "gphVC1") + (2 * base.GetInt("ControlPanelZENNEDEX", "gphVC2")) + (4 * base.GetInt("ControlPanelZENNEDEX", "gphVC3")) + (8 * base.GetInt("ControlPanelZENNEDEX", "gphVC4")) + (0x10 * base.GetInt("ControlPanelZENNEDEX", "gphVC5")) + (0x20 * base.GetInt("ControlPanelZENNEDEX", "gphVC6"));
+                base.SetV("ControlAlgoZENNEDEX", "GRAPH_LIST", graphList);
             }
             else if (base.GetInt("ControlAlgoZENNEDEX", "SPEED_CTRL") == 1)
             {
-                num = (((((base.GetInt("ControlPanelZENNEDEX", "gphSC1") + (2 * base.GetInt("ControlPanelZENNEDEX", "gphSC2"))) + (4 * base.GetInt("ControlPanelZENNEDEX", "gphSC3"))) + (8 * base.GetInt("ControlPanelZENNEDEX", "gphSC4"))) + (0x10 * base.GetInt("ControlPanelZENNEDEX", "gphSC5"))) + (0x20 * base.GetInt("ControlPanelZENNEDEX", "gphSC6"))) + (0x40 * base.GetInt("ControlPanelZENNEDEX", "gphSC7"));
-                base.SetV("ControlAlgoZENNEDEX", "GRAPH_LIST", num);
+                graphList = (((((base.GetInt("ControlPanelZENNEDEX", "gphSC1") + (2 * base.GetInt("ControlPanelZENNEDEX", "gphSC2"))) + (4 * base.GetInt("ControlPanelZENNEDEX", "gphSC3"))) + (8 * base.GetInt("ControlPanelZENNEDEX", "gphSC4"))) + (0x10 * base.GetInt("ControlPanelZENNEDEX", "gphSC5"))) + (0x20 * base.GetInt("ControlPanelZENNEDEX", "gphSC6"))) + (0x40 * base.GetInt("ControlPanelZENNEDEX", "gphSC7"));
+                base.SetV("ControlAlgoZENNEDEX", "GRAPH_LIST", graphList);
             }
             else if (base.GetInt("ControlAlgoZENNEDEX", "CURRENT_CTRL") == 1)
             {
-                num = (((base.GetInt("ControlPanelZENNEDEX", "gphCC1") + (2 * base.GetInt("ControlPanelZENNEDEX", "gphCC2"))) + (4 * base.GetInt("ControlPanelZENNEDEX", "gphCC3"))) + (8 * base.GetInt("ControlPanelZENNEDEX", "gphCC4"))) + (0x10 * base.GetInt("ControlPanelZENNEDEX", "gphCC5"));
-                base.SetV("ControlAlgoZENNEDEX", "GRAPH_LIST", num);
+                graphList = (((base.GetInt("ControlPanelZENNEDEX", "gphCC1") + (2 * base.GetInt("ControlPanelZENNEDEX", "gphCC2"))) + (4 * base.GetInt("ControlPanelZENNEDEX", "gphCC3"))) + (8 * base.GetInt("ControlPanelZENNEDEX", "gphCC4"))) + (0x10 * base.GetInt("ControlPanelZENNEDEX", "gphCC5"));
+                base.SetV("ControlAlgoZENNEDEX", "GRAPH_LIST", graphList);
             }
             else
             {
-                num = (((((((base.GetInt("ControlPanelZENNEDEX", "gphSCC1") + (2 * base.GetInt("ControlPanelZENNEDEX", "gphSCC2"))) + (4 * base.GetInt("ControlPanelZENNEDEX", "gphSCC3"))) + (8 * base.GetInt("ControlPanelZENNEDEX", "gphSCC4"))) + (0x10 * base.GetInt("ControlPanelZENNEDEX", "gphSCC5"))) + (0x20 * base.GetInt("ControlPanelZENNEDEX", "gphSCC6"))) + (0x40 * base.GetInt("ControlPanelZENNEDEX", "gphSCC7"))) + (0x80 * base.GetInt("ControlPanelZENNEDEX", "gphSCC8")));
-                base.SetV("ControlAlgoZENNEDEX", "GRAPH_LIST", num);
+                graphList = (((((((base.GetInt("ControlPanelZENNEDEX", "gphSCC1") + (2 * base.GetInt("ControlPanelZENNEDEX", "gphSCC2"))) + (4 * base.GetInt("ControlPanelZENNEDEX", "gphSCC3"))) + (8 * base.GetInt("ControlPanelZENNEDEX", "gphSCC4"))) + (0x10 * base.GetInt("ControlPanelZENNEDEX", "gphSCC5"))) + (0x20 * base.GetInt("ControlPanelZENNEDEX", "gphSCC6"))) + (0x40 * base.GetInt("ControlPanelZENNEDEX", "gphSCC7"))) + (0x80 * base.GetInt("ControlPanelZENNEDEX", "gphSCC8")));
+                base.SetV("ControlAlgoZENNEDEX", "GRAPH_LIST", graphList);
             }
             // The list is split into low and high bytes taken from the four-digit hex text. This
             // is only correct while GRAPH_LIST stays within 0xFFFF, which holds at most 0xFF here.
@@ -290,18 +290,18 @@ namespace FendeBex
             // are set, the code is their weighted sum.
             base.SetV("DriveZENNEDEX", "STECKER_CODE1L", ((base.GetInt("ControlAlgoZENNEDEX", "VOLTAGE_CTRL") + (2 * base.GetInt("ControlAlgoZENNEDEX", "SPEED_CTRL"))) + (3 * base.GetInt("ControlAlgoZENNEDEX", "CURRENT_CTRL"))) + (4 * base.GetInt("ControlAlgoZENNEDEX", "SPEED_CURRENT_CTRL")));
             base.SetV("DriveZENNEDEX", "STECKER_CODE1_L", "0x" + base.GetInt("DriveZENNEDEX", "STECKER_CODE1L").ToString("X2"));
-            int num5 = 0;
+            int StartR = 0;
             if (base.GetString("ControlAlgoZENNEDEX", "StartRamp") == "Linear")
             {
-                num5 = 1;
+                StartR = 1;
             }
             else
             {
-                num5 = 0;
+                StartR = 0;
             }
             // Bit 5 is KEIL, bit 4 is SDCC and bit 0 is the linear ramp. For example, KEIL with a
             // linear ramp gives 0x21.
-            base.SetV("DriveZENNEDEX", "STECKER_CODE1H", (((0x20 * base.GetInt("ControlAlgoZENNEDEX", "KEIL")) + (0x10 * base.GetInt("ControlAlgoZENNEDEX", "SDCC"))) + num5));
+            base.SetV("DriveZENNEDEX", "STECKER_CODE1H", (((0x20 * base.GetInt("ControlAlgoZENNEDEX", "KEIL")) + (0x10 * base.GetInt("ControlAlgoZENNEDEX", "SDCC"))) + StartR));
             base.SetV("DriveZENNEDEX", "STECKER_CODE1_H", "0x" + base.GetInt("DriveZENNEDEX", "STECKER_CODE1H").ToString("X2"));
             // 0x10 plus 1 for HALL and 2 for BEMF. For example, HALL alone gives 0x11.
             base.SetV("DriveZENNEDEX", "STECKER_CODE2H", 0x10 + (base.GetInt("ControlAlgoZENNEDEX", "HALL") + (2 * base.GetInt("ControlAlgoZENNEDEX", "BEMF"))));
