@@ -226,24 +226,25 @@ namespace FendeBex
 			
 			instance.SetV("ControlAlgoZENNEDEX", "DELAY_TIME_OUT", (int)(0.5 * Math.Pow(10, 6) / instance.GetFloat("ControlAlgoZENNEDEX", "PWMTime")));
 
-			// l defaults to 7, but every branch below assigns it, so the default is never stored.
-			int l = 7;
+			// graphList defaults to 7, but every branch below assigns it, so the default is never
+			// stored.
+			int graphList = 7;
 
 			// GRAPH_LIST is a bitmask of the graph checkboxes for the active mode: option 1 is bit
 			// 0, option 2 is bit 1, and so on. It holds at most 8 bits, so it is at most 255.
 			// Example: options 1 and 3 give 5.
 			if (instance.GetInt("ControlAlgoZENNEDEX", "VOLTAGE_CTRL") == 1) {
-				l = instance.GetInt("ControlPanelZENNEDEX", "gphVC1") + 2 * instance.GetInt("ControlPanelZENNEDEX", "gphVC2") + 4 * instance.GetInt("ControlPanelZENNEDEX", "gphVC3") + 8 * instance.GetInt("ControlPanelZENNEDEX", "gphVC4") + 16 * instance.GetInt("ControlPanelZENNEDEX", "gphVC5") + 32 * instance.GetInt("ControlPanelZENNEDEX", "gphVC6");
-				instance.SetV("ControlAlgoZENNEDEX", "GRAPH_LIST", l);
+				graphList = instance.GetInt("ControlPanelZENNEDEX", "gphVC1") + 2 * instance.GetInt("ControlPanelZENNEDEX", "gphVC2") + 4 * instance.GetInt("ControlPanelZENNEDEX", "gphVC3") + 8 * instance.GetInt("ControlPanelZENNEDEX", "gphVC4") + 16 * instance.GetInt("ControlPanelZENNEDEX", "gphVC5") + 32 * instance.GetInt("ControlPanelZENNEDEX", "gphVC6");
+				instance.SetV("ControlAlgoZENNEDEX", "GRAPH_LIST", graphList);
 			} else if (instance.GetInt("ControlAlgoZENNEDEX", "SPEED_CTRL") == 1) {
-				l = instance.GetInt("ControlPanelZENNEDEX", "gphSC1") + 2 * instance.GetInt("ControlPanelZENNEDEX", "gphSC2") + 4 * instance.GetInt("ControlPanelZENNEDEX", "gphSC3") + 8 * instance.GetInt("ControlPanelZENNEDEX", "gphSC4") + 16 * instance.GetInt("ControlPanelZENNEDEX", "gphSC5") + 32 * instance.GetInt("ControlPanelZENNEDEX", "gphSC6") + 64 * instance.GetInt("ControlPanelZENNEDEX", "gphSC7");
-				instance.SetV("ControlAlgoZENNEDEX", "GRAPH_LIST", l);
+				graphList = instance.GetInt("ControlPanelZENNEDEX", "gphSC1") + 2 * instance.GetInt("ControlPanelZENNEDEX", "gphSC2") + 4 * instance.GetInt("ControlPanelZENNEDEX", "gphSC3") + 8 * instance.GetInt("ControlPanelZENNEDEX", "gphSC4") + 16 * instance.GetInt("ControlPanelZENNEDEX", "gphSC5") + 32 * instance.GetInt("ControlPanelZENNEDEX", "gphSC6") + 64 * instance.GetInt("ControlPanelZENNEDEX", "gphSC7");
+				instance.SetV("ControlAlgoZENNEDEX", "GRAPH_LIST", graphList);
 			} else if (instance.GetInt("ControlAlgoZENNEDEX", "CURRENT_CTRL") == 1) {
-				l = instance.GetInt("ControlPanelZENNEDEX", "gphCC1") + 2 * instance.GetInt("ControlPanelZENNEDEX", "gphCC2") + 4 * instance.GetInt("ControlPanelZENNEDEX", "gphCC3") + 8 * instance.GetInt("ControlPanelZENNEDEX", "gphCC4") + 16 * instance.GetInt("ControlPanelZENNEDEX", "gphCC5");
-				instance.SetV("ControlAlgoZENNEDEX", "GRAPH_LIST", l);
+				graphList = instance.GetInt("ControlPanelZENNEDEX", "gphCC1") + 2 * instance.GetInt("ControlPanelZENNEDEX", "gphCC2") + 4 * instance.GetInt("ControlPanelZENNEDEX", "gphCC3") + 8 * instance.GetInt("ControlPanelZENNEDEX", "gphCC4") + 16 * instance.GetInt("ControlPanelZENNEDEX", "gphCC5");
+				instance.SetV("ControlAlgoZENNEDEX", "GRAPH_LIST", graphList);
 			} else {
-				l = instance.GetInt("ControlPanelZENNEDEX", "gphSCC1") + 2 * instance.GetInt("ControlPanelZENNEDEX", "gphSCC2") + 4 * instance.GetInt("ControlPanelZENNEDEX", "gphSCC3") + 8 * instance.GetInt("ControlPanelZENNEDEX", "gphSCC4") + 16 * instance.GetInt("ControlPanelZENNEDEX", "gphSCC5") + 32 * instance.GetInt("ControlPanelZENNEDEX", "gphSCC6") + 64 * instance.GetInt("ControlPanelZENNEDEX", "gphSCC7") + 128 * instance.GetInt("ControlPanelZENNEDEX", "gphSCC8");
-				instance.SetV("ControlAlgoZENNEDEX", "GRAPH_LIST", l);
+				graphList = instance.GetInt("ControlPanelZENNEDEX", "gphSCC1") + 2 * instance.GetInt("ControlPanelZENNEDEX", "gphSCC2") + 4 * instance.GetInt("ControlPanelZENNEDEX", "gphSCC3") + 8 * instance.GetInt("ControlPanelZENNEDEX", "gphSCC4") + 16 * instance.GetInt("ControlPanelZENNEDEX", "gphSCC5") + 32 * instance.GetInt("ControlPanelZENNEDEX", "gphSCC6") + 64 * instance.GetInt("ControlPanelZENNEDEX", "gphSCC7") + 128 * instance.GetInt("ControlPanelZENNEDEX", "gphSCC8");
+				instance.SetV("ControlAlgoZENNEDEX", "GRAPH_LIST", graphList);
 			}
 			// X4 gives four hex digits. Characters 0..1 are the high byte and 2..3 the low byte.
 			// Example: 5 becomes "0005", giving L = "0x05" and H = "0x00". This split assumes the
@@ -264,18 +265,18 @@ namespace FendeBex
 			
 			instance.SetV("DriveZENNEDEX", "STECKER_CODE1_L", "0x" + instance.GetInt("DriveZENNEDEX", "STECKER_CODE1L").ToString("X2"));
 
-			// m records the ramp type in bit 0 of STECKER_CODE1H: 1 for linear, 0 otherwise.
-			int m = 0;
+			// StartR records the ramp type in bit 0 of STECKER_CODE1H: 1 for linear, 0 otherwise.
+			int StartR = 0;
 
 			if (instance.GetString("ControlAlgoZENNEDEX", "StartRamp") == "Linear") {
-				m = 1;
+				StartR = 1;
 			} else {
-				m = 0;
+				StartR = 0;
 			}
 
 			// STECKER_CODE1H packs the compiler bits (KEIL is bit 5, SDCC is bit 4) with the ramp
 			// bit. Example: Keil with a linear ramp gives 33, written as 0x21.
-			instance.SetV("DriveZENNEDEX", "STECKER_CODE1H", 32 * instance.GetInt("ControlAlgoZENNEDEX", "KEIL") + 16 * instance.GetInt("ControlAlgoZENNEDEX", "SDCC") + m);
+			instance.SetV("DriveZENNEDEX", "STECKER_CODE1H", 32 * instance.GetInt("ControlAlgoZENNEDEX", "KEIL") + 16 * instance.GetInt("ControlAlgoZENNEDEX", "SDCC") + StartR);
 			instance.SetV("DriveZENNEDEX", "STECKER_CODE1_H", "0x" + instance.GetInt("DriveZENNEDEX", "STECKER_CODE1H").ToString("X2"));
 			// Bit 4 is always set. HALL adds 1 and BEMF adds 2, so a Hall drive gives 0x11 and a
 			// BEMF drive gives 0x12.
