@@ -372,27 +372,27 @@ namespace FendeBex
 						SetV("ControlPanelZENNEDEX","DEFAULT_IQ_STARTUP", Math.Ceiling(GetFloat("ControlPanelZENNEDEX","IqStartupVal") * (Math.Pow(2,15)) / GetFloat("ControlAlgoZENNEDEX","N_I_dq")) ); 
 						// rpm to internal units. Example: 1000 rpm with N_Speed 15000 gives
 						// 32768·1000/15000 = 2184.
-						int l = (int)(GetInt("ControlPanelZENNEDEX","SpeedStartupVal") * (Math.Pow(2,15)) / GetInt("ControlAlgoZENNEDEX","N_Speed"));
-						SetV("ControlPanelZENNEDEX","DEFAULT_SPEED_STARTUP", l);
-						l = (int)(GetInt("ControlPanelZENNEDEX","SpeedRefVal") * (Math.Pow(2,15)) / GetInt("ControlAlgoZENNEDEX","N_Speed"));
+						int temp = (int)(GetInt("ControlPanelZENNEDEX","SpeedStartupVal") * (Math.Pow(2,15)) / GetInt("ControlAlgoZENNEDEX","N_Speed"));
+						SetV("ControlPanelZENNEDEX","DEFAULT_SPEED_STARTUP", temp);
+						temp = (int)(GetInt("ControlPanelZENNEDEX","SpeedRefVal") * (Math.Pow(2,15)) / GetInt("ControlAlgoZENNEDEX","N_Speed"));
 						// MOTOR_DIRECTION = 1 keeps the reference positive. Any other value
 						// negates it.
 						if (GetInt("ControlAlgoZENNEDEX","MOTOR_DIRECTION")==1 )
-							SetV("ControlPanelZENNEDEX","DEFAULT_SPEED_REFERENCE", l);
+							SetV("ControlPanelZENNEDEX","DEFAULT_SPEED_REFERENCE", temp);
 						else
-							SetV("ControlPanelZENNEDEX","DEFAULT_SPEED_REFERENCE", -l);
+							SetV("ControlPanelZENNEDEX","DEFAULT_SPEED_REFERENCE", -temp);
 
 						// Per-step start angle increment from the startup speed divided by the
 						// speed control rate.
-						l = (int)Math.Ceiling((float)(GetInt("ControlPanelZENNEDEX","DEFAULT_SPEED_STARTUP")/GetInt("ControlAlgoZENNEDEX","SpeedControlRateVal")));
-						SetV("ControlAlgoZENNEDEX","DELTA_ANGLE_START", l); 
+						temp = (int)Math.Ceiling((float)(GetInt("ControlPanelZENNEDEX","DEFAULT_SPEED_STARTUP")/GetInt("ControlAlgoZENNEDEX","SpeedControlRateVal")));
+						SetV("ControlAlgoZENNEDEX","DELTA_ANGLE_START", temp); 
 
 			//---Slewrate Calculation
 			float fSlewRate = (float)(GetFloat("ControlAlgoZENNEDEX","Timer2Constant") * GetInt("ControlAlgoZENNEDEX","N_Speed")/GetInt("ControlPanelZENNEDEX","SpeedSlewrateVal"));
 			// Reload value, 2^16 minus the count. Example: a count of 1000 gives 64536 = 0xFC18.
 			// The count must stay between 1 and 65535 to fit in four hex digits.
-			l = (int)Math.Ceiling((float)(Math.Pow(2, 16) - (fSlewRate)));
-			SetV("ControlAlgoZENNEDEX", "T2PRDFOC", "0x" + l.ToString("X4") );
+			temp = (int)Math.Ceiling((float)(Math.Pow(2, 16) - (fSlewRate)));
+			SetV("ControlAlgoZENNEDEX", "T2PRDFOC", "0x" + temp.ToString("X4") );
 			//---Graph Setting
 
 			SetV("ControlAlgoZENNEDEX", "GRAPH_LIST_HEX", GetInt("ControlAlgoZENNEDEX","GRAPH_LIST").ToString("X4") );
