@@ -198,7 +198,7 @@ namespace XMLNETKBSHdlr
 
             // The variable order counter restarts at zero for each module. For example, a module
             // with variables A, B, C gets orders 0, 1, 2. GetOrderedVarList sorts on this value.
-            short l = 0;
+            short varOrder = 0;
 			
 			foreach(XmlNode moduleNode in modulesNode)
 			{
@@ -206,7 +206,7 @@ namespace XMLNETKBSHdlr
 				// ignored.
 				if(moduleNode.Name == "Module")
 				{ 
-                    l = 0;
+                    varOrder = 0;
 					projMod = new ProjModule(moduleNode.Attributes["Name"].Value);
 
 					foreach(XmlNode variablesNode in moduleNode)
@@ -223,7 +223,7 @@ namespace XMLNETKBSHdlr
 
                             // DTypeFactory returns null for a value it cannot parse, and that null
                             // is still added to the module.
-                            projVar = DTypeFactory(dataType, varname, flags, val, l++);
+                            projVar = DTypeFactory(dataType, varname, flags, val, varOrder++);
 
 							projMod.AddVar(projVar);
 						}
