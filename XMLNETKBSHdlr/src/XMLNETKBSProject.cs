@@ -2012,14 +2012,14 @@ namespace XMLNETKBSHdlr
         {
             ArrayList table = (ArrayList)tables[tableName];
 
-            int rowppr = 0;
+            int rowIdx = 0;
             foreach(string[] row in table)
             {
                 if(row[0].Trim() == keyName.Trim())
                 {
-                    return rowppr;
+                    return rowIdx;
                 }
-                rowppr++;
+                rowIdx++;
             }
 
             return -1;
