@@ -1065,9 +1065,9 @@ namespace SPGKBSHdlr
 			{
 				if (this.spgBook != null)
 				{
-					string strin = dlgname+"_Def";
+					string rangeName = dlgname+"_Def";
 					IWorksheet ws = this.spgBook.Worksheets["GUI_"+dlgname];
-					IRange rng = ws.Cells[strin];
+					IRange rng = ws.Cells[rangeName];
 					object valObj = rng.Value;
 					rng = null;
 
