@@ -808,23 +808,23 @@ namespace CGenerator
 			{
 				// Counts only #if with no space after it, such as #ifdef and #ifndef; a plain "#if
 				// " does not add a level.
-				if ( line.IndexOf ( "#if" ) != -1  &&  line.IndexOf ( "#if " ) == DEFINE.ABSENT )
+				if ( line.IndexOf ( "#if" ) != DEFINE.ABSENT  &&  line.IndexOf ( "#if " ) == DEFINE.ABSENT )
 					Counter++;
 
-				if ( line.IndexOf ( "#endif" ) != -1  &&  Counter >= 1 )
+				if ( line.IndexOf ( "#endif" ) != DEFINE.ABSENT  &&  Counter >= 1 )
 					Counter--;
 
 				if (block == string.Empty)
 				{
-					if (line.IndexOf("#endif") != -1  &&  Counter == (StartCounter - 1) )
+					if (line.IndexOf("#endif") != DEFINE.ABSENT  &&  Counter == (StartCounter - 1) )
 						return;
 
-					if ( (line.IndexOf ( DEFINE.ELSEIF ) != -1 || line.IndexOf ( "#else" ) != -1) &&  Counter == StartCounter)
+					if ( (line.IndexOf ( DEFINE.ELSEIF ) != DEFINE.ABSENT || line.IndexOf ( "#else" ) != DEFINE.ABSENT) &&  Counter == StartCounter)
 						return;
 				}
 				else
 				{
-					if (line.IndexOf(block) != -1  &&  Counter == StartCounter - 1 )
+					if (line.IndexOf(block) != DEFINE.ABSENT  &&  Counter == StartCounter - 1 )
 						return;
 				}
 			}
@@ -905,7 +905,7 @@ namespace CGenerator
 					if ( !preFix.StartsWith ( DEFINE.SPACE ) )
 					{
 						truncPos		=	iRet.LastIndexOf ( DEFINE.SPACE );
-						if ( truncPos != -1 )
+						if ( truncPos != DEFINE.ABSENT )
 							iRet			=	ret.Substring ( 0, truncPos );
 						else
 							truncPos		=	maxChars;
@@ -959,7 +959,7 @@ namespace CGenerator
 					if ( !preFix.StartsWith ( DEFINE.SPACE ) )
 					{
 						truncPos		=	iRet.LastIndexOf ( DEFINE.SPACE );
-						if ( truncPos != -1 )
+						if ( truncPos != DEFINE.ABSENT )
 							iRet			=	ret.Substring ( 0, truncPos );
 						else
 							truncPos		=	maxChars;
@@ -1025,7 +1025,7 @@ namespace CGenerator
 				while ( (begin = line.IndexOf ( DEFINE.REPLACECHARSTART, startPos ) ) != DEFINE.ABSENT )
 				{
 					int close			=	line.IndexOf ( DEFINE.REPLACECHAREND, begin+1 );
-					if ( close == -1 )
+					if ( close == DEFINE.ABSENT )
 						break;
 					int diffStart		=	close - begin;
 					if ( diffStart == 1 )
@@ -1122,7 +1122,7 @@ namespace CGenerator
 				while ( (begin = line.IndexOf ( DEFINE.CODEGEN, startPos ) ) != DEFINE.ABSENT )
 				{
 					int close			=	line.IndexOf ( DEFINE.REPLACECHAREND, begin );
-					if ( close == -1 )
+					if ( close == DEFINE.ABSENT )
 						break;
 					int diffStart		=	close - begin;
 					if ( diffStart == 1 )
