@@ -508,13 +508,13 @@ namespace FendeBex
 
 			Picture("PicBlockDiagram").Image = GetString("BlockDiagramImage");
 
-			((global::Common.UIControls.Control)GroupBox("FrmBEMFTechnique")).Visible = ((GetInt("BEMF") == 1) ? true : false);
+			GroupBox("FrmBEMFTechnique").Visible = ((GetInt("BEMF") == 1) ? true : false);
 			ComboBox("CbStartRamp").Value = GetString("StartRamp");
 			CheckBox("ChkboxPrepositioning").Value = ((GetInt("Prepositioning") == 1) ? true : false);
 
 			RadioButton("optKeil").Value = ((GetInt("KeilCompiler") == 1) ? true : false);
 			RadioButton("optTasking").Value = ((GetInt("TaskingCompiler") == 1) ? true : false);
-			((global::Common.UIControls.Control)TextBox("txtPWMGenPWMFreq")).Text = GetFloat("PWMFrequency").ToString();
+			TextBox("txtPWMGenPWMFreq").Text = GetFloat("PWMFrequency").ToString();
 			ComboBox("CbPWMGenCPUFreq").Value = GetFloat("CPUFrequency").ToString();
 		}
 		#endregion
@@ -719,15 +719,15 @@ namespace FendeBex
 		{
 			if (GetInt("BEMF") == 1)
 			{
-				((global::Common.UIControls.Control)GroupBox("FrmBEMFTechnique")).ToolTip = "Configure for Motor Startup condition";
-				((global::Common.UIControls.Control)ComboBox("CbStartRamp")).ToolTip = "Select the Start ramp method";
-				((global::Common.UIControls.Control)CheckBox("ChkboxPrepositioning")).ToolTip = "Select for Prepositioning enable/disable method";
+				GroupBox("FrmBEMFTechnique").ToolTip = "Configure for Motor Startup condition";
+				ComboBox("CbStartRamp").ToolTip = "Select the Start ramp method";
+				CheckBox("ChkboxPrepositioning").ToolTip = "Select for Prepositioning enable/disable method";
 			}
 			else
 			{
-				((global::Common.UIControls.Control)GroupBox("FrmBEMFTechnique")).ToolTip = "Disabled as Sensorless Control Method is not selected";
-				((global::Common.UIControls.Control)ComboBox("CbStartRamp")).ToolTip = "Disabled as Sensorless Control Method is not selected";
-				((global::Common.UIControls.Control)CheckBox("ChkboxPrepositioning")).ToolTip = "Disabled as Sensorless Control Method is not selected";
+				GroupBox("FrmBEMFTechnique").ToolTip = "Disabled as Sensorless Control Method is not selected";
+				ComboBox("CbStartRamp").ToolTip = "Disabled as Sensorless Control Method is not selected";
+				CheckBox("ChkboxPrepositioning").ToolTip = "Disabled as Sensorless Control Method is not selected";
 			}
 		}
 		#endregion
