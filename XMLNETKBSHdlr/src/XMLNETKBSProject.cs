@@ -823,7 +823,7 @@ namespace XMLNETKBSHdlr
                 {
                     ((Common.UIControls.TextBox)control).Text = valueobj.ToString(); 
 
-                    ((Common.UIControls.Control)(((CfgWindow)prevCfgWindows[dialogName]).TextBox(control.Name))).Text = ((Common.UIControls.TextBox)control).Text;
+                    ((CfgWindow)prevCfgWindows[dialogName]).TextBox(control.Name).Text = ((Common.UIControls.TextBox)control).Text;
                 }      	
 				else if(control is Common.UIControls.RadioButton)
                 {
