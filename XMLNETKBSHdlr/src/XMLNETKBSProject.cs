@@ -1450,11 +1450,11 @@ namespace XMLNETKBSHdlr
                 if(!comboItemChanged)
                 {
                     int i=0;
-                    string item2;
+                    string item1;
                     foreach(object item1Obj in items1)
                     {
-                        item2 = (string)item1Obj;
-                        if(item2.Trim() != ((string)items2[i++]).Trim())
+                        item1 = (string)item1Obj;
+                        if(item1.Trim() != ((string)items2[i++]).Trim())
                         {
                             comboItemChanged = true;
                             break;
