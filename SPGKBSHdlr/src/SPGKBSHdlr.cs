@@ -53,10 +53,10 @@ namespace SPGKBSHdlr
                 // over it.
                 File.Delete(this.projfile);								    //kill existing one
                 File.Copy(ZENNEDEX, projfile, true);							    //copy	
-                FileInfo fooinfo = new FileInfo(projfile);
+                FileInfo fileInfo = new FileInfo(projfile);
                 // The header must be restored before OpenBook, because the copied template may
                 // carry the zeroed header written at close.
-                ExcelDecrypt(ref fooinfo);
+                ExcelDecrypt(ref fileInfo);
                 proj = new SPGKBSProjectHdlr(projfile, OpenBook(projfile, password), this.ZENNEDEX);
             }
             catch (System.Exception e)
@@ -77,10 +77,10 @@ namespace SPGKBSHdlr
                 // failure.
                 if (File.Exists(projfile))
                 {
-                    FileInfo fooinfo = new FileInfo(projfile);
-                    this.projdir = fooinfo.Directory.FullName;
+                    FileInfo fileInfo = new FileInfo(projfile);
+                    this.projdir = fileInfo.Directory.FullName;
                     this.projfile = projfile;
-                    ExcelDecrypt(ref fooinfo);
+                    ExcelDecrypt(ref fileInfo);
                     proj = new SPGKBSProjectHdlr(projfile, OpenBook(projfile, password), this.ZENNEDEX);
                 }
             }
@@ -102,8 +102,8 @@ namespace SPGKBSHdlr
         {
             if (File.Exists(ProjPath))
             {
-                FileInfo fooinfo = new FileInfo(ProjPath);
-                ExcelEncrypt(ref fooinfo);
+                FileInfo fileInfo = new FileInfo(ProjPath);
+                ExcelEncrypt(ref fileInfo);
                 File.SetAttributes(ProjPath, File.GetAttributes(ProjPath) & ~FileAttributes.Hidden);
                 return CloseBook(ProjPath, bForceClose);
             }
