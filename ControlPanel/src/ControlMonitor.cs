@@ -573,16 +573,10 @@ namespace ControlPanel
                 uint value = 0;
                 ComUIntRead(addrWord, ref value, true);
 
-                valueRet = 0.0f;
                 // Decodes IEEE 754 single precision: bit 31 is the sign, bits 23 to 30 the
                 // exponent biased by 127, and bits 0 to 22 the fraction with an implied leading 1.
                 // For example, 0x3FC00000 gives sign 0, exponent 127 and fraction 0x400000, which
                 // is 1.5.
-                short sign = (short)(value >> 31);
-                uint exponent = (value & 0x7F800000) >> 23;
-                uint mantissa = value & 0x007FFFFF;
-
-                int sig = sign == 0 ? 1 : -1;
                 valueRet = BitConverter.ToSingle(BitConverter.GetBytes(value), 0);
             }
         }	// end of function ComFloatRead
