@@ -1004,7 +1004,7 @@ namespace CANControlPanel.UserControls
             foreach (SCBHParamAddress p1 in hsControlMap.Keys)
             {
                 otcBase = (UIControl)this.hsControlMap[p1];
-                if (sensorType != SensorType.SensorLess && sensorLessParams.Contains((Control)otcBase.SelfControl))
+                if (sensorType != SensorType.SensorLess && sensorLessParams.Contains(otcBase.SelfControl))
                 {
                     continue;
                 }
