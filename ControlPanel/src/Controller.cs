@@ -394,7 +394,7 @@ namespace ControlPanel
 			}
 			else if(flag == LEVELS.Other)
 			{
-				if((float)pt.Factor == 0)
+				if(pt.Factor == 0)
 				{
 					throw new Exception("Divide by Zero occured in " + pt.Name);
 				}
@@ -665,7 +665,7 @@ namespace ControlPanel
 			}
 			else if(flag == LEVELS.Other)
 			{
-				pt.TargetVal	= (ushort)((float)pt.Factor/(float)pt.Value - 1);
+				pt.TargetVal	= (ushort)(pt.Factor/(float)pt.Value - 1);
 			}
 			return true ;
 		}
@@ -1521,7 +1521,7 @@ namespace ControlPanel
 		public void TrapReset()
 		{
 			Parameter trapReset		= paramsObj.GetParam(TAGTABLE.TRAP_RESET);
-			trapReset.TargetVal		= (short)CTRAP_RESET;
+			trapReset.TargetVal		= CTRAP_RESET;
 			moncomObj.SetParamValue(trapReset);
 			TargetState tState   = TargetState.STOP;
 			CTrapHandled cTrap	 = StatusWordCheck(ref tState);
