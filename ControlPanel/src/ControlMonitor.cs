@@ -465,7 +465,7 @@ namespace ControlPanel
             // This splits the value into two 16-bit halves. The long mask keeps bits 16 to 31 of a
             // negative value after sign extension, so -2 (0xFFFFFFFE) gives low 0xFFFE and high
             // 0xFFFF.
-            Int32 temp = valueRet & (Int32)0xFFFF;
+            Int32 temp = valueRet & 0xFFFF;
             Int32 temp1 = (Int32)((valueRet & 0xFFFF0000L) >> 16);
             ComDataWrite(addrWord, temp);
             addrWord += 2;
