@@ -147,7 +147,7 @@ namespace CANControlPanel
 
         public void LoadConfiguration()
         {
-            graphWindow = new GraphControlForm((Form)this.MdiParent, this);
+            graphWindow = new GraphControlForm(this.MdiParent, this);
         }
 
         public RadioButton RadioForward
@@ -1086,7 +1086,7 @@ namespace CANControlPanel
 
             String caption = "Control Panel Message";
             MessageBoxButtons buttons = MessageBoxButtons.OK;
-            MessageBoxIcon icon = (MessageBoxIcon)((error) ? MessageBoxIcon.Error : MessageBoxIcon.Information);
+            MessageBoxIcon icon = (error) ? MessageBoxIcon.Error : MessageBoxIcon.Information;
 
 
             MessageBox.Show(message, caption, buttons, icon);

@@ -86,7 +86,7 @@ namespace UARTControlPanel
 
         public void LoadConfiguration()
         {
-            graphWindow = new GraphControlForm((Form)this.MdiParent, this);
+            graphWindow = new GraphControlForm(this.MdiParent, this);
         }
 
         public RadioButton RadioForward
