@@ -106,7 +106,7 @@ namespace CANControlPanel.Strategies._16Bit.FOC
                     // Derived from the speed scale, so the V/F scale depends on fPWM, cCr, sCr and
                     // pP as well as voltageNorm and voltageScale; all of them come from the two
                     // 0x75 frames and are meaningless until both have arrived.
-                    return ((this.voltageNorm * 60.0) / (Math.Pow(2.0, 15.0) * this.GetScaleValue(Strategy16Bit.FOCAddress.SPEED_REF) * Math.Pow(2.0, 4.0) * (double)this.pP)) / (double)this.voltageScale;
+                    return ((this.voltageNorm * 60.0) / (Math.Pow(2.0, 15.0) * this.GetScaleValue(Strategy16Bit.FOCAddress.SPEED_REF) * Math.Pow(2.0, 4.0) * this.pP)) / this.voltageScale;
                 case Strategy16Bit.FOCAddress.SPEED_REF:
                     // Example: fPWM 200, cCr 2, sCr 1, pP 2 gives 60*2000 / (4*65536), about 0.458
                     // per count. A zero cCr, sCr or pP makes this infinite, and every scale built
@@ -119,7 +119,7 @@ namespace CANControlPanel.Strategies._16Bit.FOC
                 case Strategy16Bit.FOCAddress.SPEED_PROP_GAIN:
                     return (double)(1.0 / Math.Pow(2.0, 7.0));
                 case Strategy16Bit.FOCAddress.IQ_STARTUP:
-                    return (this.iMax * 4.0 / (double)this.currScale) / Math.Pow(2.0, 15.0);
+                    return (this.iMax * 4.0 / this.currScale) / Math.Pow(2.0, 15.0);
                 case Strategy16Bit.FOCAddress.SPEED_INTEG_GAIN:
                 case Strategy16Bit.FOCAddress.ID_PROP_GAIN:
                 case Strategy16Bit.FOCAddress.ID_INETG_GAIN:
@@ -393,7 +393,7 @@ namespace CANControlPanel.Strategies._16Bit.FOC
             int decByte = can_data.DATA4;
 
             short valSpeed;
-            GetValue(can_data.DATA5, (byte)can_data.DATA4, out valSpeed);
+            GetValue(can_data.DATA5, can_data.DATA4, out valSpeed);
             // The speed is scaled and then truncated back to a whole short for display.
             valSpeed = (short)(valSpeed * this.GetScaleValue(FOCAddress.SPEED_REF));
             StatusWordTexts[0].Text = valSpeed.ToString();
@@ -646,49 +646,49 @@ namespace CANControlPanel.Strategies._16Bit.FOC
                         direction = -1;
                     }
                     float slabs = Math.Abs(parseValue);
-                    valsToSend[index] = (short)(GetTargetValue((float)slabs * direction, FOCAddress.SPEED_REF));
+                    valsToSend[index] = GetTargetValue((float)slabs * direction, FOCAddress.SPEED_REF);
                     uiControl = ctrlFOC.txtSpeedRef.Tag as UIControl;
                     uiControl.Value = slabs;
                 }
 
                 userData = ctrlFOC.txtSpeedPropGain.Text;
                 ParseString(userData, out isParseError, out parseValue);
-                valsToSend[++index] = (short)(GetTargetValue(parseValue, FOCAddress.SPEED_PROP_GAIN));
+                valsToSend[++index] = GetTargetValue(parseValue, FOCAddress.SPEED_PROP_GAIN);
                 isErrorPresent = isErrorPresent ? true : isParseError;
                 uiControl = ctrlFOC.txtSpeedPropGain.Tag as UIControl;
                 uiControl.Value = parseValue;
 
                 userData = ctrlFOC.txtSpeedIntegGain.Text;
                 ParseString(userData, out isParseError, out parseValue);
-                valsToSend[++index] = (short)(GetTargetValue(parseValue, FOCAddress.SPEED_INTEG_GAIN));
+                valsToSend[++index] = GetTargetValue(parseValue, FOCAddress.SPEED_INTEG_GAIN);
                 isErrorPresent = isErrorPresent ? true : isParseError;
                 uiControl = ctrlFOC.txtSpeedIntegGain.Tag as UIControl;
                 uiControl.Value = parseValue;
 
                 userData = ctrlFOC.txtSpeedSlewRate.Text;
                 ParseString(userData, out isParseError, out parseValue);
-                valsToSend[++index] = (short)(GetTargetValue(parseValue, FOCAddress.SPEED_SLEW_RATE));
+                valsToSend[++index] = GetTargetValue(parseValue, FOCAddress.SPEED_SLEW_RATE);
                 isErrorPresent = isErrorPresent ? true : isParseError;
                 uiControl = ctrlFOC.txtSpeedSlewRate.Tag as UIControl;
                 uiControl.Value = parseValue;
 
                 userData = ctrlFOC.txtIQPropGain.Text;
                 ParseString(userData, out isParseError, out parseValue);
-                valsToSend[++index] = (short)(GetTargetValue(parseValue, FOCAddress.IQ_PROP_GAIN));
+                valsToSend[++index] = GetTargetValue(parseValue, FOCAddress.IQ_PROP_GAIN);
                 isErrorPresent = isErrorPresent ? true : isParseError;
                 uiControl = ctrlFOC.txtIQPropGain.Tag as UIControl;
                 uiControl.Value = parseValue;
 
                 userData = ctrlFOC.txtIQIntegGain.Text;
                 ParseString(userData, out isParseError, out parseValue);
-                valsToSend[++index] = (short)(GetTargetValue(parseValue, FOCAddress.IQ_INETG_GAIN));
+                valsToSend[++index] = GetTargetValue(parseValue, FOCAddress.IQ_INETG_GAIN);
                 isErrorPresent = isErrorPresent ? true : isParseError;
                 uiControl = ctrlFOC.txtIQIntegGain.Tag as UIControl;
                 uiControl.Value = parseValue;
 
                 userData = ctrlFOC.txtStartUp.Text;
                 ParseString(userData, out isParseError, out parseValue);
-                valsToSend[++index] = (short)GetTargetValue(parseValue, FOCAddress.IQ_STARTUP);
+                valsToSend[++index] = GetTargetValue(parseValue, FOCAddress.IQ_STARTUP);
                 isErrorPresent = isErrorPresent ? true : isParseError;
                 uiControl = ctrlFOC.txtStartUp.Tag as UIControl;
                 uiControl.Value = parseValue;
@@ -697,7 +697,7 @@ namespace CANControlPanel.Strategies._16Bit.FOC
                 {
                     userData = ctrlFOC.txtIQVFConstant.Text;
                     ParseString(userData, out isParseError, out parseValue);
-                    valsToSend[++index] = (short)GetTargetValue(parseValue, FOCAddress.V_F_CONSTANT);
+                    valsToSend[++index] = GetTargetValue(parseValue, FOCAddress.V_F_CONSTANT);
                     isErrorPresent = isErrorPresent ? true : isParseError;
                     uiControl = ctrlFOC.txtIQVFConstant.Tag as UIControl;
                     uiControl.Value = parseValue;
@@ -705,7 +705,7 @@ namespace CANControlPanel.Strategies._16Bit.FOC
 
                 userData = ctrlFOC.txtIDPropGain.Text;
                 ParseString(userData, out isParseError, out parseValue);
-                valsToSend[++index] = (short)GetTargetValue(parseValue, FOCAddress.ID_PROP_GAIN);
+                valsToSend[++index] = GetTargetValue(parseValue, FOCAddress.ID_PROP_GAIN);
                 isErrorPresent = isErrorPresent ? true : isParseError;
                 uiControl = ctrlFOC.txtIDPropGain.Tag as UIControl;
                 uiControl.Value = parseValue;
@@ -760,7 +760,7 @@ namespace CANControlPanel.Strategies._16Bit.FOC
                             graphStampCodes <<= 8;
                             // DATA7 is the high byte and DATA6 the low byte of the graph selection
                             // bits.
-                            graphStampCodes |= (byte)can_data.DATA6;
+                            graphStampCodes |= can_data.DATA6;
                             InitGraphs(graphStampCodes);
                         }
                         break;
@@ -813,7 +813,7 @@ namespace CANControlPanel.Strategies._16Bit.FOC
                             Trace.WriteLine("CCR = " + cCr.ToString());
                             short data;
                             GetValue(can_data.DATA3, can_data.DATA2, out data);
-                            fPWM = (short)data;
+                            fPWM = data;
                             Trace.WriteLine("fPWM = " + fPWM.ToString());
                             GetValue(can_data.DATA5, can_data.DATA4, out data);
                             speedMax = data;
@@ -838,7 +838,7 @@ namespace CANControlPanel.Strategies._16Bit.FOC
 
                         if (uiControl != null)
                         {
-                            GetValue(can_data.DATA3, (byte)can_data.DATA2, out cmdValue);
+                            GetValue(can_data.DATA3, can_data.DATA2, out cmdValue);
 
                             switch (cmd)
                             {
@@ -949,7 +949,7 @@ namespace CANControlPanel.Strategies._16Bit.FOC
                 {
                     // message to be sent to the motor
                     // (DEC DATA = 48)&DEC DATA = Speed Reference(param for which the direction is to be changed)
-                    short valsToSend = (short)(GetTargetValue(parseValue * data, FOCAddress.SPEED_REF));
+                    short valsToSend = GetTargetValue(parseValue * data, FOCAddress.SPEED_REF);
                     CANCommAPI.ChangeDirectionCommand(valsToSend, (byte)FOCAddress.SPEED_REF);
 
                 }
