@@ -394,7 +394,7 @@ namespace CANControlPanel.Strategies._16Bit
                 UIControl ctrl = (UIControl)hsControlMap[param];
                 if (ctrl != null)
                 {
-                    ctrl.Scale = GetScaleValueCCBH((CCBHParamAddress)param);
+                    ctrl.Scale = GetScaleValueCCBH(param);
                     if (hsControlMap.ContainsKey(param))
                     {
                         short fetchVal = 0;

@@ -488,7 +488,7 @@ namespace CANControlPanel.Strategies._16Bit
             }
             else if (can_data.CAN_ID == 0x57) // reply for set values
             {
-                byte paramAddr = (byte)can_data.DATA0;
+                byte paramAddr = can_data.DATA0;
                 // This lookup runs before the ContainsKey check, so a DIRECTION reply or other
                 // unmapped address reaches the indexer first.
                 UIControl ctrl = (UIControl)hsControlMap[(SCBHParamAddress)paramAddr];
@@ -511,12 +511,12 @@ namespace CANControlPanel.Strategies._16Bit
                         case SCBHParamAddress.END_SPEED:
                             // Start and end speed share one conversion; the sign from direction is
                             // stripped because the fields hold magnitudes.
-                            ctrl.Value = Math.Abs(GetUIValuesSCBH((short)data2, ctrl.Scale, SCBHParamAddress.START_SPEED));
+                            ctrl.Value = Math.Abs(GetUIValuesSCBH(data2, ctrl.Scale, SCBHParamAddress.START_SPEED));
                             ((TextBox)ctrl.SelfControl).Text = ctrl.Value.ToString();
                             ctrl.GotIntact = true;
                             break;
                         case SCBHParamAddress.INTEG_GAIN:
-                            ctrl.Value = GetUIValuesSCBH((short)data2, ctrl.Scale, SCBHParamAddress.INTEG_GAIN);
+                            ctrl.Value = GetUIValuesSCBH(data2, ctrl.Scale, SCBHParamAddress.INTEG_GAIN);
                             ((TextBox)ctrl.SelfControl).Text = string.Format("{0:0.0000}", ctrl.Value);
                             ctrl.GotIntact = true;
                             break;

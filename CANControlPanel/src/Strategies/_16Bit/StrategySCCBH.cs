@@ -111,7 +111,7 @@ namespace CANControlPanel.Strategies._16Bit
             // The count must match the number of init entries. Slots 0 to 6 hold the SCCBH
             // addresses, and InitSensorLess fills from index 7, which is why sensorless mode
             // raises numOfParameters to 14.
-            uint fnCount = (uint)this.numOfParameters;
+            uint fnCount = this.numOfParameters;
             byte[] init = new byte[this.numOfParameters];
             init[0] = (byte)SCCBHParamAddress.START_SPEED;
             init[1] = (byte)SCCBHParamAddress.END_SPEED;
