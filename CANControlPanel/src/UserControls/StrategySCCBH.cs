@@ -1430,7 +1430,7 @@ namespace CANControlPanel.UserControls
                 else if (direction == Direction.BACKWARD)
                     data = 8;
 
-                CANCommAPI.ChangeDirectionCommand((short)data, 0x2E);
+                CANCommAPI.ChangeDirectionCommand(data, 0x2E);
             }
         }
         #endregion Event Handler
@@ -1564,7 +1564,7 @@ namespace CANControlPanel.UserControls
                 if (graphCount < 3)
                 {
                     graphNames[graphCount] = "Speed";
-                    graphScales[graphCount] = (int)2;
+                    graphScales[graphCount] = 2;
                     scaling[graphCount] = GetScaleValue(SCCBHParamAddress.SPEED_REFERENCE);
                     scaleAddr[graphCount] = SCCBHParamAddress.SPEED_REFERENCE;
                     graphCount++;
@@ -1574,7 +1574,7 @@ namespace CANControlPanel.UserControls
             if (flag)
                 if (graphCount < 3)
                 {
-                    graphScales[graphCount] = (int)0;
+                    graphScales[graphCount] = 0;
                     scaling[graphCount] = GetScaleValue(SCCBHParamAddress.START_SPEED);
                     scaleAddr[graphCount] = SCCBHParamAddress.SPEED_REFERENCE;
                     graphNames[graphCount++] = "SpeedRef";
@@ -1583,7 +1583,7 @@ namespace CANControlPanel.UserControls
             if (flag)
                 if (graphCount < 3)
                 {
-                    graphScales[graphCount] = (int)0;
+                    graphScales[graphCount] = 0;
                     scaling[graphCount] = GetScaleValue(SCCBHParamAddress.END_SPEED);
                     scaleAddr[graphCount] = SCCBHParamAddress.END_SPEED;
                     graphNames[graphCount++] = "SpeedEndRef";
@@ -1592,7 +1592,7 @@ namespace CANControlPanel.UserControls
             if (flag)
                 if (graphCount < 3)
                 {
-                    graphScales[graphCount] = (int)4;
+                    graphScales[graphCount] = 4;
                     scaling[graphCount] = GetScaleValue(SCCBHParamAddress.CURRENT_REF);
                     scaleAddr[graphCount] = SCCBHParamAddress.CURRENT_REF;
                     graphNames[graphCount++] = "Current";
@@ -1601,7 +1601,7 @@ namespace CANControlPanel.UserControls
             if (flag)
                 if (graphCount < 3)
                 {
-                    graphScales[graphCount] = (int)0;
+                    graphScales[graphCount] = 0;
                     scaling[graphCount] = GetScaleValue(SCCBHParamAddress.START_DUTY_CYCLE);
                     scaleAddr[graphCount] = SCCBHParamAddress.START_DUTY_CYCLE;
                     graphNames[graphCount++] = "DutyCyle";
@@ -1610,7 +1610,7 @@ namespace CANControlPanel.UserControls
             if (flag)
                 if (graphCount < 3)
                 {
-                    graphScales[graphCount] = (int)0;
+                    graphScales[graphCount] = 0;
                     scaling[graphCount] = 1;
                     scaleAddr[graphCount] = SCCBHParamAddress.DIRECTION;
                     graphNames[graphCount++] = "CompareValue";
@@ -1619,7 +1619,7 @@ namespace CANControlPanel.UserControls
             if (flag)
                 if (graphCount < 3)
                 {
-                    graphScales[graphCount] = (int)4;
+                    graphScales[graphCount] = 4;
                     scaling[graphCount] = 1;
                     scaleAddr[graphCount] = SCCBHParamAddress.COMPARE_VALUE;
                     graphNames[graphCount++] = "CompareValue";
@@ -1628,7 +1628,7 @@ namespace CANControlPanel.UserControls
             if (flag)
                 if (graphCount < 3)
                 {
-                    graphScales[graphCount] = (int)4;
+                    graphScales[graphCount] = 4;
                     scaling[graphCount] = 1;
                     scaleAddr[graphCount] = SCCBHParamAddress.PIOUT;
                     graphNames[graphCount++] = "PIoutSpeed";
