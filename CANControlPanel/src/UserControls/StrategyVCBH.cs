@@ -1091,7 +1091,7 @@ namespace CANControlPanel.UserControls
                             // For example, a count of 500 at scale 0.024 gives 12.0 V, shown with
                             // one decimal.
                             uiControl.Value = ((float)data * uiControl.Scale);
-                            (uiControl.SelfControl as TextBox).Text = string.Format("{0:0.0}", (float)uiControl.Value);
+                            (uiControl.SelfControl as TextBox).Text = string.Format("{0:0.0}", uiControl.Value);
                             uiControl.GotIntact = true;
                             break;
                         default:

@@ -434,7 +434,7 @@ namespace CANControlPanel.UserControls._16Bit
                             // here also covers END_VOLTAGE.
                             ctrl.Value = GetUIValuesVCBH(data2, ctrl.Scale, VCBHParamAddress.START_VOLTAGE);
                             ((TextBox)ctrl.SelfControl).Text =
-                                String.Format("{0:0.0}", (float)ctrl.Value);
+                                String.Format("{0:0.0}", ctrl.Value);
                             ctrl.GotIntact = true;
                             break;
                         default:
