@@ -584,7 +584,7 @@ namespace CANControlPanel.UserControls._16Bit
                         switch (addr)
                         {
                             case SensorLessParamAddress.VOLTAGE_INCR:
-                                uc.Value = GetUIValues((short)resValue, uc.Scale, SensorLessParamAddress.VOLTAGE_INCR);
+                                uc.Value = GetUIValues(resValue, uc.Scale, SensorLessParamAddress.VOLTAGE_INCR);
                                 ((TextBox)uc.SelfControl).Text = string.Format("{0:0.00}", uc.Value);
                                 // Marks that the control now holds a value read from the
                                 // controller.
@@ -592,7 +592,7 @@ namespace CANControlPanel.UserControls._16Bit
                                 break;
 
                             case SensorLessParamAddress.START_DUTY_CYCLE:
-                                uc.Value = GetUIValues((short)resValue, uc.Scale, SensorLessParamAddress.START_DUTY_CYCLE);
+                                uc.Value = GetUIValues(resValue, uc.Scale, SensorLessParamAddress.START_DUTY_CYCLE);
                                 ((TextBox)uc.SelfControl).Text = uc.Value.ToString();
                                 uc.GotIntact = true;
                                 break;
@@ -615,13 +615,13 @@ namespace CANControlPanel.UserControls._16Bit
                             case SensorLessParamAddress.BEMF_CHECK_FREQ:
                             case SensorLessParamAddress.BEMF_END_FREQ:
                             case SensorLessParamAddress.START_FREQ:
-                                uc.Value = GetUIValues((short)resValue, uc.Scale, SensorLessParamAddress.START_FREQ);
+                                uc.Value = GetUIValues(resValue, uc.Scale, SensorLessParamAddress.START_FREQ);
                                 ((TextBox)uc.SelfControl).Text = uc.Value.ToString();
                                 uc.GotIntact = true;
                                 break;
 
                             case SensorLessParamAddress.SPEED_REFERENCE:
-                                ((TextBox)uc.SelfControl).Text = GetUIValues((short)resValue, uc.Scale, SensorLessParamAddress.SPEED_REFERENCE).ToString();
+                                ((TextBox)uc.SelfControl).Text = GetUIValues(resValue, uc.Scale, SensorLessParamAddress.SPEED_REFERENCE).ToString();
                                 break;
 
 
