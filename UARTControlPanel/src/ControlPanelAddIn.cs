@@ -73,7 +73,7 @@ namespace UARTControlPanel
             object p=null;
             if(prj.prj!=null)
             {
-                p = (object)prj.prj.GetVar(varName);
+                p = prj.prj.GetVar(varName);
                 if(p!=null)
                 {
                     return p;
