@@ -323,7 +323,7 @@ namespace UARTControlPanel
 			
 			for(int index =0 ; index< 3; index++)
 			{
-				GraphControl graphControl = graphArray[index] as GraphControl;
+				GraphControl graphControl = graphArray[index];
 				graphControl.Location = new Point(pnlGraph.Location.X,graphHeight * index );
 				graphControl.Size = new Size(pnlGraph.Width, graphHeight);
 			}
