@@ -851,7 +851,7 @@ namespace UARTControlPanel
                 case CCBHParamAddress.BEMF_END_FREQ:
                     // Frequency step is 64 / fPWM. Example: with fPWM 20000 it is 0.0032 Hz per
                     // count. Before NORM2 arrives fPWM is 0, and the scale is infinity.
-                    value = (float)(64 / (double)fPWM);
+                    value = (float)(64 / fPWM);
                     break;
                 case CCBHParamAddress.VOLTAGE_INCR:
                     value = (float)((double)(vDC * fPWM / pwmCount) / 10);
