@@ -1883,7 +1883,7 @@ namespace UARTControlPanel
                     temp.SelectAll();
                     // A rejected entry is replaced by the last value read from or sent to the
                     // board.
-                    temp.Text = ((Parameter)dat).Value + "";
+                    temp.Text = dat.Value + "";
                 }
                 else
                 {
@@ -1891,7 +1891,7 @@ namespace UARTControlPanel
                     {
                         ShowMinMaxMesg(min, max, "");
                         temp.SelectAll();
-                        temp.Text = ((Parameter)dat).Value + "";
+                        temp.Text = dat.Value + "";
                     }
                 }
                 // Cancel keeps focus in the text box until a value passes or the placeholder is
