@@ -99,8 +99,7 @@ namespace CANControlPanel.Strategies._16Bit.FOC
         /// <returns></returns>
         protected double GetScaleValue(Strategy16Bit.FOCAddress fOCAddress)
         {
-            Strategy16Bit.FOCAddress focAddress = fOCAddress;
-            switch (focAddress)
+            switch (fOCAddress)
             {
                 case Strategy16Bit.FOCAddress.V_F_CONSTANT:
                     // Derived from the speed scale, so the V/F scale depends on fPWM, cCr, sCr and
