@@ -93,13 +93,13 @@ namespace CANControlPanel.Strategies._16Bit.FOC
         /// <summary>
         /// Get the scale value for a specified stuff
         /// </summary>
-        /// <param name="fOCAddress">
+        /// <param name="focAddress">
         /// Constant corr which to be passed
         /// </param>
         /// <returns></returns>
-        protected double GetScaleValue(Strategy16Bit.FOCAddress fOCAddress)
+        protected double GetScaleValue(Strategy16Bit.FOCAddress focAddress)
         {
-            switch (fOCAddress)
+            switch (focAddress)
             {
                 case Strategy16Bit.FOCAddress.V_F_CONSTANT:
                     // Derived from the speed scale, so the V/F scale depends on fPWM, cCr, sCr and
