@@ -358,7 +358,7 @@ namespace CANControlPanel.Strategies._16Bit.FOC
         protected short GetTargetValue(float data, FOCAddress param)
         {
             double scaleValue = (double)this.GetScaleValue(param);
-            short num2 = 0;
+            short targetValue = 0;
 
             switch (param)
             {
@@ -366,7 +366,7 @@ namespace CANControlPanel.Strategies._16Bit.FOC
                     {
                         Trace.WriteLine(Enum.GetName(typeof(FOCAddress), param) + " :" + (scaleValue / data).ToString());
                         // A user value of zero divides to infinity before the short cast.
-                        num2 = (short)(scaleValue / data);
+                        targetValue = (short)(scaleValue / data);
                         break;
                     }
 
@@ -374,12 +374,12 @@ namespace CANControlPanel.Strategies._16Bit.FOC
                     Trace.WriteLine(Enum.GetName(typeof(FOCAddress), param) + " :" + (data * scaleValue).ToString());
                     // Values outside the short range wrap or are undefined after the cast, so the
                     // min/max limits from CalculateMinMax are what keep inputs in range.
-                    num2 = (short)((double)data / scaleValue);
+                    targetValue = (short)((double)data / scaleValue);
                     break;
             }
 
             // The drive expects the opposite byte order, so every outgoing value is swapped here.
-            return SwitchMSBs(num2);
+            return SwitchMSBs(targetValue);
         }
 
         /// <summary>
