@@ -234,13 +234,13 @@ namespace ControlPanel
                         string msg = string.Empty;
                         try
                         {
-                            object obj1;
-                            object obj2;
-                            curController.GetParamValue(tagName, out obj1, out obj2);
+                            object min;
+                            object max;
+                            curController.GetParamValue(tagName, out min, out max);
                             // Shows the allowed range with the error. If the lookup throws, or a
                             // bound is null, the message falls back to no range text.
-                            msg = msg + "\nMin Value     :" + obj1.ToString();
-                            msg = msg + "\nMax Value    :" + obj2.ToString();
+                            msg = msg + "\nMin Value     :" + min.ToString();
+                            msg = msg + "\nMax Value    :" + max.ToString();
                         }
                         catch
                         {
