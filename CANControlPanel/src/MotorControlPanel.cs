@@ -133,9 +133,9 @@ namespace CANControlPanel
         private bool CtrlInfoFlag = false;
         private bool ctrlInfoMsg1 = false;
         private bool ctrlInfoMsg2 = false;
-        private bool fl = false;
-        private bool f2 = false; 
-        private bool f3 = false;
+        private bool norm1Sent = false;
+        private bool norm2Sent = false; 
+        private bool initReplied = false;
 
         #endregion
 
@@ -811,9 +811,9 @@ namespace CANControlPanel
                     CtrlInfoFlag = false;
                     ctrlInfoMsg1 = false;
                     ctrlInfoMsg2 = false;
-                    fl = false;
-                    f2 = false;
-                    f3 = false;
+                    norm1Sent = false;
+                    norm2Sent = false;
+                    initReplied = false;
 
                     TraceManager.Instance.ClearTrace(true);
                     if (graphWindow != null && !graphWindow.IsDisposed)
@@ -1457,7 +1457,7 @@ namespace CANControlPanel
         /// <summary>
         /// Drives the start-up handshake with the target, then forwards frames to the strategy.
         /// Order: the first status word (ID 0x07) sends INIT once; the INIT reply (ID 0x75, DATA7 =
-        /// INIT) builds the strategy and sets f3; the next status word sends NORM1 once; its reply
+        /// INIT) builds the strategy and sets initReplied; the next status word sends NORM1 once; its reply
         /// sets ctrlInfoMsg1; the next status word sends NORM2 once; its reply sets ctrlInfoMsg2.
         /// From then on every frame goes to the strategy.
         /// </summary>
@@ -1486,20 +1486,20 @@ namespace CANControlPanel
                     Trace.WriteLine("0x07 GetCtrlInfo() " + DateTime.Now.ToLongTimeString());
                     CANCommAPI.ExecuteCommand(0x00, 0x00, 0x00, INIT);                    
                 }
-                // fl and f2 stop NORM1 and NORM2 from being resent on every status word while the
-                // reply is still pending. f3 makes them wait until the INIT reply has been
+                // norm1Sent and norm2Sent stop NORM1 and NORM2 from being resent on every status word while the
+                // reply is still pending. initReplied makes them wait until the INIT reply has been
                 // handled.
-                if ((!ctrlInfoMsg1) && !fl && strategy != null && f3)
+                if ((!ctrlInfoMsg1) && !norm1Sent && strategy != null && initReplied)
                 {
-                    fl = true;
+                    norm1Sent = true;
                     CANCommAPI.ExecuteCommand(0x00, 0x00, 0x00, NORM1);
                     Trace.WriteLine("0x07 Exec 0B " + DateTime.Now.ToLongTimeString());
                 }
                 // NORM2 is requested only after the NORM1 reply has arrived, so the two replies
                 // always come in that order.
-                if (!ctrlInfoMsg2 && ctrlInfoMsg1 && !f2 && (strategy != null) && f3)
+                if (!ctrlInfoMsg2 && ctrlInfoMsg1 && !norm2Sent && (strategy != null) && initReplied)
                 {
-                    f2 = true;
+                    norm2Sent = true;
                     CANCommAPI.ExecuteCommand(0x00, 0x00, 0x00, NORM2);
                     Trace.WriteLine("0x07 Exec 0C " + DateTime.Now.ToLongTimeString());
                 }
@@ -1510,7 +1510,7 @@ namespace CANControlPanel
                 Console.WriteLine(can_data.CAN_ID.ToString());
                 CreateInstance(can_data);
 
-                f3 = true;
+                initReplied = true;
             }
             else if (can_data.DATA7 == NORM1 && can_data.CAN_ID == 0x75)
             {
