@@ -11,7 +11,7 @@ using Xunit;
 namespace DAvE.Tests
 {
 	/// <summary>
-	/// The IDE program (004, MiniIDE.exe) as the main program hosts it: a workspace opened in
+	/// The IDE program (NormeMex, MiniIDE.exe) as the main program hosts it: a workspace opened in
 	/// frmMainMDI, its projects built with the machine's make and gcc, files edited, settings.
 	/// </summary>
 	public class MiniIdeTests : IDisposable
