@@ -142,7 +142,7 @@ namespace NormeMex
 			// replaced.
 			if ((fileInformation.editWindow == null) || (fileInformation.editWindow.IsDisposed))
 			{
-				fileInformation.editWindow		= new frmEditSource(filePath, 1);
+				fileInformation.editWindow		= new frmEditSource(filePath, IDECommon.OPEN);
 				// FileInformation is a struct held boxed in an ArrayList. fileInformation is a
 				// copy, so it must be written back or the list keeps the old window.
 				directoryFileInformation.files[currentFileIndex] = fileInformation;
@@ -196,7 +196,7 @@ namespace NormeMex
 					{
 						if ((fileInformation.editWindow == null) || (fileInformation.editWindow.IsDisposed))
 						{
-							fileInformation.editWindow		= new frmEditSource(fileInformation.filePath, 1);
+							fileInformation.editWindow		= new frmEditSource(fileInformation.filePath, IDECommon.OPEN);
 							// Write-back of the struct copy so the new window stays attached to
 							// the entry.
 							directoryFileInformation.files[cnt2] = fileInformation;

@@ -40,13 +40,13 @@ namespace NormeMex
             this.fileWatcher = new FileSystemWatcher();
             try
             {
-                if (ParamOp == 1)
+                if (ParamOp == IDECommon.OPEN)
                 {
                     this.streamEdit = new StreamReader(ParamFilePath);
                     this.editor.Text = this.streamEdit.ReadToEnd();
                     this.streamEdit.Close();
                 }
-                else if (ParamOp == 0)
+                else if (ParamOp == IDECommon.NEW)
                 {
                     // Creating the writer makes an empty file, or cuts an existing one to zero
                     // length, so op 0 on an existing path empties it. Any op other than 0 or 1

@@ -1402,7 +1402,7 @@ namespace NormeMex
 					}
 				}
 				frmEditSource editsource = 
-					new frmEditSource(openFileDialog.FileName,1);
+					new frmEditSource(openFileDialog.FileName,IDECommon.OPEN);
 				editsource.MdiParent = this;
 				editsource.Show();
 
@@ -1438,7 +1438,7 @@ namespace NormeMex
 					}
 				}
 				frmEditSource editsource = 
-					new frmEditSource(saveFileDialog.FileName,0);
+					new frmEditSource(saveFileDialog.FileName,IDECommon.NEW);
 				editsource.MdiParent = this;
 				editsource.Show();
 
