@@ -46,7 +46,7 @@ namespace NormeMex
 		{
 			switch (ParamOp)
 			{
-				case 0:	//	NEW
+				case IDECommon.NEW:
 					directoryFileInfo				= new ArrayList();
 
 					// Group order fixes the directory indices: 0 header, 1 source, 2 resource.
@@ -56,7 +56,7 @@ namespace NormeMex
 
 					break;
 
-				case 1:	//	OPEN
+				case IDECommon.OPEN:
 					directoryFileInfo				=	new ArrayList();
 					break;
 			}

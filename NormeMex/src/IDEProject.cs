@@ -165,7 +165,7 @@ namespace NormeMex
             compilerName = ParamCompilerName;
             targetName = ParamtargetName;
 
-            fileManager = new IDEFileManager(0);
+            fileManager = new IDEFileManager(IDECommon.NEW);
             varMap = new Hashtable();
 
             LoadDefaultVarMapItems();
@@ -205,7 +205,7 @@ namespace NormeMex
             // The active flag compares case-insensitively with "Yes". Any other value, including
             // an empty string, means not active.
             bActiveProj = ParamprojActive.ToUpper() == "Yes".ToUpper();
-            fileManager = new IDEFileManager(1);
+            fileManager = new IDEFileManager(IDECommon.OPEN);
             varMap = new Hashtable();
             // compilerName, targetName, default Value is set while loading all the default settings
             #endregion
@@ -224,7 +224,7 @@ namespace NormeMex
             projectPath = ParamProjectPath;
             targetName = paramDevice;
             compilerName = paramCompiler;
-            fileManager = new IDEFileManager(1);
+            fileManager = new IDEFileManager(IDECommon.OPEN);
             varMap = new Hashtable();
             #endregion
 
