@@ -1819,8 +1819,8 @@ namespace NormeMex
                     object[] commList = { MiniMonPrjPath, frmMainMDI.instance.Size,frmMainMDI.instance.Location };
 
                     Type T = MiniMonInstance.GetType();
-                    MethodInfo LParserMthdInfo = T.GetMethod("OpenProject");
-                    LParserMthdInfo.Invoke(MiniMonInstance, commList);
+                    MethodInfo OpenProjectMthdInfo = T.GetMethod("OpenProject");
+                    OpenProjectMthdInfo.Invoke(MiniMonInstance, commList);
                     // The IDE main window is hidden while the debugger runs. StopDebugging shows
                     // it again with the debugger's size and position.
                     frmMainMDI.instance.Visible = false;
