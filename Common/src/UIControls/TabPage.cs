@@ -18,8 +18,8 @@ namespace Common.UIControls
     public override object Clone()
     {
     	TabPage ctrl = new TabPage(); // create new TabPage object
-    	// TabOrder is not copied, so a cloned page starts with TabOrder 0.
     	ctrl = (TabPage)Clone(ctrl);
+    	ctrl.TabOrder = TabOrder; // copy info
     	return ctrl; // return the object
     }
 
