@@ -5,7 +5,7 @@ namespace QuataRel
     using System.Runtime.InteropServices;
 
     /// <summary>
-    /// CoClass is LayoutClass, shared with LayoutExtC2.
+    /// CoClass is LayoutClass.
     /// </summary>
     [Guid("93E28F5F-5EC6-4A3D-9F92-BE491938D36A"), CoClass(typeof(LayoutClass)), ComImport]
     public interface Layout : ILayout

@@ -5,9 +5,9 @@ namespace QuataRel
     using System.Runtime.InteropServices;
 
     /// <summary>
-    /// CoClass is LayoutClass, the same coclass as Layout.
+    /// CoClass is LayoutExtC2Class.
     /// </summary>
-    [ComImport, Guid("070C18EE-90B7-4C49-88D4-57372C1BA2DF"), CoClass(typeof(LayoutClass))]
+    [ComImport, Guid("070C18EE-90B7-4C49-88D4-57372C1BA2DF"), CoClass(typeof(LayoutExtC2Class))]
     public interface LayoutExtC2 : ILayoutExtC2
     {
     }

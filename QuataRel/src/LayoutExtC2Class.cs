@@ -6,7 +6,7 @@ namespace QuataRel
     using System.Runtime.InteropServices;
 
     /// <summary>
-    /// Its Guid differs from the LayoutExtC2 interface, which names LayoutClass as its coclass.
+    /// Coclass of the LayoutExtC2 interface, whose Guid differs from its own.
     /// </summary>
     [Guid("D8250239-EED9-4F0C-A166-D38BBA46A4B6"), ComImport, ClassInterface(ClassInterfaceType.None)]
     public class LayoutExtC2Class : LayoutExtC2, IEnumerable
