@@ -632,15 +632,16 @@ namespace DAvE3GUI
                     }
                 }
             }
-            string ucasePath = curWSDir.ToUpper();
-            string ucaseWSPath = WorkspaceMgr.Instance.CurSlnPath.ToUpper();
-            // Any occurrence of the current workspace path inside the target, compared
-            // case-insensitively, blocks the save. This covers the same folder and its
-            // sub-folders.
+            string ucasePath = curWSDir.Replace('\\', '/').ToUpper();
+            string ucaseWSPath = WorkspaceMgr.Instance.CurSlnPath.Replace('\\', '/').ToUpper();
+            // Any occurrence of the current workspace path inside the target, or a target that
+            // holds the current workspace, compared case-insensitively and in either separator
+            // form, blocks the save. This covers the same folder, its sub-folders and its parents,
+            // since the target folder is emptied below.
             int IdxSlash = ucasePath.LastIndexOf(ucaseWSPath);
-            if (IdxSlash >= 0)
+            if (IdxSlash >= 0 || ucaseWSPath.StartsWith(ucasePath))
             {
-                MessageBox.Show("Path specified for Save Workspace As option cannot be same or a sub directory of the current workspace path.", "Save Workspace As", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show("Path specified for Save Workspace As option cannot be same, a sub directory or a parent directory of the current workspace path.", "Save Workspace As", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
             // An existing target folder is deleted with all its contents, without asking the user,
