@@ -644,10 +644,14 @@ namespace DAvE3GUI
                 MessageBox.Show("Path specified for Save Workspace As option cannot be same, a sub directory or a parent directory of the current workspace path.", "Save Workspace As", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-            // An existing target folder is deleted with all its contents, without asking the user,
+            // An existing target folder is deleted with all its contents, once the user agrees,
             // before it is recreated.
             if (Directory.Exists(curWSDir))
             {
+                if (MessageBox.Show("Directory \"" + curWSDir + "\" already exists. Overwrite it ?", "Save Workspace As", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.No)
+                {
+                    return;
+                }
                 try
                 {
                     Directory.Delete(curWSDir, true);
@@ -738,7 +742,7 @@ namespace DAvE3GUI
             }
             if (Directory.Exists(curPrjDir))
             {
-                // Unlike Save Workspace As, this asks before deleting an existing folder. A failed
+                // Like Save Workspace As, this asks before deleting an existing folder. A failed
                 // delete throws out of the handler, because nothing here catches it.
                 if (MessageBox.Show("Directory \"" + curPrjDir + "\" already exists. Overwrite it ?", "Save Project As", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.No)
                 {
