@@ -507,7 +507,7 @@ namespace DAvE3GUI
             }
         }
 
-		private bool GetSaveWSAsInfo(ref string wsName, string wsPath)
+		private bool GetSaveWSAsInfo(ref string wsName, ref string wsPath)
 		{
 			
 			bool isPrjAvail = true;
