@@ -218,6 +218,18 @@ namespace DAvE.Tests
 			XmlNodeList items = Xml(prj.GetMenuDef("SCU", popup.Split(' ')[1])).SelectNodes("//MenuItem/@Caption");
 			Assert.Equal("Load defaults", items[0].Value);
 			Assert.Equal("Interrupts", items[1].Value);
+			// A project without the sub menu (a group) finds it in its sub-project.
+			Project sub = new Project(), group = new Project();
+			sub.prj = prj;
+			group.prj = new GroupZENNEDEXProject(group);
+			group.projects = new[] { sub };
+			WorkspaceMgr.Instance.prjControllers.Add(sub.GetHashCode(), new DAvE3GUI.ProjectCon(sub));
+			DAvE3GUI.ZENNEDEXDialog frm = new DAvE3GUI.ZENNEDEXDialog();
+			frm.Name = "SCU";
+			new DAvE3GUI.DialogBuilder().CreateMenu(frm, prj.GetMenuDef("SCU", "SCU"), group);
+			WorkspaceMgr.Instance.prjControllers.Remove(sub.GetHashCode());
+			Assert.Equal(2, ((ToolStripMenuItem)Assert.Single(frm.MenuStrip.Items)).DropDownItems.Count);
+			frm.Dispose();
 
 			prj.PutVar("CLOCK", 16);
 			Assert.Equal("UpdateDialogs", prj.SendEvent("SCU", "Load defaults", "MenuClick", string.Empty));

@@ -725,8 +725,14 @@ namespace DAvE3GUI
 										{
 											if(prj.projects != null)
 											{
-												ProjectCon pCon = (ProjectCon)WorkspaceMgr.Instance.prjControllers[prj.GetHashCode()];
-												pMenu = prj.prj.GetMenuDef(frm.Name,cmdName);
+												foreach(iDAvE.Project subPrj in prj.projects)
+												{
+													ProjectCon pCon = (ProjectCon)WorkspaceMgr.Instance.prjControllers[subPrj.GetHashCode()];
+													if((pCon != null)&&(pCon.prj.prj != null))
+														pMenu = pCon.prj.prj.GetMenuDef(frm.Name,cmdName);
+													if((pMenu != null)&&(pMenu != string.Empty))
+														break;
+												}
 											}
 										}
 
