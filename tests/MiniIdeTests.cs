@@ -277,6 +277,16 @@ namespace DAvE.Tests
 		}
 
 		[Fact]
+		public void SettingsShownWithTheLogDisabledEnableItWhenClosed()
+		{
+			System.Windows.Forms.Timer close = new System.Windows.Forms.Timer { Interval = 300 };
+			close.Tick += (s, e) => { close.Stop(); Application.OpenForms[Application.OpenForms.Count - 1].Close(); };
+			close.Start();
+			Active.ShowSettings1();
+			Assert.True(ide.compilerLog.Enabled);
+		}
+
+		[Fact]
 		public void RunDownloadAndDebugGoThroughTheMiniMonDebugger()
 		{
 			ide.Build();

@@ -627,10 +627,8 @@ namespace NormeMex
         public void ShowSettings1()
         {
             frmMainMDI.instance.compilerLog.Enabled = false;
-            // The settings dialog runs on a new, non-STA thread with frmMainMDI as owner, while
-            // the compiler log stays disabled.
-            Thread settingsThread = new Thread(new ThreadStart(ShowSe));
-            settingsThread.Start();
+            ShowSe();
+            frmMainMDI.instance.compilerLog.Enabled = true;
 
         }
         /// <summary>
