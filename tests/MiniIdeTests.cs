@@ -310,6 +310,16 @@ namespace DAvE.Tests
 		}
 
 		[Fact]
+		public void DebugRewritesAnExistingDebuggerProjectFromItsTemplate()
+		{
+			typeof(IDEProject).GetField("debugPrjFileFormat", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Active,
+				"<PrjFiledef><Print Text=\"&lt;MiniMonProject&gt;\"/><Print Text=\"&lt;WorkDir Path=&quot;%ProjDir%&quot; Mode=&quot;run&quot;/&gt;\"/></PrjFiledef>");
+			File.WriteAllText(dir + "demo/demo.mmprj", "<MiniMonProject><WorkDir Path=\"/old/\" Mode=\"run\"/></MiniMonProject>");
+			typeof(IDEProject).GetMethod("GenerateDebugPrjFile", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Active, null);
+			Assert.Contains("<WorkDir Path=\"" + dir + "demo/\" Mode=\"run\"/>", File.ReadAllText(dir + "demo/demo.mmprj"));
+		}
+
+		[Fact]
 		public void ProjectOpenedAfterDebugKeepsTheDefaultsThatNameVariables()
 		{
 			// Debug leaves the variables in debug-file mode; a project opened then still expands

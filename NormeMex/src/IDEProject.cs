@@ -1652,18 +1652,14 @@ namespace NormeMex
                         else
                         {
                             #region modify for chnages
-                            // attrVal is overwritten on every pass with a template attribute, so
-                            // only the last attribute's substituted text reaches the WriteLine
-                            // below.
-                            for (int j = 0; j < PrjElement.Attributes.Count; j++)
-                            {                                
-                                attrVal = modElement.Attributes[j].Value;                                
-                                foreach (string varName in varNames)
+                            // The template's line is the Print element's first attribute, as
+                            // IDEScriptDef reads it.
+                            attrVal = modElement.Attributes[0].Value;
+                            foreach (string varName in varNames)
+                            {
+                                if (attrVal.IndexOf(varName) != -1)
                                 {
-                                    if (attrVal.IndexOf(varName) != -1)
-                                    {
-                                        attrVal = attrVal.Replace("%" + varName + "%", ((IDEVar)varMap[varName]).Tostring());
-                                    }
+                                    attrVal = attrVal.Replace("%" + varName + "%", ((IDEVar)varMap[varName]).Tostring());
                                 }
                             }
 
