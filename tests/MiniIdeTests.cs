@@ -92,6 +92,16 @@ namespace DAvE.Tests
 		}
 
 		[Fact]
+		public void ProjectMovedToAnotherFolderIsOpenedThere()
+		{
+			Active.SaveProject();	// the variables, ProjDir among them, go into the .dpr
+			Directory.Move(dir + "demo", dir + "moved");
+			File.WriteAllText(dir + "demo.dws", File.ReadAllText(dir + "demo.dws").Replace("demo/demo.dpr", "moved/demo.dpr"));
+			IDEWorkSpace.SingleInstance.OpenExistingWorkSpace("demo", dir + "demo.dws");
+			Assert.Equal(dir + "moved" + Path.DirectorySeparatorChar, Active.ProjectDirectory);
+		}
+
+		[Fact]
 		public void BuildWritesTheMakefileAndCompilesWithGcc()
 		{
 			ide.Build();
@@ -333,11 +343,13 @@ namespace DAvE.Tests
 		public void DptFileBecomesAProjectOfItsCAndHFiles()
 		{
 			File.WriteAllText(dir + "demo/gen.dpt", "Device=\"Host\"\nCompiler=\"gcc\"\nSourceFile=\"main.c\"\nHeaderFile=\"demo.h\"\nDocFile=\"notes.txt\"\n");
+			File.WriteAllText(dir + "demo/gen.dpr", "<Project><Var Name=\"ProjDir\" Value=\"/old/\" /></Project>");	// moved here
 			IDEWorkSpace.SingleInstance.NewWorkSpace("gen", dir + "demo/gen.dws");
 			typeof(frmMainMDI).GetMethod("ReadFileInfoFromDpt", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(ide, new object[] {dir + "demo/gen.dpt"});
 
 			IDEProject project = IDEWorkSpace.SingleInstance.ProjectInstance(0);
 			Assert.Equal("gen", project.ProjectName);
+			Assert.Equal(dir + "demo" + Path.DirectorySeparatorChar, project.ProjectDirectory);
 			Assert.Equal(dir + "demo/main.c", project.fileManager.GetFilePath(0, 0));
 			Assert.Equal(dir + "demo/demo.h", project.fileManager.GetFilePath(1, 0));
 			Assert.Equal(0, project.fileManager.FileCount(2));

@@ -295,7 +295,7 @@ namespace NormeMex
                     varName = reader.Value;
                     reader.MoveToNextAttribute();
                     varValue = reader.Value;
-                    if (varMap.ContainsKey(varName))
+                    if (varMap.ContainsKey(varName) && varName != "ProjDir")
                     {
                         ((IDEVar)varMap[varName]).varValue = varValue;
                     }
@@ -570,7 +570,8 @@ namespace NormeMex
                     projVAR = reader.Value;
                     reader.MoveToNextAttribute();
                     varValue = reader.Value;
-                    if (varMap.ContainsKey(projVAR))
+                    // ProjDir stays the folder the project file is opened from.
+                    if (varMap.ContainsKey(projVAR) && projVAR != "ProjDir")
                     {
                         ((IDEVar)varMap[projVAR]).varValue = varValue;
                     }
