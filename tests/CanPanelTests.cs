@@ -251,13 +251,24 @@ namespace DAvE.Tests
         }
 
         [Fact]
-        public void Close_DisconnectsARunningBoardAndHidesThePanel()
+        public void CloseAndHide_DisconnectTheBoardAndHideThePanel()
         {
             p.Connect("SC,SENSORLESS,XC888");
             p.Click("btnStartStop");
             Assert.True(p.WaitFor(() => p.State == TargetState.START));
             // As the program does when it ends (WorkspaceMgr.CloseAddins).
             Assert.True(p.Ui(() => p.AddIn.Close(true)));
+            Assert.Equal(TargetState.DISCONNECT, p.State);
+            Assert.False(p.Ui(() => p.Panel.Visible));
+
+            // Hidden while another control has the focus.
+            p.Connect("SC,SENSORLESS,XC888");
+            p.Ui(() =>
+            {
+                p.Panel.ActiveControl = p.Find("btnGetParam");
+                typeof(CANControlPanel.MotorControlPanel).GetField("exitFocused", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(p.Panel, false);
+            });
+            Assert.True(p.Ui(() => p.AddIn.Close(false)));
             Assert.Equal(TargetState.DISCONNECT, p.State);
             Assert.False(p.Ui(() => p.Panel.Visible));
         }

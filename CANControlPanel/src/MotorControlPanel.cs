@@ -646,13 +646,12 @@ namespace CANControlPanel
 
         #region CloseCP
         /// <summary>
-        /// Runs btnExit_Click. Closing (closeOrHide true, as when the program ends) passes its
-        /// exitFocused check, so the target is disconnected; otherwise Exit must have the focus.
+        /// Runs btnExit_Click past its exitFocused check, so the target is disconnected and the
+        /// panel hidden whether closeOrHide asks to close (as when the program ends) or to hide.
         /// </summary>
         public void CloseCP(bool closeOrHide)
         {
-            if (closeOrHide)
-                exitFocused = true;
+            exitFocused = true;
             btnExit.PerformClick();
 
         }
