@@ -155,6 +155,13 @@ namespace DAvE.Tests
             Assert.True(p.Ui(() => Controller.Instance.Connect(CanPanelFixture.Port, false)));
             Assert.Equal(TargetState.DISCONNECT, p.State);
             Assert.Equal("Connect", p.Text("btnConnect"));
+
+            // Connected again: the strategy rebuilt from the INIT reply shows the open connection.
+            Assert.True(p.Ui(() => Controller.Instance.Connect(CanPanelFixture.Port, false)));
+            string shown = null;
+            for (int i = 0; i < 500 && shown == null; i++, Thread.Sleep(10))
+                shown = p.Ui(() => p.PanelField("strategy") != strategy ? p.Text("btnConnect") : null);
+            Assert.Equal("Disconnect", shown);
         }
 
         [Fact]

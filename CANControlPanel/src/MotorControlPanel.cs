@@ -786,7 +786,7 @@ namespace CANControlPanel
 
                 case TargetState.DISCONNECT:
                     // The DISCONNECT branch checks strategy for null because it also runs before
-                    // any strategy exists (timeout path, AddstrategyContol).
+                    // any strategy exists (timeout path).
                     TraceManager.Instance.StopTraceThreads();
                     if (strategy != null)
                     {
@@ -1789,12 +1789,10 @@ namespace CANControlPanel
 
             strategy.Initialize(this);
             
-            // Resets the buttons to the disconnected layout and the direction to Forward for the
-            // newly loaded strategy.
-            Controller_OnStateChange(new TargetEventArgs(TargetState.DISCONNECT, CTrapHandled.UNKNOWN));
-            // INIT has been answered: keep the flag so the next status word goes on with NORM1
-            // instead of sending INIT again.
-            CtrlInfoFlag = true;
+            // The newly loaded strategy starts blank, then takes the state of the open connection
+            // with the buttons; the direction is set to Forward.
+            strategy.OnStateChange(TargetState.DISCONNECT, CTrapHandled.UNKNOWN);
+            Controller_OnStateChange(new TargetEventArgs(curController.TgtState, CTrapHandled.UNKNOWN));
             Controller_OnDirChange(new DirEventArgs(Direction.FORWARD));
         }
 
