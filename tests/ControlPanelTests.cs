@@ -167,6 +167,12 @@ namespace DAvE.Tests
 				Assert.Equal(400, plot.GetElementY(0).Length);
 				Assert.Equal((double)ctl.GetBuffer(TAGTABLE.SPDCC6X)[199], plot.GetElementY(0)[399]);
 			}
+			// Of a block longer than the 200 samples, the newest 200 are kept.
+			double[] block = new double[250];
+			block[249] = 1;
+			Assert.True(Archive.Instance.LogAllBuffers(TAGTABLE.SPDCC6X, block));
+			Assert.Equal(200, ctl.GetBuffer(TAGTABLE.SPDCC6X).Count);
+			Assert.Equal(1.0, (double)ctl.GetBuffer(TAGTABLE.SPDCC6X)[199]);
 			ctl.StartStop();
 		}
 

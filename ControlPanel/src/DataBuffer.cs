@@ -32,9 +32,8 @@ namespace ControlPanel
 		public DataBuffer(string name)
 		{
 			// DataInSample is the initial capacity and also the cap AddData enforces by dropping
-			// the oldest samples first. With a cap of 100, 90 held and 20 added, the first 10 are
-			// removed and 100 remain. A single block longer than the cap makes the removal count
-			// exceed Count, and RemoveRange throws.
+			// the oldest samples. With a cap of 100, 90 held and 20 added, the first 10 are
+			// removed and 100 remain. Of a single block longer than the cap, its last 100 remain.
 			this.name = name;
 
 			// Allocate the space for ArrayList data to store the data
@@ -56,11 +55,11 @@ namespace ControlPanel
 				int remove = (Count + dataBuffer.Length) -
 								Constants.DataInSample;
 
-				// Removing items according to calculated above begining at zero 
-				data.RemoveRange(0,remove);
-
 				// Adding new buffer to the ArrayList
 				data.AddRange(dataBuffer);
+
+				// Removing items according to calculated above begining at zero 
+				data.RemoveRange(0,remove);
 			}
 			else
 			{
