@@ -92,6 +92,19 @@ namespace DAvE.Tests
 			Assert.Equal(10f, ctl.GetParamValue(TAGTABLE.KCCONST));
 			Assert.Equal("Disconnect", Find("btnConnect").Text);
 
+			// An 8-bit target's floats are written swapped, as they are read.
+			MonCom mon = MonCom.Instance;
+			DataWidth width = mon.MonComDataWidth;
+			Parameter kc = new Parameter("kc", 12.5f, 0f, 100f, ParamType.CONST, PARAMINDEX.KC_CONST, false, null, null, CtrlrType.ALL, "F", 3);
+			kc.TargetVal = 12.5f;
+			mon.MonComDataWidth = DataWidth.Bits_8;
+			mon.SetParamValue(kc);
+			object read = mon.GetParamValue(kc);
+			mon.MonComDataWidth = width;
+			kc.TargetVal = 10f;
+			mon.SetParamValue(kc);
+			Assert.Equal(12.5f, read);
+
 			ctl.DisConnect();
 			Assert.Equal(TargetState.DISCONNECT, ctl.TgtState);
 		}

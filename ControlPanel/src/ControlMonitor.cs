@@ -1045,7 +1045,11 @@ namespace ControlPanel
 						break;
 
 					case "F":
-						ComFloatWrite(Addr, (float)valueWrite);
+						// Swapped as GetParamValue reads it: the float's bits go as a swapped uint.
+						if ((short)MonComDataWidth == (short)DataWidth.Bits_8 || MonComCmpilerType == CompilerType.TASKING)
+							ComUIntWrite(Addr, BitConverter.ToUInt32(BitConverter.GetBytes((float)valueWrite), 0), true);
+						else
+							ComFloatWrite(Addr, (float)valueWrite);
 						break;
 				}
 			}
