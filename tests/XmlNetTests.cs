@@ -93,6 +93,18 @@ namespace DAvE.Tests
 		}
 
 		[Fact]
+		public void GroupPassesValuesToItsModules()
+		{
+			Project group = new Project();
+			group.ProjectType = "GROUP";
+			group.projects = new Project[] { new Project() };
+			group.projects[0].prj = prj;
+			group.prj = new GroupZENNEDEXProject(group);
+			Assert.Equal(Validation.ValidationCode.OK, group.prj.PutVar("MotorZENNEDEX.PolePairs", 7).code);
+			Assert.Equal(7, prj.GetVar("MotorZENNEDEX.PolePairs"));
+		}
+
+		[Fact]
 		public void TypedMotorValueIsCheckedByTheModuleBeforeItIsStoredAndLinked()
 		{
 			XmlDocument def = new XmlDocument();

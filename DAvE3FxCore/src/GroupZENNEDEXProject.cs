@@ -100,9 +100,9 @@ namespace DAvE3FxCore
 		//Helper function to Put Variables.
 		private iDAvE.Validation PutVar(iDAvE.Project prj,string varname,object val)
 		{
-			iDAvE.Validation validation = new iDAvE.Validation();
-			// A newly created object is never null, so this always returns a fresh Validation and
-			// never reaches the child loop.
+			// Each module project is asked in turn, depth first; a null answer means the name is not
+			// its own. The group project itself (this) is passed over.
+			iDAvE.Validation validation = (prj.prj != null && prj.prj != this) ? prj.prj.PutVar(varname,val) : null;
 			if(validation != null)
 				return validation;
 			else

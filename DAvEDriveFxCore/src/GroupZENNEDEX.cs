@@ -500,10 +500,10 @@ namespace DAvEDriveFxCore
 
 		private iDAvE.Validation PutVar(iDAvE.Project prj, string varname, object val)
 		{
-			iDAvE.Validation returnValid = new iDAvE.Validation();
+			// Each module project is asked in turn, depth first; a null answer means the name is not
+			// its own. The group project itself (this) is passed over.
+			iDAvE.Validation returnValid = (prj.prj != null && prj.prj != this) ? prj.prj.PutVar(varname, val) : null;
 
-			// returnValid is never null, so this returns at once and the recursion below is never
-			// reached.
 			if (returnValid != null)
 			{
 				return returnValid;
