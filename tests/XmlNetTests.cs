@@ -95,13 +95,51 @@ namespace DAvE.Tests
 		[Fact]
 		public void GroupPassesValuesToItsModules()
 		{
+			// A GROUP over three Block modules, each from its own NDIS node, under a top project.
+			string[] names = { "Block", "Block2", "Block3" };
 			Project group = new Project();
 			group.ProjectType = "GROUP";
-			group.projects = new Project[] { new Project() };
-			group.projects[0].prj = prj;
-			group.prj = new GroupZENNEDEXProject(group);
-			Assert.Equal(Validation.ValidationCode.OK, group.prj.PutVar("MotorZENNEDEX.PolePairs", 7).code);
-			Assert.Equal(7, prj.GetVar("MotorZENNEDEX.PolePairs"));
+			group.projects = new Project[3];
+			for (int i = 0; i < 3; i++)
+			{
+				string ndis = Path.Combine(kbRoot, "Components", "Application", names[i] + ".ndis");
+				if (i > 0)
+					File.WriteAllText(ndis, File.ReadAllText(XmlNetKb.NdisPath(kbRoot)).Replace("Block Commutation Drive", names[i]));
+				group.projects[i] = new Project();
+				group.projects[i].NDISFilePath = ndis;
+				group.projects[i].prj = i == 0 ? prj : handler.CreateProject(Path.Combine(kbRoot, "Prj" + names[i]) + Path.DirectorySeparatorChar, "Block", "");
+			}
+			WorkspaceMgr.Instance.kTreeRoot = new KTree();
+			WorkspaceMgr.Instance.kTreeRoot.FormKTree(WorkspaceMgr.Instance.RootNDISPath);
+			Project top = new Project();
+			top.projects = new Project[] { group };
+			WorkspaceMgr.Instance.prjTrees["GroupTop"] = top;
+			try
+			{
+				group.prj = new GroupZENNEDEXProject(group);
+				Assert.Equal(Validation.ValidationCode.OK, group.prj.PutVar("MotorZENNEDEX.PolePairs", 7).code);
+				Assert.Equal(7, prj.GetVar("MotorZENNEDEX.PolePairs"));
+
+				// Block2 and Block3 read Block's pole pairs under different local names.
+				GlobVarTable gvt = new GlobVarTable();
+				gvt.vars = new GlobVar[3];
+				string[,] vars = { { "Block Commutation Drive", "MotorZENNEDEX.PolePairs", "OUT" }, { "Block2", "MotorZENNEDEX.PolePairs", "IN" }, { "Block3", "ControlAlgoZENNEDEX.GUIRate", "IN" } };
+				for (int i = 0; i < 3; i++)
+				{
+					gvt.vars[i].varGlobName = "PP";
+					gvt.vars[i].moduleName = vars[i, 0];
+					gvt.vars[i].varLocalName = vars[i, 1];
+					gvt.vars[i].type = vars[i, 2];
+					gvt.vars[i].init = true;
+				}
+				new GroupZENNEDEX(group, gvt).InitSync();
+				Assert.Equal(7, group.projects[1].prj.GetVar("MotorZENNEDEX.PolePairs"));
+				Assert.Equal(7, group.projects[2].prj.GetVar("ControlAlgoZENNEDEX.GUIRate"));
+			}
+			finally
+			{
+				WorkspaceMgr.Instance.prjTrees.Remove("GroupTop");
+			}
 		}
 
 		[Fact]

@@ -203,7 +203,7 @@ namespace DAvE3FxCore
 								if(ikbsPrj != null)
 								{
 									Sink sink = new Sink();
-									sink.varLocalName = globVar.varLocalName;
+									sink.varLocalNames.Add(globVar.varLocalName);
 									sink.ikbsPrjs.Add(ikbsPrj);
 									// The first IN entry for a global creates its Sink; Add throws
 									// on a duplicate key, and the catch appends to the existing
@@ -213,13 +213,13 @@ namespace DAvE3FxCore
 							}
 							catch//add to end of the list.
 							{
-								// Every sink of one global shares the local name of the first IN
-								// entry.
+								// Each further IN entry adds its module with its own local name.
 								Sink sink = (Sink)this.globVarToSinkMap[globVar.varGlobName];
 								
 								iDAvE.IKBSProject ikbsPrj = (iDAvE.IKBSProject)moduleMap[globVar.moduleName];
 								if(ikbsPrj != null)
 								{
+									sink.varLocalNames.Add(globVar.varLocalName);
 									sink.ikbsPrjs.Add(ikbsPrj);
 								}
 							}
@@ -278,18 +278,20 @@ namespace DAvE3FxCore
 						{
 							if(sink.ikbsPrjs != null)
 							{
-								foreach(iDAvE.IKBSProject ikbsPrj1 in sink.ikbsPrjs)
+								for(int i = 0; i < sink.ikbsPrjs.Count; i++)
 								{
+									iDAvE.IKBSProject ikbsPrj1 = (iDAvE.IKBSProject)sink.ikbsPrjs[i];
+									string varLocalName = (string)sink.varLocalNames[i];
 									try
 									{
-										iDAvE.Validation validation = ikbsPrj1.PutVar(sink.varLocalName,val);
+										iDAvE.Validation validation = ikbsPrj1.PutVar(varLocalName,val);
 										// Success and Info both count as accepted; anything else
 										// is reported as Fatal.
 										if(validation.code != iDAvE.Validation.ValidationCode.Success
 											&& validation.code != iDAvE.Validation.ValidationCode.Info)
 										{
 											throw (new Exception("PutVar for Variable - " + 
-												sink.varLocalName + 
+												varLocalName + 
 												" in ZENNEDEXProject - " +
 												ikbsPrj1.ZENNEDEXProjectName +
 												" failed."));
@@ -299,7 +301,7 @@ namespace DAvE3FxCore
 									{
 										WorkspaceMgr.Instance.ErrHandler.ShowError("GroupZENNEDEX",
 											"PutVarFailure",
-											"PutVar for Local Variable \"" + sink.varLocalName +
+											"PutVar for Local Variable \"" + varLocalName +
 											"\" failed in ZENNEDEX \"" + ikbsPrj1.ZENNEDEXProjectName + "\"" ,
 											Severity.Fatal);
 									}
@@ -332,16 +334,18 @@ namespace DAvE3FxCore
 					if(sink != null)
 					{
 						//For all the ikbsPrj calling PutVar.
-						foreach(iDAvE.IKBSProject ikbsPrj in sink.ikbsPrjs)
+						for(int i = 0; i < sink.ikbsPrjs.Count; i++)
 						{
+							iDAvE.IKBSProject ikbsPrj = (iDAvE.IKBSProject)sink.ikbsPrjs[i];
+							string varLocalName = (string)sink.varLocalNames[i];
 							try
 							{
-								iDAvE.Validation validation = ikbsPrj.PutVar(sink.varLocalName,valObj);
+								iDAvE.Validation validation = ikbsPrj.PutVar(varLocalName,valObj);
 								if(validation.code != iDAvE.Validation.ValidationCode.Success
 									&& validation.code != iDAvE.Validation.ValidationCode.Info)
 								{
 									throw (new Exception("PutVar for Variable - " + 
-										sink.varLocalName + 
+										varLocalName + 
 										" in ZENNEDEXProject - " +
 										zennedexPrjName +
 										" failed."));
@@ -358,7 +362,7 @@ namespace DAvE3FxCore
 							{
 								WorkspaceMgr.Instance.ErrHandler.
 									ShowError("GroupZENNEDEX","PutVarFailure",
-									"PutVar for Local Variable \"" + sink.varLocalName +
+									"PutVar for Local Variable \"" + varLocalName +
 									"\" failed in ZENNEDEX \"" + zennedexPrjName + "\"" ,
 									Severity.Fatal);
 							}

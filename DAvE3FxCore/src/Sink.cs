@@ -7,8 +7,11 @@ namespace DAvE3FxCore
 	/// </summary>
 	public class Sink
 	{
-		//It stories a list of ikbsPrj in "ikbsPrjs"
-		public string varLocalName;
+		/// <summary>
+		/// The local name each IN module reads the variable under, at the index of that module in
+		/// ikbsPrjs.
+		/// </summary>
+		public ArrayList varLocalNames = new ArrayList();
 		/// <summary>
 		/// Every IN module project that receives the same global variable.
 		/// </summary>

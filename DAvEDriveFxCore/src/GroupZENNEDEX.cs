@@ -26,7 +26,8 @@ namespace DAvEDriveFxCore
 		Hashtable locVarToGlobVarMap = new Hashtable();
 
 		/// <summary>
-		/// Global name maps to a Sink holding the local name and every module that reads it.
+		/// Global name maps to a Sink holding every module that reads it and the local name each
+		/// reads it under.
 		/// </summary>
 		Hashtable globVarToSinkMap = new Hashtable();
 
@@ -207,13 +208,11 @@ namespace DAvEDriveFxCore
 								if(iZENNEDEXPrj != null)
 								{
 									// The first reader of a global creates its Sink; a second
-									// reader makes Add throw, and the catch appends its module to
-									// the Sink already stored.
+									// reader makes Add throw, and the catch appends its module and
+									// local name to the Sink already stored.
 									Sink sink = new Sink();
-									sink.varLocalName = gVar.varLocalName;
+									sink.varLocalNames.Add(gVar.varLocalName);
 									sink.ikbsPrjs.Add(iZENNEDEXPrj);
-									// Each Sink keeps the local name of the first reader only, so
-									// every reader is written under that one name.
 									globVarToSinkMap.Add(gVar.varGlobName, sink);
 								}
 							}
@@ -225,6 +224,7 @@ namespace DAvEDriveFxCore
 
 								if (iZENNEDEXPrj != null)
 								{
+									sink.varLocalNames.Add(gVar.varLocalName);
 									sink.ikbsPrjs.Add(iZENNEDEXPrj);
 								}
 							}
@@ -279,24 +279,26 @@ namespace DAvEDriveFxCore
 							
 							if(sink != null && sink.ikbsPrjs != null)
 							{						
-								foreach(iDAvE.IKBSProject sinkIKBS in sink.ikbsPrjs)
+								for(int i = 0; i < sink.ikbsPrjs.Count; i++)
 								{
+									iDAvE.IKBSProject sinkIKBS = (iDAvE.IKBSProject)sink.ikbsPrjs[i];
+									string varLocalName = (string)sink.varLocalNames[i];
 									try
 									{
-										iDAvE.Validation isValidPut = sinkIKBS.PutVar(sink.varLocalName, val);
+										iDAvE.Validation isValidPut = sinkIKBS.PutVar(varLocalName, val);
 
 										// NOT_FOUND counts as success, so a reader lacking the
 										// variable is not reported.
 										if(isValidPut.code != iDAvE.Validation.ValidationCode.NOT_FOUND && isValidPut.code != iDAvE.Validation.ValidationCode.OK)
 										{
 									
-											throw new Exception("PutVar for Variable - " + sink.varLocalName + " in ZENNEDEXProject - " + sinkIKBS.ZENNEDEXProjectName + " failed.");
+											throw new Exception("PutVar for Variable - " + varLocalName + " in ZENNEDEXProject - " + sinkIKBS.ZENNEDEXProjectName + " failed.");
 										}
 									}
 									catch
 									{
 								
-										WorkspaceMgr.Instance.ErrHandler.ShowError("GroupZENNEDEX", "PutVarFailure", "PutVar for Local Variable \"" + sink.varLocalName + "\" failed in ZENNEDEX \"" + sinkIKBS.ZENNEDEXProjectName + "\"", Severity.Error);
+										WorkspaceMgr.Instance.ErrHandler.ShowError("GroupZENNEDEX", "PutVarFailure", "PutVar for Local Variable \"" + varLocalName + "\" failed in ZENNEDEX \"" + sinkIKBS.ZENNEDEXProjectName + "\"", Severity.Error);
 								
 									}
 								}
@@ -331,16 +333,18 @@ namespace DAvEDriveFxCore
 
 					if(sink != null)
 					{
-						foreach(iDAvE.IKBSProject sinkIKBS in sink.ikbsPrjs)
+						for(int i = 0; i < sink.ikbsPrjs.Count; i++)
 							{
+								iDAvE.IKBSProject sinkIKBS = (iDAvE.IKBSProject)sink.ikbsPrjs[i];
+								string varLocalName = (string)sink.varLocalNames[i];
 								try
 								{
-									iDAvE.Validation isValidPut = sinkIKBS.PutVar(sink.varLocalName, valObj);
+									iDAvE.Validation isValidPut = sinkIKBS.PutVar(varLocalName, valObj);
 
 									if(isValidPut.code != iDAvE.Validation.ValidationCode.NOT_FOUND && isValidPut.code != iDAvE.Validation.ValidationCode.OK)
 									{
 									
-										throw new Exception("PutVar for Variable - " + sink.varLocalName + " in ZENNEDEXProject - " + moduleName + " failed.");
+										throw new Exception("PutVar for Variable - " + varLocalName + " in ZENNEDEXProject - " + moduleName + " failed.");
 									}
 
 									// Dialog refresh runs only after a write that succeeded, and
@@ -355,7 +359,7 @@ namespace DAvEDriveFxCore
 								catch
 								{
 								
-									WorkspaceMgr.Instance.ErrHandler.ShowError("GroupZENNEDEX", "PutVarFailure", "PutVar for Local Variable \"" + sink.varLocalName + "\" failed in ZENNEDEX \"" + moduleName + "\"", Severity.Error);
+									WorkspaceMgr.Instance.ErrHandler.ShowError("GroupZENNEDEX", "PutVarFailure", "PutVar for Local Variable \"" + varLocalName + "\" failed in ZENNEDEX \"" + moduleName + "\"", Severity.Error);
 								
 								}
 							}
@@ -393,11 +397,12 @@ namespace DAvEDriveFxCore
 	}
 
 	/// <summary>
-	/// One global variable's readers together with the local name they are written under.
+	/// One global variable's readers; each is written under the local name at the same index in
+	/// varLocalNames.
 	/// </summary>
 	public class Sink
 	{
-		public string varLocalName;
+		public ArrayList varLocalNames = new ArrayList();
 		public ArrayList ikbsPrjs = new ArrayList();
 
 		public Sink()
