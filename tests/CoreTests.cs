@@ -76,6 +76,14 @@ namespace DAvE.Tests
 		}
 
 		[Fact]
+		public void TemplateWithoutWorkspaceSectionWritesNoWorkspaceFile()
+		{
+			File.WriteAllText(dir + "tmpl.xml", "<UserTemplate><PrjFileTemplate><Print Text=\"x\" Modify=\"\" Indent=\"\"/></PrjFileTemplate></UserTemplate>");
+			new ScriptDef(dir + "tmpl.xml").GenerateWSFile(dir + "Ws.dws");
+			Assert.False(File.Exists(dir + "Ws.dws"));
+		}
+
+		[Fact]
 		public void ProjectSavedIsRetrievedWithItsSubProjects()
 		{
 			Project top = NewProject("Top", dir.TrimEnd(Path.DirectorySeparatorChar));

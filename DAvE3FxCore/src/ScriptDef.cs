@@ -248,6 +248,9 @@ namespace DAvE3FxCore
 		
 		public void GenerateWSFile(string outputFileName)
 		{
+			// A template without a WSFileTemplate has no workspace commands, and no file is written.
+			if(arrayWSScriptDefCmd == null)
+				return;
 			StreamWriter sw = new StreamWriter(outputFileName);
 
 			foreach(ScriptDefCmd cmd in arrayWSScriptDefCmd)

@@ -221,7 +221,9 @@ namespace DAvEDriveFxCore
 		/// <param name="outputFileName"></param>
 		public void GenerateWSFile (string outputFileName) 
 		{
-			// Uses the workspace list, which is null when the template has no WSFileTemplate.
+			// A template without a WSFileTemplate has no workspace commands, and no file is written.
+			if (arrayWSScriptDefCmd == null)
+				return;
 			StreamWriter sw = new StreamWriter (outputFileName);
 			foreach (ScriptDefCmd sdc in arrayWSScriptDefCmd)
 			{
