@@ -283,8 +283,8 @@ namespace FendeBex
 			instance.SetV("DriveZENNEDEX", "STECKER_CODE2H", 16 + (instance.GetInt("ControlAlgoZENNEDEX", "HALL") + 2 * instance.GetInt("ControlAlgoZENNEDEX","BEMF")));
 			instance.SetV("DriveZENNEDEX", "STECKER_CODE2_L", "0x04");
 			instance.SetV("DriveZENNEDEX", "STECKER_CODE2_H", "0x" + instance.GetInt("DriveZENNEDEX","STECKER_CODE2H").ToString("X2"));
-			// The CAN send rates are the PWM frequency in Hz times the chosen rate, divided by
-			// SwitchCounter, truncated.
+			// The CAN send rates are counts of PWM periods: the PWM frequency in kHz times the chosen
+			// rate in milliseconds, divided by SwitchCounter, truncated (20 kHz and 10 ms give 200).
 			instance.SetV("ControlAlgoZENNEDEX", "CAN_MO3_RATE", (int)(instance.GetFloat("ControlAlgoZENNEDEX","PWMFrequencyVal") * instance.GetInt("ControlAlgoZENNEDEX", "GraphRate") / instance.GetInt("ControlAlgoZENNEDEX","SwitchCounter")));
 			instance.SetV("ControlAlgoZENNEDEX", "CAN_MO1_RATE", (int)(instance.GetFloat("ControlAlgoZENNEDEX","PWMFrequencyVal") * instance.GetInt("ControlAlgoZENNEDEX", "GUIRate") / instance.GetInt("ControlAlgoZENNEDEX","SwitchCounter")));
 
